@@ -2,44 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 public partial class Jugador {
-public static GameObject aurigaMuerto;
-	public static GameObject dañoFustigar;
-	public static GameObject dañoLacerarIzqCaballo;
-	public static GameObject dañoLacerarIzqAuriga;	
-	public static GameObject dañoLacerarDerCaballo;
-	public static GameObject dañoLacerarDerAuriga;
-	public static GameObject danoLanzamiento;
-	public static GameObject dañoSueloCaballo;
-	public static GameObject dañoSueloCuadriga;
-	public static GameObject dañoChoqueCaballo;
-	public static GameObject dañoChoqueCuadriga;
-	public static GameObject muerteAurigaI;
-	public static GameObject muerteAurigaD;
-	public static GameObject muerteCaballo;
-	public static GameObject muerteCuadrigaI;
-	public static GameObject muerteCuadrigaD;
-	public static GameObject vuelco;
-	public static GameObject flipFlecha;
-	public static GameObject lacerarPierdeLatigo;
-	public static GameObject latigoPerdido;
-	public static GameObject lacerarFrenada;
-	public static GameObject lacerarAcelere;
-
-public int id;
-public int estado;//1=corre -1=naufragado 
-private GameObject cuadriga;
-private GameObject auriga;
-public GameObject aurigaCabeza;
-
-public float aceleracionCuadriga;
-public float velocidadActual;
-private GameObject[] caballos;
-
-public bool finalizado;
-public bool muertoAuriga;
-public bool muertoCuadriga;
-
-private ArrayList eventosEnCurso;//se añaden los eventos al boesto
 
 public int ejecutaEvento(string evento, int momento, int sectorLider, ref ArrayList listaNaufragia){
 	int valorDevuelto=0;//normal;

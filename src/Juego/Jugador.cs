@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 
-public partial class Jugador : System.Object
+public partial class Jugador : MonoBehaviour
 {
 	public void actualizaEventos()
 	{

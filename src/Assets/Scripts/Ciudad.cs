@@ -17,31 +17,31 @@ public partial class Ciudad : MonoBehaviour {
 			caballos = new GameObject[4];
 
 			if(i == 7){
-				aurigaStat = this.e;
-				colorStat = this.c;
-				peloStat = this.colorPelo;
-				cuadrigaStat = this.m;
-				carroStat = this.r;
-				caballoClase = this.f;
-				caballoStat = this.g;
+				aurigaStat = Ciudad.e;
+				colorStat = Ciudad.c;
+				peloStat = Ciudad.colorPelo;
+				cuadrigaStat = Ciudad.m;
+				carroStat = Ciudad.r;
+				caballoClase = Ciudad.f;
+				caballoStat = Ciudad.g;
 				z = 35;
 			}else if(i == 8){
-				aurigaStat = this.e2;
-				colorStat = this.c2;
-				peloStat = this.colorPelo2;
-				cuadrigaStat = this.m2;
-				carroStat = this.r2;
-				caballoClase = this.f2;
-				caballoStat = this.g2;
+				aurigaStat = Ciudad.e2;
+				colorStat = Ciudad.c2;
+				peloStat = Ciudad.colorPelo2;
+				cuadrigaStat = Ciudad.m2;
+				carroStat = Ciudad.r2;
+				caballoClase = Ciudad.f2;
+				caballoStat = Ciudad.g2;
 				z = 25;
 			}else{
-				aurigaStat = this.e3;
-				colorStat = this.c3;
-				peloStat = this.colorPelo3;
-				cuadrigaStat = this.m3;
-				carroStat = this.r3;
-				caballoClase = this.f3;
-				caballoStat = this.g3;
+				aurigaStat = Ciudad.e3;
+				colorStat = Ciudad.c3;
+				peloStat = Ciudad.colorPelo3;
+				cuadrigaStat = Ciudad.m3;
+				carroStat = Ciudad.r3;
+				caballoClase = Ciudad.f3;
+				caballoStat = Ciudad.g3;
 				z = 15;
 			}
 

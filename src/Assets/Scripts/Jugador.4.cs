@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class Jugador {
+public partial class Jugador {
 	
 	// necesitamos tener todas las texturas para las cuadrigas m√°s habituales en las pelis:
 	// ligera del equipo 1, cuadriga ligera del 2 y cuadriga ligera del 3
@@ -9,48 +9,13 @@ public class Jugador {
 	// con los 4 caballos necesitamos la 2 de cada equipo
 	// las que necesitamos con 3 caballos son la 0 y la 1 del equipo 0; la 3 del equipo 1; la 1, la 2 y la 3 del equipo 2
 
-	// texturas para los equipos BLANCO, ROJO y VERDE CON CUATRO CABALLOS
-	public static Texture2D cuadrigaLigera1sin0, cuadrigaMedia1sin0, cuadrigaPesada1sin0, 
-		cuadrigaLigera2sin0, cuadrigaMedia2sin0, cuadrigaPesada2sin0, cuadrigaLigera3sin0, cuadrigaMedia3sin0, cuadrigaPesada3sin0,
-		// texturas para los equipos al quedarse sin su caballo 0
-		cuadrigaLigera1sin1, cuadrigaMedia1sin1, cuadrigaPesada1sin1, 
-		cuadrigaLigera2sin1, cuadrigaMedia2sin1, cuadrigaPesada2sin1, cuadrigaLigera3sin1, cuadrigaMedia3sin1, cuadrigaPesada3sin1,
-		// texturas para los equipos al quedarse sin su caballo 1
-		cuadrigaLigera1sin2, cuadrigaMedia1sin2, cuadrigaPesada1sin2, 
-		cuadrigaLigera2sin2, cuadrigaMedia2sin2, cuadrigaPesada2sin2, cuadrigaLigera3sin2, cuadrigaMedia3sin2, cuadrigaPesada3sin2,
-		// texturas para los equipos al quedarse sin su caballo 2
-		cuadrigaLigera1sin3, cuadrigaMedia1sin3, cuadrigaPesada1sin3, 
-		cuadrigaLigera2sin3, cuadrigaMedia2sin3, cuadrigaPesada2sin3, cuadrigaLigera3sin3, cuadrigaMedia3sin3, cuadrigaPesada3sin3;
-
-	public static GameObject cuadrigaLigera1Muerta, cuadrigaMedia1Muerta, cuadrigaPesada1Muerta, 
-		cuadrigaLigera2Muerta, cuadrigaMedia2Muerta, cuadrigaPesada2Muerta, cuadrigaLigera3Muerta, cuadrigaMedia3Muerta, cuadrigaPesada3Muerta;
-
-	public static Texture2D aurigaAcelerarSin0, aurigaAcelerarSin1, aurigaAcelerarSin2, aurigaAcelerarSin3, 
-		aurigaArrastreSin0, aurigaArrastreSin1, aurigaArrastreSin2, aurigaArrastreSin3,
-		aurigaControlarSin0, aurigaControlarSin1, aurigaControlarSin2, aurigaControlarSin3, 
-		aurigaDefectoSin0, aurigaDefectoSin1, aurigaDefectoSin2, aurigaDefectoSin3,
-		aurigaDerechaSin0, aurigaDerechaSin1, aurigaDerechaSin2, aurigaDerechaSin3,
-		aurigaFrenarSin0, aurigaFrenarSin1, aurigaFrenarSin2, aurigaFrenarSin3, 
-		aurigaFustigarBSin0, aurigaFustigarBSin1, aurigaFustigarBSin2, aurigaFustigarBSin3,
-		aurigaFustigarSin0, aurigaFustigarSin1, aurigaFustigarSin2, aurigaFustigarSin3, 
-		aurigaIzquierdaSin0, aurigaIzquierdaSin1, aurigaIzquierdaSin2, aurigaIzquierdaSin3,
-		aurigaLacerarBSin0, aurigaLacerarBSin1, aurigaLacerarBSin2, aurigaLacerarBSin3,
-		aurigaLacerarSin0, aurigaLacerarSin1, aurigaLacerarSin2, aurigaLacerarSin3;
-	
-	public int id, triunfos;
-	public string nombre, nacionalidad;
-	
 	// para los auriga y los caballos habr√≠a que hacer todas las combinaciones
 	// y las que servir√≠an son: quedarse sin caballos; cambiar el auriga
 	
 	// a n GameObjects hay que darles diferentes texturas, que seleccionar en funci√≥n del auriga
-	private GameObject cuadriga;
-	private GameObject auriga;
-	private int colorPelo;
 	
 	public int [] vidaCaballosInicial = new int[4];
 	public int [] vidaCaballosActual = new int[4];
-	public int vidaAuriga, vidaAurigaActual, vidaRueda;
 	public int [] vidaRuedaActual = new int[2];
 	
 	// se supone que esta funci√≥n s√≥lo se va a hacer bajo condici√≥n necesaria: que menos caballos quedan en pista que caballos que faltan

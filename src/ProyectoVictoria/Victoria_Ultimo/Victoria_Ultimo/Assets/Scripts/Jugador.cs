@@ -3,7 +3,7 @@ using System;
 
 
 
-public partial class Jugador : System.Object
+public partial class Jugador : MonoBehaviour
 {
 
 
@@ -223,8 +223,6 @@ public partial class Jugador : System.Object
     //Información variable relacionada con Elementos de la cuadriga y la conducción
     public int[] velocidadCaballosInicial;
     public int[] velocidadCaballosActual;
-    public int[] vidaCaballosInicial;
-    public int[] vidaCaballosActual;
 
     //Información variable relacionada con la cuadriga en la carrera
     private int nivelVidaAuriga;
@@ -233,7 +231,6 @@ public partial class Jugador : System.Object
     public int modificadorAuriga;
     public int modificadorAurigaActual;
     public int vidaRueda; //Son tres pero todas tienen la misma siempre
-    public int[] vidaRuedaActual;
     public int tamano; //Tamaño de la cuadriga: Tamaño pequeño 0, mediano 1 y grande 2
 
     public float aceleracionCuadriga;

@@ -1,0 +1,42 @@
+// The start: plays the Unity player's part. It builds level 0 and then reads one command a line from
+// standard input: type [N] TEXT, click TEXT, tap NAME, key Escape, wait N, screen.
+using System;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main()
+	{
+		Niveles.Arranca(0);
+		string linea;
+		while (!Reproductor.terminado && (linea = Console.ReadLine()) != null) {
+			linea = linea.Trim();
+			string orden = linea.Split(' ')[0];
+			string resto = linea.Length > orden.Length ? linea.Substring(orden.Length + 1) : "";
+			int numero;
+			switch (orden) {
+			case "type":
+				string[] partes = resto.Split(new[] { ' ' }, 2);
+				if (partes.Length == 2 && int.TryParse(partes[0], out numero)) Reproductor.Escribe(numero, partes[1]);
+				else Reproductor.Escribe(-1, resto);
+				break;
+			case "click": Reproductor.Pulsa(resto); break;
+			case "tap": Reproductor.Toca(resto); break;
+			case "key": Reproductor.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), resto)); break;
+			case "wait":
+				int.TryParse(resto, out numero);
+				for (int i = 0; i < numero && !Reproductor.terminado; i++) Reproductor.Fotograma();
+				break;
+			case "screen":
+				Console.WriteLine("== " + Application.loadedLevelName);
+				foreach (string l in Reproductor.pantalla) Console.WriteLine(l);
+				break;
+			case "":
+				break;
+			default:
+				Console.WriteLine("unknown command: " + orden);
+				break;
+			}
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Contador de vueltas de la spina: bloqueado hasta que el primer equipo completa esa vuelta y la carrera lo libera.
+public class AnimacionDelfin : MonoBehaviour {
+	public bool bloqueo = true;
+}
