@@ -36,12 +36,39 @@ public static partial class Niveles
 		case "Inicio":
 			Agrega<Comprobacion>(Camara("Main Camera"));
 			break;
+		case "Presentacion":
+			Menu();
+			break;
+		case "Mapas":
+			Mapa();
+			break;
+		case "Ciudad":
+			Ciudad();
+			break;
+		case "Carrera":
+			Carrera();
+			break;
+		case "Howtoplay":
+		case "Creditos":
+		case "TriunfoCampana":
+		case "DerrotaCampana":
+			Agrega<Credits>(Camara("Main Camera"));
+			break;
 		default:
+			Circo();
 			break;
 		}
 	}
 
-	static GameObject Camara(string nombre)
+	// a circus level: its Circo sets the track from the level's name and loads the race
+	static void Circo()
+	{
+		GameObject go = Camara("Main Camera");
+		Agrega<Circo>(go);
+		Agrega<IniciaGradas>(go);
+	}
+
+	internal static GameObject Camara(string nombre)
 	{
 		GameObject go = new GameObject(nombre);
 		go.tag = "MainCamera";
@@ -51,7 +78,7 @@ public static partial class Niveles
 
 	// adds a script and fills its null public fields the way the scene's inspector did: prefabs, textures,
 	// materials and sounds become blank placeholders named after the field, a GUIStyle a new GUIStyle
-	static T Agrega<T>(GameObject go) where T : MonoBehaviour
+	internal static T Agrega<T>(GameObject go) where T : MonoBehaviour
 	{
 		T script = go.AddComponent<T>();
 		foreach (FieldInfo campo in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance)) {
