@@ -30,6 +30,12 @@ public static class Program
 			case "screen":
 				Console.WriteLine("== " + Application.loadedLevelName);
 				foreach (string l in Reproductor.pantalla) Console.WriteLine(l);
+				// the 3-D objects on screen that the game lets a player tap
+				string tocables = "";
+				foreach (string etiqueta in new[] { "Pulsable", "Single" }) {
+					foreach (GameObject go in GameObject.FindGameObjectsWithTag(etiqueta)) tocables += " " + go.name;
+				}
+				if (tocables != "") Console.WriteLine("Tap:" + tocables);
 				break;
 			case "":
 				break;

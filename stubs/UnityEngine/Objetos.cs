@@ -242,7 +242,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material material_;
-		public Material material { get { if (material_ == null) material_ = new Material(Shader.Find("Diffuse")); return material_; } set { material_ = value; } }
+		public Material material { get { if (material_ == null) material_ = new Material(Shader.Find("Diffuse")) { mainTexture = new Texture2D(0, 0) }; return material_; } set { material_ = value; } }
 	}
 	public class MeshRenderer : Renderer {}
 

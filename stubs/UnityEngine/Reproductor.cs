@@ -54,11 +54,18 @@ namespace UnityEngine
 		// a prefab of the level's assets: an object outside the scene, which Instantiate copies
 		public static GameObject Prefab(string nombre) { return new GameObject(nombre, false); }
 
+		// a name the level's scene has no object of (the game may make one later): Find gives null until then
+		public static void SinObjeto(string nombre) { nombresDelNivel.Add(nombre); }
+
 		public static void Fotograma()
 		{
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour m in Vivos()) {
-				if (!m.iniciado) { m.iniciado = true; Llama(m, "Start"); }
+			// as in Unity, what a Start makes starts too before the frame's updates
+			for (bool nuevos = true; nuevos; ) {
+				nuevos = false;
+				foreach (MonoBehaviour m in Vivos()) {
+					if (!m.iniciado) { m.iniciado = true; nuevos = true; Llama(m, "Start"); }
+				}
 			}
 			foreach (MonoBehaviour m in Vivos()) Llama(m, "FixedUpdate");
 			foreach (MonoBehaviour m in Vivos()) Llama(m, "Update");
@@ -129,7 +136,7 @@ namespace UnityEngine
 
 		static void Llama(MonoBehaviour m, string nombre)
 		{
-			if (m.destruido || terminado) return;
+			if (m.destruido || !m.iniciado || terminado) return; // as in Unity, nothing runs before its Start
 			string clave = m.GetType().FullName + "." + nombre;
 			MethodInfo metodo;
 			if (!metodos.TryGetValue(clave, out metodo)) {

@@ -848,10 +848,7 @@ public class Presentacion : MonoBehaviour {
 					
 					char[] delim = new[] {'|'};
 					string [] circosRest = cads.Split(delim);
-					cads = circosRest[1];
-					for (int i = 2; i < circosRest.Length; i++) {
-						cads += '|' + circosRest[i];
-					}
+					cads = string.Join("|", Array.FindAll(circosRest, c => c != "@" + campanaActual));
 					
 					using (BinaryWriter writer = new BinaryWriter(File.Open(Application.persistentDataPath + "/current", FileMode.Truncate)))
 					{
