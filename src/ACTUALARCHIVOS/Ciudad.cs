@@ -61,7 +61,7 @@ public partial class Ciudad : MonoBehaviour
 								Lider objetivo = new Lider(a, datos[a]);
 								lideresG.Add(objetivo);
 							}
-							float proporcion = arrayEstadisticas[1] / arrayEstadisticas[0];
+							float proporcion = arrayEstadisticas[1]==0?0:(float)arrayEstadisticas[1] / arrayEstadisticas[0];
 							for(int a=0; a<6; a++)
 							{
 								Lider local = (Lider)lideresL[a];
