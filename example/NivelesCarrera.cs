@@ -3,8 +3,25 @@ using UnityEngine;
 
 public static partial class Niveles
 {
+	// the order tiles of the race's scene, which the tap handler accepts
+	static readonly string[] ordenes = {
+		"OrdenAcelerar", "OrdenAguantar", "OrdenChocarD", "OrdenChocarI", "OrdenControlar", "OrdenDerecha1",
+		"OrdenDerecha2", "OrdenDerecha3", "OrdenEscapar", "OrdenFrenar", "OrdenFustigar", "OrdenIzquierda1",
+		"OrdenIzquierda2", "OrdenIzquierda3", "OrdenLacerarD", "OrdenLacerarI", "OrdenVigilar" };
+
 	static void Carrera()
 	{
-		Agrega<Juego>(Camara("JuegoCamara"));
+		foreach (string nombre in ordenes) new GameObject(nombre).tag = "Pulsable";
+		Juego juego = Agrega<Juego>(Camara("JuegoCamara"));
+		// the chariots (and a dragged auriga) answer a tap with their team's information
+		foreach (GameObject prefab in new[] { juego.cuadrigaLigera1, juego.cuadrigaMedia1, juego.cuadrigaPesada1,
+			juego.cuadrigaLigera2, juego.cuadrigaMedia2, juego.cuadrigaPesada2, juego.cuadrigaLigera3,
+			juego.cuadrigaMedia3, juego.cuadrigaPesada3, juego.aurigaColoresArrastre })
+			prefab.tag = "Pulsable";
+		// the camera values the inspector held: the closest zoom (the widest is the track's half width),
+		// the pan speed per touch pixel and the pinch zoom speed
+		juego.camaraSizeMin = 40f;
+		juego.velocidadScroll = 0.1f;
+		juego.velocidadZoom = 0.5f;
 	}
 }

@@ -33,7 +33,9 @@ public static class Program
 				// the 3-D objects on screen that the game lets a player tap
 				string tocables = "";
 				foreach (string etiqueta in new[] { "Pulsable", "Single" }) {
-					foreach (GameObject go in GameObject.FindGameObjectsWithTag(etiqueta)) tocables += " " + go.name;
+					foreach (GameObject go in GameObject.FindGameObjectsWithTag(etiqueta)) {
+						if (go.transform.position.y >= 0f) tocables += " " + go.name;
+					}
 				}
 				if (tocables != "") Console.WriteLine("Tap:" + tocables);
 				break;

@@ -81,16 +81,17 @@ public partial class Juego : MonoBehaviour
 			if (enCampana) 
 			{
                 // Resurrección por dinero
-                if (!campanaIron && jugadorMiro.vidaAurigaActual == 0 && datosJugador.GetComponent<Datos>().sestercios >= (Costes.costeAurigas[jugadorMiro.modificadorAuriga + jugadorMiro.vidaAuriga - 4] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2)))
+                int nivelCoste = jugadorMiro.modificadorAuriga + jugadorMiro.vidaAuriga - 4 + ((Evento.nombre == "heavy fog" || Evento.nombre == "sand storm") ? 1 : 0);
+                if (!campanaIron && jugadorMiro.vidaAurigaActual == 0 && datosJugador.GetComponent<Datos>().sestercios >= (Costes.costeAurigas[nivelCoste] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2)))
 				{
 					if (GUI.Button (new Rect (Screen.width / 2 - 163, 5, 356, 40), saveAuriga, miInterfaz))
 					{
                         // Pagar por la resurrección
-                        datosJugador.GetComponent<Datos>().sestercios -= Costes.costeAurigas[jugadorMiro.modificadorAuriga + jugadorMiro.vidaAuriga - 4] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2);
+                        datosJugador.GetComponent<Datos>().sestercios -= Costes.costeAurigas[nivelCoste] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2);
                         // Resucitar
                         jugadorMiro.vidaAurigaActual = 1;
 					}
-                    string textoCoste = "avoid death of the auriga. Cost: " + Costes.costeAurigas[jugadorMiro.modificadorAuriga + jugadorMiro.vidaAuriga - 4] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2) + " denarius";
+                    string textoCoste = "avoid death of the auriga. Cost: " + Costes.costeAurigas[nivelCoste] / ((datosJugador.GetComponent<Datos>().tieneMedico) ? 4 : 2) + " denarius";
                     GUI.Label(new Rect(Screen.width / 2 - 11 * textoCoste.Length / 2, 45, 11 * textoCoste.Length, 30), textoCoste, interfazTooltip);
 				}
 				else

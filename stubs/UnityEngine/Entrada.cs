@@ -38,13 +38,13 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// hits the object being tapped, and nothing else
+		// hits the object being tapped, and nothing else; one hidden below the ground (y < 0) is not reached
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distancia)
 		{
 			hit = new RaycastHit();
 			GameObject tocado = null;
 			foreach (GameObject go in Reproductor.objetos) {
-				if (!go.destruido && go.name == Reproductor.nombreTocado) { tocado = go; break; }
+				if (!go.destruido && go.name == Reproductor.nombreTocado && go.transform.position.y >= 0f) { tocado = go; break; }
 			}
 			if (tocado == null || Reproductor.toques.Count == 0) return false;
 			hit.transform = tocado.transform;

@@ -36,6 +36,7 @@ public partial class Juego : MonoBehaviour {
 				if (jugadorSuperado) {
 					// ES CANDIDATO A MORIR O A RECICLAR
 					listaNaufragia.RemoveAt(i);
+					i--;
 					Destroy(hijoNaufragio);
 				}
 			}

@@ -148,7 +148,7 @@ public partial class Jugador {
         {
             aurigaLider.transform.position = new Vector3(aurigaLider.transform.position.x, -1.0f, aurigaLider.transform.position.z);
         }
-		int sector = (int)(momento/100.0f);
+		int sector = (int)(momento/200.0f);
 		for(int i=sector+1;i<4;i++)
         {
 			desplazamientoSegmento[i] = 0;
@@ -217,7 +217,7 @@ public partial class Jugador {
             }
         }
         cuadriga.transform.position = new Vector3(cuadriga.transform.position.x, -1.0f, cuadriga.transform.position.z);
-        int sector = (int)(momento / 100.0f);
+        int sector = (int)(momento / 200.0f);
         for (int i = sector + 1; i < 4; i++)
         {
             desplazamientoSegmento[i] = 0;
