@@ -12,7 +12,10 @@ public static partial class Niveles
 	static void Carrera()
 	{
 		foreach (string nombre in ordenes) new GameObject(nombre).tag = "Pulsable";
-		Juego juego = Agrega<Juego>(Camara("JuegoCamara"));
+		GameObject camara = Camara("JuegoCamara");
+		// the camera looks down on the track: its up is the track's z
+		camara.transform.eulerAngles = new Vector3(90f, 0f, 0f);
+		Juego juego = Agrega<Juego>(camara);
 		// the chariots (and a dragged auriga) answer a tap with their team's information
 		foreach (GameObject prefab in new[] { juego.cuadrigaLigera1, juego.cuadrigaMedia1, juego.cuadrigaPesada1,
 			juego.cuadrigaLigera2, juego.cuadrigaMedia2, juego.cuadrigaPesada2, juego.cuadrigaLigera3,

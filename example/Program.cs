@@ -1,5 +1,5 @@
 // The start: plays the Unity player's part. It builds level 0 and then reads one command a line from
-// standard input: type [N] TEXT, click TEXT, tap NAME, key Escape, wait N, screen.
+// standard input: type [N] TEXT, click TEXT, tap NAME, drag DX DY, pinch D, key Escape, wait N, screen.
 using System;
 using UnityEngine;
 
@@ -22,6 +22,14 @@ public static class Program
 				break;
 			case "click": Reproductor.Pulsa(resto); break;
 			case "tap": Reproductor.Toca(resto); break;
+			case "drag":
+				string[] xy = resto.Split(' ');
+				Reproductor.Desliza(new Vector2(float.Parse(xy[0]), float.Parse(xy[1])));
+				break;
+			case "pinch":
+				float d = float.Parse(resto) / 2;
+				Reproductor.Desliza(new Vector2(d, 0f), new Vector2(-d, 0f));
+				break;
 			case "key": Reproductor.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), resto)); break;
 			case "wait":
 				int.TryParse(resto, out numero);

@@ -112,6 +112,30 @@ namespace UnityEngine
 			Fotograma();
 		}
 
+		// fingers that slide across the screen by these deltas in one frame and lift in the next: one finger
+		// drags; two fingers, one each side of the centre, pinch (moving apart) or spread
+		public static void Desliza(params Vector2[] desplazamientos)
+		{
+			nombreTocado = null;
+			toques.Clear();
+			for (int i = 0; i < desplazamientos.Length; i++) {
+				Touch t = new Touch();
+				t.fingerId = i;
+				t.position = new Vector2(Screen.width / 2 + (i == 0 ? -100 : 100), Screen.height / 2) + desplazamientos[i];
+				t.deltaPosition = desplazamientos[i];
+				t.phase = TouchPhase.Moved;
+				toques.Add(t);
+			}
+			Fotograma();
+			for (int i = 0; i < toques.Count; i++) {
+				Touch t = toques[i];
+				t.deltaPosition = Vector2.zero;
+				t.phase = TouchPhase.Ended;
+				toques[i] = t;
+			}
+			Fotograma();
+		}
+
 		public static void Tecla(KeyCode k) { tecla = k; Fotograma(); }
 
 		internal static void Dibuja(string linea) { dibujado.Add(linea); }

@@ -184,4 +184,25 @@ public class CarreraTests
 		Evento.nombre = string.Empty;
 		Assert.Empty(Reproductor.errores);
 	}
+
+	[Fact]
+	public void UnToqueMuestraUnEquipoYLaCamaraSeMueveDentroDeSusLimites()
+	{
+		Prepara("ANTINOPOLIS", false);
+		Reproductor.Pulsa("race");
+		EsperaTurno();
+		Jugador otro = ((Jugador[])typeof(Juego).GetField("jugadores", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego)).First(j => j != MiEquipo());
+		Reproductor.Toca("Cuadriga" + otro.id);
+		Assert.Contains(Reproductor.pantalla, l => l.StartsWith("Label: " + otro.nombre));
+		Camera camara = juego.GetComponent<Camera>();
+		Vector3 antes = juego.transform.position;
+		Reproductor.Desliza(new Vector2(-200f, 0f));
+		Assert.True(juego.transform.position.x > antes.x);
+		for (int i = 0; i < 50; i++) Reproductor.Desliza(new Vector2(0f, -200f));
+		int anchura = (int)typeof(Juego).GetField("ANCHURACAMARA", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego);
+		Assert.Equal(anchura, juego.transform.position.z + camara.orthographicSize, 3);
+		for (int i = 0; i < 50; i++) Reproductor.Desliza(new Vector2(-100f, 0f), new Vector2(100f, 0f));
+		Assert.Equal(juego.camaraSizeMin, camara.orthographicSize);
+		Assert.Empty(Reproductor.errores);
+	}
 }
