@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public enum KeyCode { None, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
@@ -24,16 +24,11 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode tecla) { return Reproductor.tecla == tecla && tecla != KeyCode.None; }
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-	}
+	public struct Ray {}
 
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -48,7 +43,6 @@ namespace UnityEngine
 			}
 			if (tocado == null || Reproductor.toques.Count == 0) return false;
 			hit.transform = tocado.transform;
-			hit.point = tocado.transform.position;
 			return true;
 		}
 		public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray, out hit, float.PositiveInfinity); }
@@ -60,7 +54,6 @@ namespace UnityEngine
 	{
 		public string text;
 		public bool done;
-		public bool active = true;
 
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType tipo)
 		{

@@ -73,7 +73,7 @@ namespace UnityEngine
 		internal virtual void Destruye() { destruido = true; }
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane }
+	public enum PrimitiveType { Plane }
 
 	public class GameObject : Object
 	{
@@ -278,7 +278,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Ray ScreenPointToRay(Vector3 posicion) { return new Ray(new Vector3(posicion.x, posicion.y, 0f), Vector3.forward); }
+		public Ray ScreenPointToRay(Vector3 posicion) { return new Ray(); }
 	}
 
 	public class Light : Behaviour

@@ -92,7 +92,7 @@ namespace UnityEngine
 		// the text of field N (from 0), or of the open touch keyboard when no number is given, then a frame
 		public static void Escribe(int campo, string texto)
 		{
-			if (campo < 0 && teclado != null && !teclado.done) { teclado.text = texto; teclado.done = true; teclado.active = false; }
+			if (campo < 0 && teclado != null && !teclado.done) { teclado.text = texto; teclado.done = true; }
 			else escritos[campo < 0 ? 0 : campo] = texto;
 			Fotograma();
 		}
