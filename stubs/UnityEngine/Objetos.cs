@@ -62,8 +62,6 @@ namespace UnityEngine
 			if (obj != null) Reproductor.porDestruir.Add(obj);
 		}
 
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
-
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj is GameObject ? (GameObject)obj : ((Component)obj).gameObject;
