@@ -84,13 +84,10 @@ public class CarreraTests
 		}
 	}
 
-	// the player's team (Juego keeps the teams and the player's index private)
-	Jugador MiEquipo()
-	{
-		BindingFlags privado = BindingFlags.NonPublic | BindingFlags.Instance;
-		Jugador[] equipos = (Jugador[])typeof(Juego).GetField("jugadores", privado).GetValue(juego);
-		return equipos[(int)typeof(Juego).GetField("miJugador", privado).GetValue(juego)];
-	}
+	// Juego keeps the teams, the player's index and the camera's bounds private
+	object Privado(string campo) { return typeof(Juego).GetField(campo, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego); }
+
+	Jugador MiEquipo() { return ((Jugador[])Privado("jugadores"))[(int)Privado("miJugador")]; }
 
 	[Fact]
 	public void UnaCarreraSueltaLlegaALosResultadosYVuelveAlMenu()
@@ -191,7 +188,7 @@ public class CarreraTests
 		Prepara("ANTINOPOLIS", false);
 		Reproductor.Pulsa("race");
 		EsperaTurno();
-		Jugador otro = ((Jugador[])typeof(Juego).GetField("jugadores", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego)).First(j => j != MiEquipo());
+		Jugador otro = ((Jugador[])Privado("jugadores")).First(j => j != MiEquipo());
 		Reproductor.Toca("Cuadriga" + otro.id);
 		Assert.Contains(Reproductor.pantalla, l => l.StartsWith("Label: " + otro.nombre));
 		Camera camara = juego.GetComponent<Camera>();
@@ -199,8 +196,7 @@ public class CarreraTests
 		Reproductor.Desliza(new Vector2(-200f, 0f));
 		Assert.True(juego.transform.position.x > antes.x);
 		for (int i = 0; i < 50; i++) Reproductor.Desliza(new Vector2(0f, -200f));
-		int anchura = (int)typeof(Juego).GetField("ANCHURACAMARA", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(juego);
-		Assert.Equal(anchura, juego.transform.position.z + camara.orthographicSize, 3);
+		Assert.Equal((int)Privado("ANCHURACAMARA"), juego.transform.position.z + camara.orthographicSize, 3);
 		for (int i = 0; i < 50; i++) Reproductor.Desliza(new Vector2(-100f, 0f), new Vector2(100f, 0f));
 		Assert.Equal(juego.camaraSizeMin, camara.orthographicSize);
 		Assert.Empty(Reproductor.errores);
