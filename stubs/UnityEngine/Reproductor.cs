@@ -106,10 +106,7 @@ namespace UnityEngine
 			t.phase = TouchPhase.Began;
 			toques.Add(t);
 			Fotograma();
-			t.phase = TouchPhase.Ended;
-			toques.Clear();
-			toques.Add(t);
-			Fotograma();
+			Levanta();
 		}
 
 		// fingers that slide across the screen by these deltas in one frame and lift in the next: one finger
@@ -127,6 +124,12 @@ namespace UnityEngine
 				toques.Add(t);
 			}
 			Fotograma();
+			Levanta();
+		}
+
+		// the fingers lift: their touches end in the next frame
+		static void Levanta()
+		{
 			for (int i = 0; i < toques.Count; i++) {
 				Touch t = toques[i];
 				t.deltaPosition = Vector2.zero;
