@@ -3,7 +3,8 @@ using UnityEngine;
 
 public static partial class Niveles
 {
-	// the order tiles of the race's scene, which the tap handler accepts
+	// the order tiles of the race's scene, which the tap handler accepts; they rest hidden under the track
+	// (y = -1, as the game hides them) until the game raises those it offers
 	static readonly string[] ordenes = {
 		"OrdenAcelerar", "OrdenAguantar", "OrdenChocarD", "OrdenChocarI", "OrdenControlar", "OrdenDerecha1",
 		"OrdenDerecha2", "OrdenDerecha3", "OrdenEscapar", "OrdenFrenar", "OrdenFustigar", "OrdenIzquierda1",
@@ -11,7 +12,11 @@ public static partial class Niveles
 
 	static void Carrera()
 	{
-		foreach (string nombre in ordenes) new GameObject(nombre).tag = "Pulsable";
+		foreach (string nombre in ordenes) {
+			GameObject orden = new GameObject(nombre);
+			orden.tag = "Pulsable";
+			orden.transform.position = new Vector3(0f, -1f, 0f);
+		}
 		GameObject camara = Camara("JuegoCamara");
 		// the camera looks down on the track: its up is the track's z
 		camara.transform.eulerAngles = new Vector3(90f, 0f, 0f);

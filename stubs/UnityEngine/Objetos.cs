@@ -128,10 +128,11 @@ namespace UnityEngine
 			if (enEscena && c is MonoBehaviour) Reproductor.comportamientos.Add((MonoBehaviour)c);
 		}
 
-		// the live object of that name; a name the level never had is an object of the level's scene, made blank now
+		// the newest live object of that name; a name the level never had is an object of the level's scene, made blank now
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Reproductor.objetos) {
+			for (int i = Reproductor.objetos.Count - 1; i >= 0; i--) {
+				GameObject go = Reproductor.objetos[i];
 				if (!go.destruido && go.name == name) return go;
 			}
 			if (Reproductor.nombresDelNivel.Contains(name)) return null;

@@ -150,6 +150,9 @@ public class CarreraTests
 		Reproductor.Pulsa("race");
 		string[] ofrecidas = EsperaTurno();
 		Assert.Equal(new[] { "OrdenAcelerar", "OrdenFustigar" }, ofrecidas);
+		// a tile the game did not raise is not obeyed
+		Reproductor.Toca("OrdenEscapar");
+		Assert.True(juego.dandoOrdenes);
 		Jugador yo = MiEquipo();
 		float velocidad;
 		// accelerating until it is fast enough to be offered braking

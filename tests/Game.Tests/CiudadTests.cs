@@ -125,7 +125,7 @@ public class CiudadTests
 	[Fact]
 	public void SeCuraReparaYCompletaYSeContrata()
 	{
-		Datos datos = Ciudad("Hispania", "MIROBRIGA", herido + "|" + sano + "¬C4:-1||", 200000, 2);
+		Datos datos = Ciudad("Hispania", "MIROBRIGA", herido + "|" + sano + "¬C4:-1|" + herido + "|", 200000, 2);
 		Gestiona();
 		// category 2: the medic 800, the craftsman 400, the vet (half price here) 150 x 2 horses x 2 / 2, a horse 1000
 		foreach (string boton in new[] { "Curar0", "Reparar0", "Recuperar0", "Completar1" })
@@ -138,6 +138,10 @@ public class CiudadTests
 			Usa(boton);
 		Assert.Contains("Label: " + (197500 - 80000 - 40000 - 60000), Reproductor.pantalla);
 		Assert.True(datos.tieneMedico && datos.tieneArtesano && datos.tieneVeterinario);
+		// the hired staff treat the third team, and each tile stands once
+		Assert.False(Hay("Curar2") || Hay("Reparar2") || Hay("Recuperar2"));
+		string[] nombres = GameObject.FindGameObjectsWithTag("Pulsable").Select(g => g.name).ToArray();
+		Assert.Equal(nombres.Distinct(), nombres);
 		Assert.Empty(Reproductor.errores);
 	}
 
