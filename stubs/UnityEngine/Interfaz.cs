@@ -45,29 +45,24 @@ namespace UnityEngine
 		public static void DrawTexture(Rect r, Texture imagen) { Reproductor.Dibuja("Texture " + Nombre(imagen)); }
 		public static void DrawTexture(Rect r, Texture imagen, ScaleMode modo) { DrawTexture(r, imagen); }
 		public static void DrawTexture(Rect r, Texture imagen, ScaleMode modo, bool mezcla) { DrawTexture(r, imagen); }
-		public static void DrawTexture(Rect r, Texture imagen, ScaleMode modo, bool mezcla, float aspecto) { DrawTexture(r, imagen); }
 
 		public static bool Button(Rect r, string texto) { Reproductor.Dibuja("Button: " + texto); return Reproductor.Pulsado(texto); }
 		public static bool Button(Rect r, string texto, GUIStyle estilo) { return Button(r, texto); }
 		public static bool Button(Rect r, Texture imagen) { Reproductor.Dibuja("Button " + Nombre(imagen)); return imagen != null && Reproductor.Pulsado(imagen.name); }
 		public static bool Button(Rect r, Texture imagen, GUIStyle estilo) { return Button(r, imagen); }
 
-		public static string TextField(Rect r, string texto) { return TextField(r, texto, -1); }
-		public static string TextField(Rect r, string texto, GUIStyle estilo) { return TextField(r, texto, -1); }
-		public static string TextField(Rect r, string texto, int maximo, GUIStyle estilo) { return TextField(r, texto, maximo); }
-		public static string TextField(Rect r, string texto, int maximo)
+		public static string TextField(Rect r, string texto, GUIStyle estilo)
 		{
 			int numero = Reproductor.campos++;
 			string escrito;
 			if (Reproductor.escritos.TryGetValue(numero, out escrito)) {
 				Reproductor.escritos.Remove(numero);
-				texto = maximo >= 0 && escrito.Length > maximo ? escrito.Substring(0, maximo) : escrito;
+				texto = escrito;
 			}
 			Reproductor.Dibuja("TextField " + numero + ": " + texto);
 			return texto;
 		}
 
-		public static int SelectionGrid(Rect r, int elegido, string[] textos, int columnas) { return SelectionGrid(r, elegido, textos, columnas, null); }
 		public static int SelectionGrid(Rect r, int elegido, string[] textos, int columnas, GUIStyle estilo)
 		{
 			for (int i = 0; i < textos.Length; i++) {

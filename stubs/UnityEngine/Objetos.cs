@@ -3,7 +3,6 @@
 // blank part, made on first use, when it has none (the scene's and prefabs' parts are not available).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -78,8 +77,6 @@ namespace UnityEngine
 		internal readonly List<Component> componentes = new List<Component>();
 		internal bool enEscena, persistente;
 		string etiqueta = "Untagged";
-
-		public GameObject() : this("New Game Object") {}
 
 		public GameObject(string name) : this(name, true) {}
 
@@ -170,12 +167,9 @@ namespace UnityEngine
 		public GameObject gameObject { get { return objeto; } }
 		public Transform transform { get { return objeto == null ? null : objeto.transform; } }
 		public override string name { get { return objeto == null ? base.name : objeto.name; } set { if (objeto == null) base.name = value; else objeto.name = value; } }
-		public string tag { get { return objeto.tag; } set { objeto.tag = value; } }
 		public Renderer renderer { get { return objeto.renderer; } }
 		public AudioSource audio { get { return objeto.audio; } }
 		public Camera camera { get { return objeto.camera; } }
-		public Light light { get { return objeto.light; } }
-		public ParticleEmitter particleEmitter { get { return objeto.particleEmitter; } }
 		public T GetComponent<T>() where T : Component { return objeto.GetComponent<T>(); }
 
 		internal Object Copia()
@@ -207,14 +201,7 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
-		public void Rotate(Vector3 angulos, Space espacio)
-		{
-			if (espacio == Space.Self) rotation = rotation * Quaternion.Euler(angulos);
-			else rotation = Quaternion.Euler(angulos) * rotation;
-		}
-		public void Rotate(Vector3 angulos) { Rotate(angulos, Space.Self); }
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate(float x, float y, float z, Space espacio) { Rotate(new Vector3(x, y, z), espacio); }
+		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 
 		public void RotateAround(Vector3 punto, Vector3 eje, float angulo)
 		{
@@ -227,12 +214,9 @@ namespace UnityEngine
 		{
 			position += espacio == Space.Self ? rotation * v : v;
 		}
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-		public void Translate(float x, float y, float z, Space espacio) { Translate(new Vector3(x, y, z), espacio); }
 
 		public void LookAt(Vector3 punto) { rotation = Quaternion.LookRotation(punto - position, Vector3.up); }
-		public void LookAt(Transform destino) { LookAt(destino.position); }
 	}
 
 	public class Collider : Component {}
@@ -303,7 +287,7 @@ namespace UnityEngine
 		public Vector2 mainTextureOffset = Vector2.zero;
 		public Vector2 mainTextureScale = new Vector2(1f, 1f);
 		public Material(Shader shader) { this.shader = shader; name = shader == null ? "" : shader.name; }
-			}
+	}
 
 	public class Texture : Object
 	{

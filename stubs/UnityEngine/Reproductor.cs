@@ -117,7 +117,6 @@ namespace UnityEngine
 			toques.Clear();
 			for (int i = 0; i < desplazamientos.Length; i++) {
 				Touch t = new Touch();
-				t.fingerId = i;
 				t.position = new Vector2(Screen.width / 2 + (i == 0 ? -100 : 100), Screen.height / 2) + desplazamientos[i];
 				t.deltaPosition = desplazamientos[i];
 				t.phase = TouchPhase.Moved;

@@ -97,10 +97,10 @@ public class CarreraTests
 		Corre();
 		Assert.True(Fin());
 		Assert.Contains("Button [reset]", Reproductor.pantalla);
-		// ranked when it crossed the line (not when its auriga died or fled)
+		// it crossed the line and is ranked
 		Jugador yo = MiEquipo();
 		Assert.True(yo.finalizado);
-		if (yo.posicionFinal > 0) Assert.Contains(Reproductor.pantalla, l => l.StartsWith("Label: ") && l.Contains(" " + yo.nombre));
+		Assert.Contains(Reproductor.pantalla, l => l.StartsWith("Label: ") && l.Contains(" " + yo.nombre));
 		Reproductor.Pulsa("reset");
 		for (int f = 0; f < 100 && Application.loadedLevelName == "Carrera"; f++) Reproductor.Fotograma();
 		Assert.Equal("Presentacion", Application.loadedLevelName);
@@ -114,12 +114,11 @@ public class CarreraTests
 		Corre();
 		// the winnings and bet, or the offer to save a dying auriga
 		Assert.Contains(Reproductor.pantalla, l => l.StartsWith("Label: WINNINGS ") || l == "Button [saveAuriga]");
-		bool llego = MiEquipo().posicionFinal > 0;
 		Reproductor.Pulsa("city");
 		for (int f = 0; f < 100 && Application.loadedLevelName == "Carrera"; f++) Reproductor.Fotograma();
 		Assert.Equal("Ciudad", Application.loadedLevelName);
 		Assert.StartsWith("1|", datos.estadisticas);
-		if (llego) Assert.NotEqual(5000, datos.sestercios);
+		Assert.NotEqual(5000, datos.sestercios);
 		using (BinaryReader fichero = new BinaryReader(File.OpenRead(Application.persistentDataPath + "/campaign_Roma")))
 			Assert.Contains("@" + datos.equipos + "@" + datos.triunfos + "@" + datos.estadisticas + "@", fichero.ReadString());
 		Assert.Empty(Reproductor.errores);

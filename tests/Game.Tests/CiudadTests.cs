@@ -150,7 +150,6 @@ public class CiudadTests
 	{
 		Datos datos = Ciudad("Hispania", "MIROBRIGA", sano + "|" + herido + "||", 1000);
 		Gestiona();
-		foreach (string l in Reproductor.pantalla) Console.WriteLine(l); foreach (string l in Reproductor.errores) Console.WriteLine(l);
 		Assert.Contains("Label: skip cost 200 denarius", Reproductor.pantalla);
 		Reproductor.Pulsa("skip");
 		Espera(100); // the curtain falls, the city loads again

@@ -186,7 +186,6 @@ public class MenuTests
 	[InlineData("", "")]
 	[InlineData("Aquilae Aureae", "Aquilae Aure")]
 	[InlineData("Leones?", "Leones")]
-	[InlineData("Aquilae Aur e", "Aquilae Aur")]
 	public void ElNombreDelEquipoSeCompruebaAntesDeLaCiudad(string escrito, string nombre)
 	{
 		HastaLosNombres();

@@ -848,7 +848,11 @@ public class Presentacion : MonoBehaviour {
 					
 					char[] delim = new[] {'|'};
 					string [] circosRest = cads.Split(delim);
-					cads = string.Join("|", Array.FindAll(circosRest, c => c != "@" + campanaActual));
+					int primero = (circosRest[0] == "@" + campanaActual) ? 1 : 0;
+					cads = circosRest[primero];
+					for (int i = primero + 1; i < circosRest.Length; i++) {
+						cads += '|' + circosRest[i];
+					}
 					
 					using (BinaryWriter writer = new BinaryWriter(File.Open(Application.persistentDataPath + "/current", FileMode.Truncate)))
 					{
