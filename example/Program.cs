@@ -14,6 +14,7 @@ public static class Program
 			string orden = linea.Split(' ')[0];
 			string resto = linea.Length > orden.Length ? linea.Substring(orden.Length + 1) : "";
 			int numero;
+			float x, y;
 			switch (orden) {
 			case "type":
 				string[] partes = resto.Split(new[] { ' ' }, 2);
@@ -24,13 +25,18 @@ public static class Program
 			case "tap": Reproductor.Toca(resto); break;
 			case "drag":
 				string[] xy = resto.Split(' ');
-				Reproductor.Desliza(new Vector2(float.Parse(xy[0]), float.Parse(xy[1])));
+				if (xy.Length == 2 && float.TryParse(xy[0], out x) && float.TryParse(xy[1], out y)) Reproductor.Desliza(new Vector2(x, y));
+				else Console.WriteLine("bad command: " + linea);
 				break;
 			case "pinch":
-				float d = float.Parse(resto) / 2;
-				Reproductor.Desliza(new Vector2(d, 0f), new Vector2(-d, 0f));
+				if (float.TryParse(resto, out x)) Reproductor.Desliza(new Vector2(x / 2, 0f), new Vector2(-x / 2, 0f));
+				else Console.WriteLine("bad command: " + linea);
 				break;
-			case "key": Reproductor.Tecla((KeyCode)Enum.Parse(typeof(KeyCode), resto)); break;
+			case "key":
+				KeyCode tecla;
+				if (Enum.TryParse(resto, out tecla)) Reproductor.Tecla(tecla);
+				else Console.WriteLine("bad command: " + linea);
+				break;
 			case "wait":
 				int.TryParse(resto, out numero);
 				for (int i = 0; i < numero && !Reproductor.terminado; i++) Reproductor.Fotograma();

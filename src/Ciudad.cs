@@ -284,7 +284,7 @@ public partial class Ciudad : MonoBehaviour
     int numEquipos;
     bool hayJugable = false;
     int pixelsAnchuraMaximaNombre;
-    float tamanoX = 120 * Screen.width / (float)Screen.height;
+    float tamanoX;
     float posXforum;
     float posXworkshop;
     float posXmarket;

@@ -418,7 +418,7 @@ public class Equipo
                 //Se crea una barra en la mitad superior en color amarilo si est谩 herido o en rojo si est谩 muy herido.
                 gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                 gCubo.name = "aurigaBlink";
-                if (curarAuriga)
+                if (curarAuriga && A > 1)
                     gCubo.transform.localScale = new Vector3((4 + c - A + 2) * (0.08f), 1f, 0.36f);
                 else
                     gCubo.transform.localScale = new Vector3((4 + c - A + 1) * (0.08f), 1f, 0.36f);
@@ -561,7 +561,10 @@ public class Equipo
             }
             //Y se destruyen los dem谩s.
             else
+            {
+                GameObject.Destroy(elemento.renderer.material);
                 GameObject.Destroy(elemento);
+            }
         }
         objetosInfo.Clear();
     }

@@ -758,9 +758,9 @@ public partial class Juego : MonoBehaviour {
 					potSalir = 2;
 				}
 				if(jugador.radioCarril+ 10*potSalir >= Juego.CARRILES*10){ //controlarlo
-					if(potSalir == 3){ //Si quieres irte 3.
+					if(potSalir == 3 && jugador.radioCarril+ 20 < Juego.CARRILES*10){ //Si quieres irte 3.
 						comando = "Derecha2";
-					}else if(potSalir == 2){
+					}else if(potSalir >= 2 && jugador.radioCarril+ 10 < Juego.CARRILES*10){
 						comando = "Derecha1";
 					}else{
 						comando = "Controlar";

@@ -26,7 +26,7 @@ public partial class Jugador : MonoBehaviour {
 			}
 			
 			//actualizo su avelocidad al ser debil
-			velocidadCaballosActual[caballo] = (velocidadCaballosActual[caballo] * vidaCaballosActual[caballo]) / vidaCaballosInicial[caballo];
+			velocidadCaballosActual[caballo] = (velocidadCaballosInicial[caballo] * vidaCaballosActual[caballo]) / vidaCaballosInicial[caballo];
 								
 			if (vidaCaballosActual[caballo] == 0){
 				muere = true;
@@ -296,7 +296,11 @@ public partial class Jugador : MonoBehaviour {
 									addEvento(segm*200, "muerteCuadriga"+'@'+2);
 								}
 							} else if(!muertoAuriga) {
-								addEvento(segm*200, "dañoauriga"+"1"+"1");
+								if (quitaVidaAuriga(1)){
+									addEvento(segm*200, "muerteAuriga"+'@'+1);
+								} else {
+									addEvento(segm*200, "dañoauriga"+"1"+"1");
+								}
 							}
 							break;
 						}

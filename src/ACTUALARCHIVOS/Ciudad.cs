@@ -882,6 +882,7 @@ public partial class Ciudad : MonoBehaviour
 								{heridoLocal = false;}
 							}
 						}
+						aux = interfazLetrasMini.normal.textColor;
 						interfazLetrasMini.normal.textColor = Color.red;//cuando tiene recompensa rojo
 					}
 					GUI.Label(new Rect(30, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)litsita[a]).nombre+" ("+((Lider)litsita[a]).nacionalidad+") "+((Lider)litsita[a]).triunfos+" victories"+(heridoLocal?". injured" :string.Empty), interfazLetrasMini);
@@ -937,6 +938,7 @@ public partial class Ciudad : MonoBehaviour
 								{heridoGlobal = false;}
 							}
 						}
+						aux = interfazLetrasMini.normal.textColor;
 						interfazLetrasMini.normal.textColor = Color.red;//cuando tiene recompensa rojo
 					}
 					GUI.Label(new Rect(Screen.width/2+20, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)klits[a]).nombre+" ("+((Lider)klits[a]).nacionalidad+") "+((Lider)klits[a]).triunfos+" victories"+(heridoGlobal?". injured" :string.Empty), interfazLetrasMini);

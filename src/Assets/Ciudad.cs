@@ -16,6 +16,7 @@ public partial class Ciudad : MonoBehaviour {
 		e3=-1; c3=-1; colorPelo3=0; nombre3=string.Empty; m3=-1; r3=-1; f3=-1; g3=-1;
 		posX = -((120.0f*Screen.width)/Screen.height)/2.0f + 50.0f;  //-67,34... (-120,0 para ipad en horizontal)
 		posXcontratos = posX;
+		tamanoX = 120 * Screen.width / (float)Screen.height;
 		
 		//carga prefabs del equipo
 		Equipo.cuadrigaLigera1 = cuadrigaLigera1;
@@ -1095,6 +1096,7 @@ public partial class Ciudad : MonoBehaviour {
      	else prestigioLocal="worshipped";
      	
 		gananciasPerdidas=categoria*100;
+		if (liderMioNombre!=string.Empty) gananciasPerdidas/=2;
      	
      	//warning cambio de circo y
      	if (valorPrestigio>130000 && circo!="CIRCUSMAXIMUS")

@@ -162,6 +162,8 @@ public partial class Juego : MonoBehaviour {
 										sectorMaximo = jugadores[j].sector;
 										if (jugadores[j].esLider) {
 											liderGanador = j;
+										} else {
+											liderGanador = -1;
 										}
 									}
 								}

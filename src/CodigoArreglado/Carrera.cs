@@ -139,7 +139,7 @@ public int ejecutaEvento(string evento, int momento, int sectorLider, ref ArrayL
 		if (caballos [caballo].name != ("muerte"+id+caballo)) {
 			if (evento [18] - '0' == 1) {
 				GameObject danoCa = (GameObject)UnityEngine.MonoBehaviour.Instantiate (dañoChoqueCaballo, caballos[caballo].transform.position, Quaternion.identity);
-				danoCa.transform.eulerAngles = aurigaCabeza.transform.eulerAngles;
+				danoCa.transform.eulerAngles = caballos [caballo].transform.eulerAngles;
 				danoCa.name="danocaballochoque"+id+caballo+0;
 				eventosEnCurso.Add (danoCa);
 			} else if(evento[18] - '0' == 2){

@@ -42,7 +42,7 @@ public class CarreraTests
 			datos.enCarrera = -1;
 			datos.equipos = "e:1¬c:1¬VE:1¬VI:1¬PE:1||||";
 		}
-		UnityEngine.Random.seed = 3;
+		UnityEngine.Random.seed = 2;
 		Application.LoadLevel(circo);
 		Reproductor.Fotograma();
 		while (Application.loadedLevelName != "Carrera") Reproductor.Fotograma();
@@ -167,6 +167,20 @@ public class CarreraTests
 		Reproductor.Toca("OrdenFrenar");
 		Assert.Equal(5, yo.estado);
 		Assert.InRange(yo.velocidadActual, Math.Max(5f, velocidad - yo.aceleracionCuadriga * 1.25f), Math.Max(5f, velocidad - yo.aceleracionCuadriga));
+		Assert.Empty(Reproductor.errores);
+	}
+
+	[Fact]
+	public void UnCaballoHeridoCorreSegunLaVidaQueLeQueda()
+	{
+		Prepara("ANTINOPOLIS", false);
+		Reproductor.Pulsa("race");
+		EsperaTurno();
+		Jugador yo = MiEquipo();
+		while (yo.vidaCaballosActual[0] > 1) {
+			yo.quitaVidaCaballo(0, 1);
+			Assert.Equal(yo.velocidadCaballosInicial[0] * yo.vidaCaballosActual[0] / yo.vidaCaballosInicial[0], yo.velocidadCaballosActual[0]);
+		}
 		Assert.Empty(Reproductor.errores);
 	}
 

@@ -11,7 +11,7 @@ public class CiudadTests
 	const string herido = sano + "¬A:2¬QI:2¬QD:3¬C1:2¬C2:3";
 	string carpeta;
 
-	Datos Ciudad(string region, string circo, string equipos, int sestercios, int categoria = 1, int prestigioHispania = 0)
+	Datos Ciudad(string region, string circo, string equipos, int sestercios, int categoria = 1, int prestigioHispania = 0, string lideres = "|||||")
 	{
 		carpeta = Path.Combine(Path.GetTempPath(), "dcr-ciudad-" + Guid.NewGuid());
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", carpeta);
@@ -29,6 +29,7 @@ public class CiudadTests
 		datos.sestercios = sestercios;
 		datos.equipos = equipos;
 		datos.prestigioHispania = prestigioHispania;
+		datos.lideresLocales = datos.lideresGlobales = lideres;
 		Espera(130); // the curtain rises
 		return datos;
 	}
@@ -163,6 +164,20 @@ public class CiudadTests
 	}
 
 	[Fact]
+	public void ElLiderLocalDelJugadorSaltaPorLaMitad()
+	{
+		string lideres = "NO:Marcus¬NA:Hispanic¬TR:3¬m:True";
+		for (int i = 1; i < 6; i++) lideres += "|NO:Lider" + i + "¬NA:Hispanic¬TR:2";
+		Datos datos = Ciudad("Hispania", "MIROBRIGA", "NO:Marcus¬NA:Hispanic¬" + sano + "|" + sano + "||", 1000, 1, 0, lideres);
+		Gestiona();
+		Assert.Contains("Label: skip cost 100 denarius", Reproductor.pantalla);
+		Reproductor.Pulsa("skip");
+		Espera(100);
+		Assert.Equal(900, datos.sestercios);
+		Assert.Empty(Reproductor.errores);
+	}
+
+	[Fact]
 	public void SeViajaAlMapaConPrestigioLocal()
 	{
 		Datos datos = Ciudad("Hispania", "MIROBRIGA", sano + "|||", 1000, 1, 6000);
@@ -198,6 +213,17 @@ public class CiudadTests
 		Usa("VenderAuriga0"); // 900 denarius: no auriga of the shop is so cheap
 		EsperaOtroNivel();
 		Assert.Equal("DerrotaCampana", Application.loadedLevelName);
+		Assert.Empty(Reproductor.errores);
+	}
+
+	[Fact]
+	public void QuienPuedeCompletarUnEquipoNoPierde()
+	{
+		// a horse for the first team costs 1000 or 2000; for the second, with better horses, 8000 or more
+		Ciudad("Hispania", "MIROBRIGA", sano + "¬C4:-1|c:1¬r:1¬f:2¬g:2¬VE:1¬VI:2¬PE:0¬C4:-1||", 3000);
+		Gestiona();
+		Espera(10);
+		Assert.Equal("Ciudad", Application.loadedLevelName);
 		Assert.Empty(Reproductor.errores);
 	}
 }

@@ -15,6 +15,7 @@ public partial class Ciudad : MonoBehaviour {
 
 		for (int i = 7; i<10; i++){
 			caballos = new GameObject[4];
+			auriga = aurigaColor = aurigaCabeza = cuadriga = null;
 
 			if(i == 7){
 				aurigaStat = Ciudad.e;

@@ -356,6 +356,8 @@ public partial class Jugador {
 	
 	public void borraInfo(bool finalizaInfo = false) {
 		foreach(GameObject objInfo in objetosInfo) {
+			UnityEngine.Object.Destroy(objInfo.renderer.material.mainTexture);
+			UnityEngine.Object.Destroy(objInfo.renderer.material);
 			UnityEngine.Object.Destroy(objInfo);
 		}
 		//vaciamos la lista
@@ -489,7 +491,7 @@ public partial class Jugador {
 					//hay que restaurar los valores de radioCarril si han cambiado
 					if (radioCarril - (int)radioCarril != 0 || (int)radioCarril%5 != 0) {
 						radioCarril = Mathf.Round(radioCarril);
-						if ((int)radioCarril%5 !=0) {
+						if ((int)radioCarril%5 !=0 || ((int)radioCarril%5 == 0 && (int)radioCarril%10 == 0)) {
 							radioCarril = (int)(radioCarril/10)*10 + 5;
 						}
 					}

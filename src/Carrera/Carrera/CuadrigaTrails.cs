@@ -119,7 +119,7 @@ public class CuadrigaTrails : MonoBehaviour {
 					lineaDer.SetPosition(i, (Vector3) puntosDer[puntosDer.Count - 1 - i]);
 				}
 			}
-			else if(polvaredaIns != null){
+			else if(x && polvaredaIns != null){
 				polvaredaIns.particleEmitter.emit = false;
 			}
 		}

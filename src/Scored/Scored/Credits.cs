@@ -59,13 +59,13 @@ public class Credits : MonoBehaviour {
 			if(soundAct){
 				if(GUI.Button(new Rect(Screen.width - 94,5, 42, 42), soundOn, interfazLetras)){
 					soundAct = false;
-					datosJugador.GetComponent<Datos>().sonidoActivado = false;
+					if(datosJugador!=null) datosJugador.GetComponent<Datos>().sonidoActivado = false;
 				}
 			}
 			else{
 				if(GUI.Button(new Rect(Screen.width - 94,5, 42, 42), soundOff, interfazLetras)){
 					soundAct = true;
-					datosJugador.GetComponent<Datos>().sonidoActivado = true;
+					if(datosJugador!=null) datosJugador.GetComponent<Datos>().sonidoActivado = true;
 				}
 			}
 			if(GUI.Button(new Rect(Screen.width - 47,5, 42, 42), reset, interfazLetras)){
@@ -81,13 +81,13 @@ public class Credits : MonoBehaviour {
 			if(soundAct){
 				if(GUI.Button(new Rect(Screen.width - 156,5, 68, 68), soundOn, interfazLetras)){
 					soundAct = false;
-					datosJugador.GetComponent<Datos>().sonidoActivado = false;
+					if(datosJugador!=null) datosJugador.GetComponent<Datos>().sonidoActivado = false;
 				}
 			}
 			else{
 				if(GUI.Button(new Rect(Screen.width - 156,5, 68, 68), soundOff, interfazLetras)){
 					soundAct = true;
-					datosJugador.GetComponent<Datos>().sonidoActivado = true;
+					if(datosJugador!=null) datosJugador.GetComponent<Datos>().sonidoActivado = true;
 				}
 			}
 			if(GUI.Button(new Rect(Screen.width - 73,5, 68, 68), reset, interfazLetras)){

@@ -166,7 +166,7 @@ public partial class Ciudad : MonoBehaviour
                 for (int m = 0; m < 4; m++)
                 {
                     GameObject gameObject4 = GameObject.Find("Completar" + m);
-                    if (gameObject4 != null)
+                    if (gameObject4 != null && (num4 == -1 || gameObject4.GetComponent<TooltipCiudad>().coste < num4))
                     {
                         num4 = gameObject4.GetComponent<TooltipCiudad>().coste;
                     }
