@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Clase para guardar la informaci贸n sobre un equipo de carreras.
+/// Clase para guardar la información sobre un equipo de carreras.
 /// </summary>
 public class Equipo
 {
@@ -22,7 +22,7 @@ public class Equipo
     /// </summary>
 	public string nombre = string.Empty;
     /// <summary>
-    /// La naci贸n de los miembros del equipo.
+    /// La nación de los miembros del equipo.
     /// </summary>
 	public string nacionalidad = string.Empty;
     /// <summary>
@@ -37,9 +37,9 @@ public class Equipo
     /// El color del pelo del auriga.
     /// </summary>
     public int colorPelo;
-    //Variables usadas para el parpadeo de la informaci贸n del equipo.
+    //Variables usadas para el parpadeo de la información del equipo.
 	bool elementoParpadeanteUp = true;
-    //Todos los objetos que forman la informaci贸n.
+    //Todos los objetos que forman la información.
     ArrayList objetosInfo = new ArrayList();
     Texture2D colorVerde, colorAmarillo, colorRojo;
 
@@ -55,7 +55,7 @@ public class Equipo
     int QI, QD, C1, C2, C3, C4; //Indican el estado de las distintas partes del vehiculo (buen estado = 0).
     int VE, VI; //Los valores aleatorios usandos para calcular la velocidad y vida de los caballos.
     /// <summary>
-    /// Si el auriga es l铆der de la facci贸n.
+    /// Si el auriga es líder de la facción.
     /// </summary>
     public bool esLider;
     /// <summary>
@@ -73,7 +73,7 @@ public class Equipo
     public bool haUpgradeado;
 
     /// <summary>
-    /// Para que la Ciudad haya contratado los servicios de un m茅dico.
+    /// Para que la Ciudad haya contratado los servicios de un médico.
     /// </summary>
     bool curarAuriga;
     /// <summary>
@@ -88,7 +88,7 @@ public class Equipo
     /// <summary>
     /// Constructor que recibe los datos del equipo.
     /// </summary>
-    /// <param name="indice"> El n繳mero del equipo (0 a 3).</param>
+    /// <param name="indice"> El número del equipo (0 a 3).</param>
     /// <param name="atributos"> Los parámetros del equipo, en cadena para poder guardarlos.</param>
     public Equipo(int faccione, string atributos, int indice, string nombreAuriga = "", string region = "", bool esLidere = false)
     {
@@ -154,8 +154,8 @@ public class Equipo
                 triunfos = System.Convert.ToInt32(dato[1]);
         }
 
-        //Miramos si poseemos los servicios de un m茅dico, de un artesano o de un veterinario, para poner condiciones distintas cuando consigamos los servicios.
-        //Esto hay que hacerlo ahora porque si no los aurigas tendr铆an que guardarlo por saber su estado.
+        //Miramos si poseemos los servicios de un médico, de un artesano o de un veterinario, para poner condiciones distintas cuando consigamos los servicios.
+        //Esto hay que hacerlo ahora porque si no los aurigas tendrían que guardarlo por saber su estado.
         if (Ciudad.tieneMedico)
             curarAuriga = true;
         if (Ciudad.tieneArtesano)
@@ -163,14 +163,14 @@ public class Equipo
         if (Ciudad.tieneVeterinario)
             sanarCaballos = true;
 
-        //Se cambia el nombre y nacionalidad del auriga si se lo indica la facci贸n.
+        //Se cambia el nombre y nacionalidad del auriga si se lo indica la facción.
         if (nombreAuriga != string.Empty)
             nombre = nombreAuriga;
         if (region != string.Empty)
             nacionalidad = Lider.dimeNacionalidad(region);
 
         ponCuadriga();
-        //Si la cuadriga ha promocionado, se aumenta la experiencia o el coraje dependiendo de si es positiva o negativa la promoci贸n.
+        //Si la cuadriga ha promocionado, se aumenta la experiencia o el coraje dependiendo de si es positiva o negativa la promoción.
         if (P != 0)
         {
             haUpgradeado = true;
@@ -203,9 +203,9 @@ public class Equipo
     }
 
     /// <summary>
-    /// Constructor que s贸lo recibe el n煤mero de equipo, con todos los atributos a su valor por defecto.
+    /// Constructor que sólo recibe el número de equipo, con todos los atributos a su valor por defecto.
     /// </summary>
-    /// <param name="indice">El n煤mero de equipo (0-3).</param>
+    /// <param name="indice">El número de equipo (0-3).</param>
     public Equipo(int faccione, int indice)
     {
         faccion = faccione;
@@ -227,8 +227,8 @@ public class Equipo
         C3 = -1;
         C4 = -1;
 
-        //Miramos si poseemos los servicios de un m茅dico, de un artesano o de un veterinario, para poner condiciones distintas cuando consigamos los servicios.
-        //Esto hay que hacerlo ahora porque si no los aurigas tendr铆an que guardarlo por saber su estado.
+        //Miramos si poseemos los servicios de un médico, de un artesano o de un veterinario, para poner condiciones distintas cuando consigamos los servicios.
+        //Esto hay que hacerlo ahora porque si no los aurigas tendrían que guardarlo por saber su estado.
         if (Ciudad.tieneMedico)
             curarAuriga = true;
         if (Ciudad.tieneArtesano)
@@ -286,7 +286,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para obtener la coordenada X del auriga del equipo.
+    /// Método para obtener la coordenada X del auriga del equipo.
     /// </summary>
     /// <returns>Un float con la coordenada X del auriga.</returns>
     public float dameX()
@@ -299,7 +299,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para obtener la coordenada Z del auriga del equipo.
+    /// Método para obtener la coordenada Z del auriga del equipo.
     /// </summary>
     /// <returns>Un float con la coordenada Z del auriga.</returns>
     public float dameZ()
@@ -312,21 +312,21 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para saber si el auriga est谩 herido.
+    /// Método para saber si el auriga está herido.
     /// </summary>
-    /// <returns>Un bool indicando si el auriga est谩 herido (true) o no (false).</returns>
+    /// <returns>Un bool indicando si el auriga está herido (true) o no (false).</returns>
     public bool estaHerido()
     {
         return A != 0;
     }
 
     /// <summary>
-    /// M茅todo para mostrar la informaci贸n del equipo en la escena.
+    /// Método para mostrar la información del equipo en la escena.
     /// </summary>
     /// <param name="borrar">Un bool para indicar si antes de volverla a poner, queremos eliminarla primero (true) o no (false).</param>
     public void muestraInfo(bool borrar = false)
     {
-        //Si borrar es true se lanza el m茅todo borraInfo.
+        //Si borrar es true se lanza el método borraInfo.
         if (borrar)
             borraInfo();
 
@@ -358,7 +358,7 @@ public class Equipo
             //Se miran los tipos de los caballos.
             if (tipo != -1)
             {
-                //Se crea una barra verde en la mitad superior (sea 0.5, 1, 1.5, 2 o 2.5 su vida, un cuarto, la mitad o las 3/4 partes seg煤n corresponda).
+                //Se crea una barra verde en la mitad superior (sea 0.5, 1, 1.5, 2 o 2.5 su vida, un cuarto, la mitad o las 3/4 partes según corresponda).
                 gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                 gCubo.transform.localScale = new Vector3((vidaCaballosInicial[i] - tipo) * (0.15f), 1f, 0.2f);
                 ajusteCentrado = 10 * gCubo.transform.localScale.x / 2f - 4.5f;
@@ -366,10 +366,10 @@ public class Equipo
                 gCubo.renderer.material = new Material(Shader.Find("Diffuse"));
                 gCubo.renderer.material.mainTexture = colorVerde;
                 objetosInfo.Add(gCubo);
-                //Mientras el estado no es el 贸ptimo.
+                //Mientras el estado no es el óptimo.
                 if (tipo != 0)
                 {
-                    //Se crea una barra amarilla si el caballo tiene sus valores 贸ptimos o una en la mitad inferior si sus valores son distintos, dependiendo de lo herido que est茅.
+                    //Se crea una barra amarilla si el caballo tiene sus valores óptimos o una en la mitad inferior si sus valores son distintos, dependiendo de lo herido que esté.
                     gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                     if (sanarCaballos && tipo > 1)
                         gCubo.transform.localScale = new Vector3((vidaCaballosInicial[i] - tipo + 2) * (0.15f), 1f, 0.2f);
@@ -395,10 +395,10 @@ public class Equipo
                 }
             }
         }
-        //Miramos el 铆ndice del auriga.
+        //Miramos el índice del auriga.
         if (A != -1)
         {
-            //Se crea una barra verde de la mitad inferior (sea 0,5, 1, 1,5, 2 o 2,5 su vida, un cuarto, la mitad o las 3/4 partes seg煤n corresponda) si no hay nada seleccionado en los colores.
+            //Se crea una barra verde de la mitad inferior (sea 0,5, 1, 1,5, 2 o 2,5 su vida, un cuarto, la mitad o las 3/4 partes según corresponda) si no hay nada seleccionado en los colores.
             gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
             gCubo.transform.localScale = new Vector3((4 + c - A) * (0.08f), 1f, 0.36f);
             if (A != 0)
@@ -412,10 +412,10 @@ public class Equipo
             gCubo.renderer.material = new Material(Shader.Find("Diffuse"));
             gCubo.renderer.material.mainTexture = colorVerde;
             objetosInfo.Add(gCubo);
-            //Mientras no sea 贸ptimo.
+            //Mientras no sea óptimo.
             if (A != 0)
             {
-                //Se crea una barra en la mitad superior en color amarilo si est谩 herido o en rojo si est谩 muy herido.
+                //Se crea una barra en la mitad superior en color amarilo si está herido o en rojo si está muy herido.
                 gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                 gCubo.name = "aurigaBlink";
                 if (curarAuriga && A > 1)
@@ -435,7 +435,7 @@ public class Equipo
                 gCubo.renderer.material = new Material(Shader.Find("Diffuse"));
                 gCubo.renderer.material.mainTexture = colorAmarillo;
                 objetosInfo.Add(gCubo);
-                //En caso de que est茅 muy herido se a帽ade la de rojo.
+                //En caso de que esté muy herido se añade la de rojo.
                 if ((!curarAuriga && A > 1) || (curarAuriga && A > 2))
                 {
                     gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
@@ -448,10 +448,10 @@ public class Equipo
                 }
             }
         }
-        //Miramos el 铆ndice dado por las ruedas de la cuadriga, siempre que las ruedas est茅n.
+        //Miramos el índice dado por las ruedas de la cuadriga, siempre que las ruedas estén.
         if (QI != -1 && QD != -1)
         {
-            //La ratio para saber el total de la barra de estado se calcula sumando 8 y 2 veces el valor del refuerzo de las ruedas ya que 0 es el 贸ptimo.
+            //La ratio para saber el total de la barra de estado se calcula sumando 8 y 2 veces el valor del refuerzo de las ruedas ya que 0 es el óptimo.
             int divisorBarras = 8 + (2 * m);
             int vidaActual = 0;
             //Para las dos ruedas.
@@ -462,7 +462,7 @@ public class Equipo
                     vidaActual = QI;
                 else
                     vidaActual = QD;
-                //Se crea una barra verde que en la mitad inferior en la mitad delantera en caso de la rueda i y en la mitad inferior en la trasera en caso de la otra rueda, sea de 0,5, 1, 1,5, 2 o 2,5 su vida, un cuarto, la mitad o las 3/4 partes seg煤n corresponda.
+                //Se crea una barra verde que en la mitad inferior en la mitad delantera en caso de la rueda i y en la mitad inferior en la trasera en caso de la otra rueda, sea de 0,5, 1, 1,5, 2 o 2,5 su vida, un cuarto, la mitad o las 3/4 partes según corresponda.
                 gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                 gCubo.transform.localScale = new Vector3((divisorBarras - vidaActual) * (0.05f), 1f, 0.1f);
                 gCubo.renderer.material = new Material(Shader.Find("Diffuse"));
@@ -490,10 +490,10 @@ public class Equipo
                         gCubo.transform.position = new Vector3(dameX() - 4.4f, 0.9f, dameZ() - 2.5f);
                 }
                 objetosInfo.Add(gCubo);
-                //Mientras que no sea el 贸ptimo.
+                //Mientras que no sea el óptimo.
                 if (vidaActual != 0)
                 {
-                    //Se crea una barra amarilla en la mitad superior si est谩 herida o roja si est谩 muy herida.
+                    //Se crea una barra amarilla en la mitad superior si está herida o roja si está muy herida.
                     gCubo = GameObject.CreatePrimitive(PrimitiveType.Plane);
                     gCubo.name = "ruedaBlink";
                     if (repararCuadriga && vidaActual >= 2)
@@ -548,7 +548,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para borrar la informaci贸n que muestra el estado del equipo.
+    /// Método para borrar la información que muestra el estado del equipo.
     /// </summary>
     public void borraInfo()
     {
@@ -559,7 +559,7 @@ public class Equipo
             {
                 elemento.transform.position = new Vector3(elemento.transform.position.x, 1.5f, elemento.transform.position.z);
             }
-            //Y se destruyen los dem谩s.
+            //Y se destruyen los demás.
             else
             {
                 GameObject.Destroy(elemento.renderer.material);
@@ -616,12 +616,12 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para mostrar las mejoras del equipo.
+    /// Método para mostrar las mejoras del equipo.
     /// </summary>
     /// <param name="borrar">Un bool para indicar si antes de volverla a poner, queremos eliminarla primero (true) o no (false).</param>
     public void ponMejoras(bool borrar = false)
     {
-        //Si borrar es true se lanza el m茅todo borraMejoras.
+        //Si borrar es true se lanza el método borraMejoras.
         if (borrar)
             borraMejoras();
 
@@ -704,21 +704,21 @@ public class Equipo
                 P = 0;
             }
         }
-        //Miramos si las ruedas est谩n puestos.
+        //Miramos si las ruedas están puestos.
         if (r > 1 && QI != -1 && QD != -1)
         {
             gObj = (GameObject)GameObject.Instantiate(rayo, new Vector3(dameX() + 12.5f + ((9 * Ciudad.espacioX) / 4f), 5f, dameZ() + 2.5f), Quaternion.identity);
             gObj.transform.Rotate(0, -180f, 0);
             gObj.name = "Rayo" + ind + "b";
         }
-        //Miramos si las ruedas est谩n puestas y el equipo no tiene otra de equilibrio.
+        //Miramos si las ruedas están puestas y el equipo no tiene otra de equilibrio.
         if (m > 1 && QI != -1 && QD != -1)
         {
             gObj = (GameObject)GameObject.Instantiate(martillo, new Vector3(dameX() + 12.5f + ((9 * Ciudad.espacioX) / 4f), 5f, dameZ() - 2.5f), Quaternion.identity);
             gObj.transform.Rotate(0, -180f, 0);
             gObj.name = "Martillo" + ind + "b";
         }
-        //Miramos si los caballos est谩n puestos.
+        //Miramos si los caballos están puestos.
         if (f > 1 && (C1 != -1 || C2 != -1 || C3 != -1 || C4 != -1))
         {
             gObj = (GameObject)GameObject.Instantiate(flecha, new Vector3(dameX() + 12.5f + ((17 * Ciudad.espacioX) / 4f), 5f, dameZ() + 2.5f), Quaternion.identity);
@@ -727,7 +727,7 @@ public class Equipo
             if (D > 0)
                 gObj.transform.localScale = new Vector3(gObj.transform.localScale.x / 2, gObj.transform.localScale.y / 2, gObj.transform.localScale.z / 2);
         }
-        //Miramos si los caballos est谩n puestos y el equipo no tiene otra de disciplina.
+        //Miramos si los caballos están puestos y el equipo no tiene otra de disciplina.
         if (g > 1 && (C1 != -1 || C2 != -1 || C3 != -1 || C4 != -1))
         {
             gObj = (GameObject)GameObject.Instantiate(gota, new Vector3(dameX() + 12.5f + ((17 * Ciudad.espacioX) / 4f), 5f, dameZ() - 2.5f), Quaternion.identity);
@@ -737,7 +737,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para borrar la informaci贸n que muestra las mejoras del equipo.
+    /// Método para borrar la información que muestra las mejoras del equipo.
     /// </summary>
     public void borraMejoras()
     {
@@ -781,17 +781,17 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para mostrar los botones.
+    /// Método para mostrar los botones.
     /// </summary>
     /// <param name="borrar">Un bool para indicar si antes de volverla a poner, queremos eliminarla primero (true) o no (false).</param>
     public void ponBotones(bool borrar = false)
     {
-        //Si borrar es true se lanza el m茅todo borraBotones.
+        //Si borrar es true se lanza el método borraBotones.
         if (borrar)
             borraBotones();
 
         GameObject gObj;
-        //Bot贸n de cambiar el auriga.
+        //Botón de cambiar el auriga.
         int ind = 3;
         if (A != -1)
         {
@@ -799,7 +799,7 @@ public class Equipo
             gObj.transform.Rotate(0, -180, 0);
             gObj.name = "CambiarAuriga" + this.ind;
             ind += 2;
-            //Bot贸n de vender el auriga.
+            //Botón de vender el auriga.
             gObj = (GameObject)GameObject.Instantiate(vender, new Vector3(dameX() + 10 + (ind * Ciudad.espacioX) / 4f, 1f, dameZ()), Quaternion.identity);
             gObj.transform.Rotate(0, -180, 0);
             gObj.name = "VenderAuriga" + this.ind;
@@ -812,7 +812,7 @@ public class Equipo
             else
                 gObj.GetComponent<TooltipCiudad>().coste = (int)(Costes.costeAurigas[e + c] / 2 * porcentajeDesgasteAuriga);
             ind += 2;
-            //Bot贸n de curar al auriga.
+            //Botón de curar al auriga.
             if (A > 1 && !curarAuriga)
             {
                 int coste = 400 * Ciudad.categoria;
@@ -830,7 +830,7 @@ public class Equipo
                 gObj.GetComponent<TooltipCiudad>().coste = coste;
             }
         }
-        //Bot贸n de cambiar la cuadriga.
+        //Botón de cambiar la cuadriga.
         ind = 11;
         if (QI != -1 && QD != -1)
         {
@@ -838,7 +838,7 @@ public class Equipo
             gObj.transform.Rotate(0, -180, 0);
             gObj.name = "CambiarCuadriga" + this.ind;
             ind += 2;
-            //Bot贸n de vender la cuadriga.
+            //Botón de vender la cuadriga.
             gObj = (GameObject)GameObject.Instantiate(vender, new Vector3(dameX() + 10 + (ind * Ciudad.espacioX) / 4f, 1f, dameZ()), Quaternion.identity);
             gObj.transform.Rotate(0, -180, 0);
             gObj.name = "VenderCuadriga" + this.ind;
@@ -851,7 +851,7 @@ public class Equipo
             else
                 gObj.GetComponent<TooltipCiudad>().coste = (int)(Costes.costeCuadrigas[m + r] / 2 * porcentajeDesgasteCuadriga);
             ind += 2;
-            //Bot贸n de reparar la cuadriga.
+            //Botón de reparar la cuadriga.
             if (QI > 1 || QD > 1)
             {
                 if (!repararCuadriga)
@@ -872,7 +872,7 @@ public class Equipo
                 }
             }
         }
-        //Bot贸n de cambiar los caballos.
+        //Botón de cambiar los caballos.
         ind = 19;
         if (C1 != -1 || C2 != -1 || C3 != -1 || C4 != -1)
         {
@@ -891,7 +891,7 @@ public class Equipo
                 caballosIncompletos--;
             if (caballosIncompletos == 4)
             {
-                //Bot贸n de vender los caballos.
+                //Botón de vender los caballos.
                 gObj = (GameObject)GameObject.Instantiate(vender, new Vector3(dameX() + 10 + (ind * Ciudad.espacioX) / 4f, 1f, dameZ()), Quaternion.identity);
                 gObj.transform.Rotate(0, -180, 0);
                 gObj.name = "VenderCaballos" + this.ind;
@@ -926,7 +926,7 @@ public class Equipo
                     costeTotal = (int)(costeTotal * 0.9);
                 if (f + g > Ciudad.fIni + Ciudad.gIni)
                     costeTotal *= 2;
-                //Bot贸n de completar los caballos.
+                //Botón de completar los caballos.
                 if (costeTotal > 0 && Ciudad.sestercios >= costeTotal)
                     gObj = (GameObject)GameObject.Instantiate(completar, new Vector3(dameX() + 10 + (ind * Ciudad.espacioX) / 4f, 1f, dameZ()), Quaternion.identity);
                 else
@@ -940,7 +940,7 @@ public class Equipo
             }
 
             ind += 2;
-            //Bot贸n de curar los caballos.
+            //Botón de curar los caballos.
             if (!sanarCaballos)
             {
                 if (C1 > 1 || C2 > 1 || C3 > 1 || C4 > 1)
@@ -973,7 +973,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para borrar los botones.
+    /// Método para borrar los botones.
     /// </summary>
     public void borraBotones()
     {
@@ -1019,13 +1019,13 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para bajar los botones y que s贸lo quedan los correspondientes con la acci贸n pasada.
+    /// Método para bajar los botones y que sólo quedan los correspondientes con la acción pasada.
     /// </summary>
-    /// <param name="orden">Un string con la orden del elemento sobre el que se est谩 actuando.</param>
+    /// <param name="orden">Un string con la orden del elemento sobre el que se está actuando.</param>
     public void hundeBotones(string orden, bool esOrigen = false)
     {
         GameObject gObj, gObj2;
-        //Bot贸n de cambiar el auriga.
+        //Botón de cambiar el auriga.
         int ind = 3;
         if (orden != "CambiarAuriga" || !esOrigen)
         {
@@ -1045,15 +1045,15 @@ public class Equipo
                 }
             }
         }
-        //Bot贸n de vender el auriga.
+        //Botón de vender el auriga.
         gObj = GameObject.Find("VenderAuriga" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de curar al auriga.
+        //Botón de curar al auriga.
         gObj = GameObject.Find("Curar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de cambiar la cuadriga.
+        //Botón de cambiar la cuadriga.
         ind = 11;
         if (orden != "CambiarCuadriga" || !esOrigen)
         {
@@ -1073,15 +1073,15 @@ public class Equipo
                 }
             }
         }
-        //Bot贸n de vender la cuadriga.
+        //Botón de vender la cuadriga.
         gObj = GameObject.Find("VenderCuadriga" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de reparar la cuadriga.
+        //Botón de reparar la cuadriga.
         gObj = GameObject.Find("Reparar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de cambiar los caballos.
+        //Botón de cambiar los caballos.
         ind = 19;
         if (orden != "CambiarCaballos" || !esOrigen)
         {
@@ -1101,28 +1101,28 @@ public class Equipo
                 }
             }
         }
-        //Bot贸n de vender los caballos.
+        //Botón de vender los caballos.
         gObj = GameObject.Find("VenderCaballos" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de curar los caballos.
+        //Botón de curar los caballos.
         gObj = GameObject.Find("Recuperar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
-        //Bot贸n de completar los caballos.
+        //Botón de completar los caballos.
         gObj = GameObject.Find("Completar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, -1f, gObj.transform.position.z);
     }
 
     /// <summary>
-    /// Destruye el bot贸n de destino correspondiente y vuelve a subir los dem谩s.
+    /// Destruye el botón de destino correspondiente y vuelve a subir los demás.
     /// </summary>
-    /// <param name="orden">Un string con la orden del elemento sobre el que se est谩 actuando.</param>
+    /// <param name="orden">Un string con la orden del elemento sobre el que se está actuando.</param>
     public void alzaBotones(string orden)
     {
         GameObject gObj;
-        //Bot贸n de cambiar el auriga.
+        //Botón de cambiar el auriga.
         if (orden == "CambiarAurigaDestino")
             GameObject.Destroy(GameObject.Find("CambiarAurigaDestino" + this.ind));
         else if (orden == "ComprarAurigaDestino" || orden == "DevolverAuriga")
@@ -1134,15 +1134,15 @@ public class Equipo
         gObj = GameObject.Find("CambiarAuriga" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de vender el auriga.
+        //Botón de vender el auriga.
         gObj = GameObject.Find("VenderAuriga" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de curar al auriga.
+        //Botón de curar al auriga.
         gObj = GameObject.Find("Curar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de cambiar la cuadriga.
+        //Botón de cambiar la cuadriga.
         if (orden == "CambiarCuadrigaDestino")
             GameObject.Destroy(GameObject.Find("CambiarCuadrigaDestino" + this.ind));
         else if (orden == "ComprarCuadrigaDestino" || orden == "DevolverCuadriga")
@@ -1154,15 +1154,15 @@ public class Equipo
         gObj = GameObject.Find("CambiarCuadriga" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de vender la cuadriga.
+        //Botón de vender la cuadriga.
         gObj = GameObject.Find("VenderCuadriga" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de reparar la cuadriga.
+        //Botón de reparar la cuadriga.
         gObj = GameObject.Find("Reparar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de cambiar los caballos.
+        //Botón de cambiar los caballos.
         if (orden == "CambiarCaballosDestino")
             GameObject.Destroy(GameObject.Find("CambiarCaballosDestino" + this.ind));
         else if (orden == "ComprarCaballosDestino" || orden == "DevolverCaballos")
@@ -1174,26 +1174,26 @@ public class Equipo
         gObj = GameObject.Find("CambiarCaballos" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de vender los caballos.
+        //Botón de vender los caballos.
         gObj = GameObject.Find("VenderCaballos" + ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de curar los caballos.
+        //Botón de curar los caballos.
         gObj = GameObject.Find("Recuperar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
-        //Bot贸n de completar los caballos.
+        //Botón de completar los caballos.
         gObj = GameObject.Find("Completar" + this.ind);
         if (gObj != null)
             gObj.transform.position = new Vector3(gObj.transform.position.x, 1f, gObj.transform.position.z);
     }
 
     /// <summary>
-    /// M茅todo para obtener los datos del auriga.
+    /// Método para obtener los datos del auriga.
     /// </summary>
-    /// <param name="_e">Un int donde asignar el n煤mero de estrellas del auriga.</param>
-    /// <param name="_c">Un int donde asignar el n煤mero de corazones del auriga.</param>
-    /// <param name="_A">Un int donde asignar el 铆ndice del auriga.</param>
+    /// <param name="_e">Un int donde asignar el número de estrellas del auriga.</param>
+    /// <param name="_c">Un int donde asignar el número de corazones del auriga.</param>
+    /// <param name="_A">Un int donde asignar el índice del auriga.</param>
     /// <param name="_curarAuriga">Un bool donde asignar si tiene doctor.</param>
     /// <returns>Un bool indicando si el equipo tiene auriga (true) o no (false).</returns>
     public bool obtenerDatosAuriga(ref int _e, ref int _c, ref int _A, ref bool _curarAuriga, ref int _colorPelo, ref string _nombre, ref string _nacionalidad, ref int _triunfos, ref bool _esLider)
@@ -1213,7 +1213,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para obtener los datos de la cuadriga.
+    /// Método para obtener los datos de la cuadriga.
     /// </summary>
     /// <param name="_r">Un int donde asignar el tipo de refuerzo de la cuadriga.</param>
     /// <param name="_m">Un int donde asignar el tipo de estabilidad de la cuadriga.</param>
@@ -1234,7 +1234,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para obtener los datos de los caballos.
+    /// Método para obtener los datos de los caballos.
     /// </summary>
     /// <param name="_f">Un int donde asignar el tipo de disciplina de los caballos.</param>
     /// <param name="_g">Un int donde asignar el tipo de iniciativa de los caballos.</param>
@@ -1245,7 +1245,7 @@ public class Equipo
     /// <param name="_VE">Un int donde asignar el valor aleatorio de la velocidad de los caballos.</param>
     /// <param name="_VI">Un int donde asignar el valor aleatorio de la vida de los caballos.</param>
     /// <param name="_sanarCaballos">Un bool donde asignar si tiene veterinario.</param>
-    /// <param name="_D">Un int donde asignar el n煤mero de caballos que faltan por reponer completamente.</param>
+    /// <param name="_D">Un int donde asignar el número de caballos que faltan por reponer completamente.</param>
     /// <returns>Un bool indicando si el equipo tiene caballos (true) o no (false).</returns>
     public bool obtenerDatosCaballos(ref int _f, ref int _g, ref int _C1, ref int _C2, ref int _C3, ref int _C4, ref int _VE, ref int _VI, ref bool _sanarCaballos, ref int _D)
     {
@@ -1265,7 +1265,7 @@ public class Equipo
     }
 
 	/// <summary>
-	/// M茅todo para hacer un efecto de parpadeo sobre el equipo.
+	/// Método para hacer un efecto de parpadeo sobre el equipo.
 	/// </summary>
 	/// <param name="elemento">El elemento que queremos hacer parpadear, 0 para auriga, 1 para cuadriga y 2 para caballos.</param>
 	public void parpadea(int elemento)
@@ -1371,7 +1371,7 @@ public class Equipo
 	}
 
     /// <summary>
-    /// M茅todo para devolver la cuadriga a su posici贸n porque no ha llegado a la meta.
+    /// Método para devolver la cuadriga a su posición porque no ha llegado a la meta.
     /// </summary>
     public void devuelvePosicion()
     {
@@ -1379,7 +1379,7 @@ public class Equipo
     }
 
 	/// <summary>
-	/// M茅todo para devolver la cuadriga sin caballos a su posici贸n porque no ha llegado a la meta.
+	/// Método para devolver la cuadriga sin caballos a su posición porque no ha llegado a la meta.
 	/// </summary>
 	public void devuelvePosicionAuriga()
 	{
@@ -1387,7 +1387,7 @@ public class Equipo
 	}
 
     /// <summary>
-    /// M茅todo para curar al auriga y actualizar los botones.
+    /// Método para curar al auriga y actualizar los botones.
     /// </summary>
     public void curaAuriga()
     {
@@ -1397,7 +1397,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para reparar la cuadriga y actualizar los botones.
+    /// Método para reparar la cuadriga y actualizar los botones.
     /// </summary>
     public void reparaCuadriga()
     {
@@ -1407,7 +1407,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para sanar a los caballos y actualizar los botones.
+    /// Método para sanar a los caballos y actualizar los botones.
     /// </summary>
     public void sanaCaballos()
     {
@@ -1418,7 +1418,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para recomponer los caballos y mejorarlos.
+    /// Método para recomponer los caballos y mejorarlos.
     /// </summary>
     public bool completaCaballos()
     {
@@ -1447,19 +1447,19 @@ public class Equipo
         }
         if (D > 2)
             D = 2;
-        //Si los equipos los devuelve una facci贸n rica se recompletan sin ninguna condici贸n.
+        //Si los equipos los devuelve una facción rica se recompletan sin ninguna condición.
         if (Ciudad.circo == "TARRACO" || Ciudad.circo == "THESSALONICA")
             D = 0;
         ponCaballos();
         muestraInfo(true);
         ponBotones(true);
         ponMejoras(true);
-        //Devuelve un boolean indicando si a茅n quedan caballos que recomponer cuando estamos en otra facci贸n.
+        //Devuelve un boolean indicando si aún quedan caballos que recomponer cuando estamos en otra facción.
         return (D > 0);
     }
 
     /// <summary>
-    /// Destruye el auriga y sus par谩metros.
+    /// Destruye el auriga y sus parámetros.
     /// </summary>
     public void eliminaAuriga(bool porCambio = false)
     {
@@ -1486,7 +1486,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// Destruye la cuadriga y sus par谩metros.
+    /// Destruye la cuadriga y sus parámetros.
     /// </summary>
     public void eliminaCuadriga(bool porCambio = false)
     {
@@ -1505,7 +1505,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// Destruye los caballos y sus par谩metros.
+    /// Destruye los caballos y sus parámetros.
     /// </summary>
     public void eliminaCaballos(bool porCambio = false)
     {
@@ -1531,11 +1531,11 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para cargar y a帽adir a la escena el auriga del equipo.
+    /// Método para cargar y añadir a la escena el auriga del equipo.
     /// </summary>
     public void ponAuriga()
     {
-        //Miramos que no est茅 incapacitado o fantasma.
+        //Miramos que no esté incapacitado o fantasma.
         if (A != -1)
         {
             //Se carga el modelo inicial del auriga.
@@ -1698,7 +1698,7 @@ public class Equipo
             }
             if (esLider)
                 aurigaLider.renderer.material.color = aurigaColor.renderer.material.color;
-            //Si el auriga no est谩 o la cuadriga tampoco, se para al auriga.
+            //Si el auriga no está o la cuadriga tampoco, se para al auriga.
 			if(A==-1 || QI==-1 || QD==-1 || (C1==-1 && C2==-1 && C3==-1 && C4==-1))
 			{
 				auriga.GetComponent<Animacion>().framesPerSecond = 0;
@@ -1707,7 +1707,7 @@ public class Equipo
                 if (esLider)
                     aurigaLider.GetComponent<Animacion>().framesPerSecond = 0;
 			}
-            //En caso contrario se pone en marcha en funci贸n de si est谩 peor.
+            //En caso contrario se pone en marcha en función de si está peor.
 			else if(A==0 && QI==0 && C1==0 && C2==0 && C3==0 && C4==0)
 			{
                 velocidadActual = 25f;
@@ -1720,7 +1720,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para cargar y a帽adir a la escena la cuadriga del equipo.
+    /// Método para cargar y añadir a la escena la cuadriga del equipo.
     /// </summary>
     public void ponCuadriga()
     {
@@ -1793,7 +1793,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para cargar y a帽adir a la escena los caballos del equipo.
+    /// Método para cargar y añadir a la escena los caballos del equipo.
     /// </summary>
     public void ponCaballos()
     {
@@ -1905,7 +1905,7 @@ public class Equipo
                 //Miramos si falta algo del equipo.
                 if (A==-1 || QI==-1 || QD==-1 || (C1==-1 && C2==-1 && C3==-1 && C4==-1))
                     caballos[i].GetComponent<Animacion>().framesPerSecond = 0;
-                //En caso contrario se pone en marcha en funci贸n de si est谩 peor.
+                //En caso contrario se pone en marcha en función de si está peor.
                 else if (A==0 && QI==0 && C1==0 && C2==0 && C3==0 && C4==0)
                 {
                     caballos[i].GetComponent<Animacion>().framesPerSecond = 30;
@@ -1928,11 +1928,11 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo que cambia todos los par谩metros del auriga y lo muestra.
+    /// Método que cambia todos los parámetros del auriga y lo muestra.
     /// </summary>
     /// <param name="_e">Un int con el nuevo tipo de experiencia del auriga que vamos a asignar.</param>
     /// <param name="_c">Un int con el nuevo tipo de coraje del auriga que vamos a asignar.</param>
-    /// <param name="_A">Un int con el nuevo tipo del 铆ndice del auriga que vamos a asignar.</param>
+    /// <param name="_A">Un int con el nuevo tipo del índice del auriga que vamos a asignar.</param>
     /// <param name="_curarAuriga">Un bool con el nuevo indicador de si tiene doctor.</param>
     public void cambiaAuriga(int _e, int _c, int _A, bool _curarAuriga, int _colorPelo, string _nombre, string _nacionalidad, int _triunfos, bool _esLider)
     {
@@ -1953,7 +1953,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo que cambia todos los par谩metros de la cuadriga y la muestra.
+    /// Método que cambia todos los parámetros de la cuadriga y la muestra.
     /// </summary>
     /// <param name="_r">Un int con el nuevo tipo de refuerzo de la cuadriga.</param>
     /// <param name="_m">Un int con el nuevo tipo de estabilidad de la cuadriga.</param>
@@ -1974,7 +1974,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo que cambia todos los par谩metros de los caballos y los muestra.
+    /// Método que cambia todos los parámetros de los caballos y los muestra.
     /// </summary>
     /// <param name="_f">Un int con el nuevo tipo de disciplina de los caballos.</param>
     /// <param name="_g">Un int con el nuevo tipo de iniciativa de los caballos.</param>
@@ -2004,79 +2004,79 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para saber el total de mejoras que tiene el equipo.
+    /// Método para saber el total de mejoras que tiene el equipo.
     /// </summary>
-    /// <returns>El n煤mero entero con las mejoras del equipo.</returns>
+    /// <returns>El número entero con las mejoras del equipo.</returns>
     public int dameNumPromociones()
 	{
 		return e+c+m+r+f+g;
 	}
 
     /// <summary>
-    /// M茅todo para saber si el equipo es fantasma.
+    /// Método para saber si el equipo es fantasma.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool esFantasma()
     {
         return A == -1 && (QI == -1 || QD == -1) && C1 == -1 && C2 == -1 && C3 == -1 && C4 == -1;
     }
 
     /// <summary>
-    /// M茅todo para saber si el equipo est谩 en buen estado.
+    /// Método para saber si el equipo está en buen estado.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool sinDanos()
     {
         return (A == 0 && QI == 0 && QD == 0 && C1 == 0 && C2 == 0 && C3 == 0 && C4 == 0);
     }
 
     /// <summary>
-    /// M茅todo para saber si al equipo le falta algo pero no es fantasma.
+    /// Método para saber si al equipo le falta algo pero no es fantasma.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool faltaParte()
     {
         return !esFantasma() && (A == -1 || QI == -1 || QD == -1 || C1 == -1 || C2 == -1 || C3 == -1 || C4 == -1);
     }
 
     /// <summary>
-    /// M茅todo para saber si al equipo le falta auriga.
+    /// Método para saber si al equipo le falta auriga.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool faltaAuriga()
     {
         return A==-1;
     }
 
     /// <summary>
-    /// M茅todo para saber si al equipo le falta cuadriga.
+    /// Método para saber si al equipo le falta cuadriga.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool faltaCuadriga()
     {
         return QI==-1 || QD==-1;
     }
 
     /// <summary>
-    /// M茅todo para saber si al equipo le faltan caballos.
+    /// Método para saber si al equipo le faltan caballos.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool faltaCaballos()
     {
         return C1==-1 && C2==-1 && C3==-1 && C4==-1;
     }
 
     /// <summary>
-    /// M茅todo para saber si al equipo le falta alg煤n caballo.
+    /// Método para saber si al equipo le falta algún caballo.
     /// </summary>
-    /// <returns>Un booleano con el resultado de la comparaci贸n (true) o no (false).</returns>
+    /// <returns>Un booleano con el resultado de la comparación (true) o no (false).</returns>
     public bool faltaUnCaballo()
     {
         return (C1 == -1 || C2 == -1 || C3 == -1 || C4 == -1);
     }
 
     /// <summary>
-    /// M茅todo para obtener la cadena de informaci贸n del equipo.
+    /// Método para obtener la cadena de información del equipo.
     /// </summary>
     /// <returns>Un string con la cadena.</returns>
     public string enCadena(bool cura)
@@ -2167,7 +2167,7 @@ public class Equipo
     }
 
     /// <summary>
-    /// M茅todo para aumentar la coordenada x de la cuadriga y de todos sus elementos.
+    /// Método para aumentar la coordenada x de la cuadriga y de todos sus elementos.
     /// </summary>
     public void desplazar()
     {

@@ -3,24 +3,24 @@ using System.Collections;
 
 public partial class Jugador {
 	
-	// necesitamos tener todas las texturas para las cuadrigas m√°s habituales en las pelis:
+	// necesitamos tener todas las texturas para las cuadrigas más habituales en las pelis:
 	// ligera del equipo 1, cuadriga ligera del 2 y cuadriga ligera del 3
 	// de las cuadrigas todoterreno habituales en las pelis: necesitamos 2 en condiciones con los 4 caballos y 3 con 3 caballos
 	// con los 4 caballos necesitamos la 2 de cada equipo
 	// las que necesitamos con 3 caballos son la 0 y la 1 del equipo 0; la 3 del equipo 1; la 1, la 2 y la 3 del equipo 2
 
-	// para los auriga y los caballos habr√≠a que hacer todas las combinaciones
-	// y las que servir√≠an son: quedarse sin caballos; cambiar el auriga
+	// para los auriga y los caballos habría que hacer todas las combinaciones
+	// y las que servirían son: quedarse sin caballos; cambiar el auriga
 	
-	// a n GameObjects hay que darles diferentes texturas, que seleccionar en funci√≥n del auriga
+	// a n GameObjects hay que darles diferentes texturas, que seleccionar en función del auriga
 	
 	public int [] vidaCaballosInicial = new int[4];
 	public int [] vidaCaballosActual = new int[4];
 	public int [] vidaRuedaActual = new int[2];
 	
-	// se supone que esta funci√≥n s√≥lo se va a hacer bajo condici√≥n necesaria: que menos caballos quedan en pista que caballos que faltan
+	// se supone que esta función sólo se va a hacer bajo condición necesaria: que menos caballos quedan en pista que caballos que faltan
 	private void colocarTexturasConCaballosMuertos(int indCaballo, string nombreTexturaCuadriga, string nombreTexturaAuriga){
-		// problem√≥n: el p. posterior al game over se ve bas√°ndose en el nombre de cuadriga y caballos
+		// problemón: el p. posterior al game over se ve basándose en el nombre de cuadriga y caballos
 		if(nombreTexturaCuadriga.Length >= 15 && nombreTexturaCuadriga.Substring(0,15) == "CuadrigaLigera1"){
 			switch(indCaballo){
 			case 0: cuadriga.renderer.material.mainTexture = cuadrigaLigera1sin0; break;
@@ -191,16 +191,16 @@ public partial class Jugador {
 		}
 		if(masAlLlega != null){
 			masAlLlega.name = "cuadrigaMuerta" + id + "-" + sectorLider;
-			// la a√±adimos a la lista de cadaveres de este sector
+			// la añadimos a la lista de cadaveres de este sector
 			listaNaufragia.Add(masAlLlega);
 		}
 	}
 	
 	public string enCadena(string equipoInicial, string circo){
 		// al puntero llega una cadena del tipo e:3¬c:4¬m:0¬r:0¬f:3¬g:3¬VE:65¬VI:38¬PE:0¬NO:Alexis¬NA:Greek¬TR:5¬QD:0¬QI:1¬C2:1¬A:6¬P:2
-		// identificativos v√°lidos: A (vida del auriga), C4 (vida del caballo de la derecha... hasta el C1), QD (vida de la rueda derecha), QI, e (esp√≠ritu del auriga), c (condici√≥n del caballo), m (manejabilidad), r (resistencia), f (fuerza), g (velocidad), VE (veteran√≠a), VI (victorias), PE (pelo), NO (nombre), TR (triunfos), NA (nacionalidad), P: punto por el que pasa el pelot√≥n. 
+		// identificativos válidos: A (vida del auriga), C4 (vida del caballo de la derecha... hasta el C1), QD (vida de la rueda derecha), QI, e (espíritu del auriga), c (condición del caballo), m (manejabilidad), r (resistencia), f (fuerza), g (velocidad), VE (veteranía), VI (victorias), PE (pelo), NO (nombre), TR (triunfos), NA (nacionalidad), P: punto por el que pasa el pelotón. 
 		// ejemplo para el caso en el que su equipo ha pasado el primero: ¬VE:95¬VI:285¬PE:0¬NO:Ben Hur¬NA:Judea¬TR:12¬P:1
-		// pero si ya hay un conductor muerto, no nos sirve esta cadena y me tengo que inventar otra tambi√©n v√°lida
+		// pero si ya hay un conductor muerto, no nos sirve esta cadena y me tengo que inventar otra también válida
 		string []subfragmentos = null;
 		char []delimitador = {'¬'};
 		subfragmentos = equipoInicial.Split( delimitador );
@@ -236,7 +236,7 @@ public partial class Jugador {
 		}
 		
 		
-		// ahora a√±adimos un fragmento extra con informaci√≥n de das√±o real, para que se pueda leer en el ri√±√≥n del juego
+		// ahora añadimos un fragmento extra con información de dasño real, para que se pueda leer en el riñón del juego
 		if(Evento.nombre != "retired auriga"){
 			if(vidaAurigaActual == 0){
 				cadenaInfo += "¬A:-1";
@@ -317,7 +317,7 @@ public partial class Jugador {
 		cadenaInfo += "¬VE:" + veteranoEquip;
 		cadenaInfo += "¬VI:" + veteranoIsmCiv;
 		cadenaInfo += "¬PE:" + colorPelo;
-		if(vidaAurigaActual != 0){  // aunque alguno de sus caballos haya muerto, al menos el auriga est√° vivo y queremos tener todos sus datos
+		if(vidaAurigaActual != 0){  // aunque alguno de sus caballos haya muerto, al menos el auriga está vivo y queremos tener todos sus datos
 			cadenaInfo += "¬NO:" + nombre;
 			cadenaInfo += "¬NA:" + nacionalidad; 
 			cadenaInfo += "¬TR:" + triunfos;
@@ -325,7 +325,7 @@ public partial class Jugador {
 		
 		cadenaInfo = cadenaInfo.Remove(0,1);
 		
-		// provocamos la posibilidad de que est√© hablando y falle
+		// provocamos la posibilidad de que esté hablando y falle
 		// evento "retired auriga" si no hay conductor, no sirve
 		if(vidaAurigaActual != 0 && Evento.nombre != "retired auriga"){
 			int probErreur = 0;
