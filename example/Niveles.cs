@@ -1,6 +1,5 @@
 // The level table: what the Unity player builds for each level of the game. Only the objects that carry
-// the game's scripts and the inspector values a job can't run without; nothing else of a scene is written.
-using System;
+// the game's scripts and the inspector values they can't run without; nothing else of a scene is written.
 using System.Reflection;
 using UnityEngine;
 
