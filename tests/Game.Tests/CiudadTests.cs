@@ -46,7 +46,7 @@ public class CiudadTests
 	static bool Hay(string nombre) { return GameObject.FindGameObjectsWithTag("Pulsable").Any(g => g.name == nombre); }
 
 	// upgrades of the shop's item: its icons
-	static int Mejoras(params string[] iconos) { return GameObject.FindGameObjectsWithTag("Pulsable").Count(g => iconos.Any(i => g.name.StartsWith(i + "7"))); }
+	static int Mejoras(params string[] iconos) { return GameObject.FindGameObjectsWithTag("Pulsable").Count(g => iconos.Any(icono => g.name.StartsWith(icono + "7"))); }
 
 	[Fact]
 	public void SeCompraConLosDescuentosDeLaCiudadOSeDevuelve()
