@@ -43,7 +43,7 @@ namespace UnityEngine
 			GameObject copia = new GameObject(origen.name + "(Clone)");
 			copia.tag = origen.tag;
 			foreach (Component c in origen.componentes) {
-				Component nuevo = c is Transform ? copia.transform : (Component)c.Copia();
+				Component nuevo = c is Transform ? copia.transform : c.Copia();
 				if (c is Transform) {
 					nuevo.transform.position = c.transform.position;
 					nuevo.transform.rotation = c.transform.rotation;
@@ -172,7 +172,7 @@ namespace UnityEngine
 		public Camera camera { get { return objeto.camera; } }
 		public T GetComponent<T>() where T : Component { return objeto.GetComponent<T>(); }
 
-		internal Object Copia()
+		internal Component Copia()
 		{
 			Component c = (Component)MemberwiseClone();
 			c.objeto = null;
