@@ -59,10 +59,10 @@ public static class Evento {
 		}
 		if (esBueno) {
 			if (aurigaDañado || cuadrigaDañada || caballoDañado) {
-				int num = Random.Range(0,3);
-				if (num == 0 && aurigaDañado) nombre = "retired auriga";
-				else if (num == 1 && cuadrigaDañada) nombre = "let us help you";
-				else if (num == 2 && caballoDañado) nombre = "try with these";
+				int ayuda = Random.Range(0,3);
+				if (ayuda == 0 && aurigaDañado) nombre = "retired auriga";
+				else if (ayuda == 1 && cuadrigaDañada) nombre = "let us help you";
+				else if (ayuda == 2 && caballoDañado) nombre = "try with these";
 			}else{
 				if (aurigaUpgradeable && Random.Range(0,15) == 0) {
 					nombre = "perfect training";
