@@ -30,23 +30,23 @@ public partial class Jugador
 	ArrayList objetosInfo = new ArrayList();
 	public int perdedorIndiceGanador = -1;
 	
-	public Jugador(int ordenSalida, string nombr, int faccione, int nivelAuriga, int vidAuriga, int tamanoCuadriga, int calidadCuadriga, int velocidadCaballos, int vidaCaballos, bool crearLider, bool esteEsMiJugador = false, string miJugador = "")
+	public Jugador(int ordenSalida, string nombreJugador, int faccionJugador, int nivelAuriga, int vidAuriga, int tamanoCuadriga, int calidadCuadriga, int velocidadCaballos, int vidaCaballos, bool crearLider, bool esteEsMiJugador = false, string miJugador = "")
 	{
 		id = ordenSalida;
-		nombre = nombr;
-		faccion = faccione;
+		nombre = nombreJugador;
+		faccion = faccionJugador;
 		esMiJugador = esteEsMiJugador;
 		esLider = crearLider;
 		
 		int cuadrigaElegida = 0; //elección de cuadriga por el jugador
 		int caballosElegidos = 0; //elección de caballos por el jugador
-		int adicionalColor = 0;			//dato de rueda derecha
-		int adicionalInferior = 0;		//dato de rueda izquierda
-		int adicionalSuperior = 0;		//dato del auriga
-		int adicionalCaballoCasco = 0;	//dato de caballo 1
-		int adicionalCaballoCorona = 0; //dato de caballo 2
-		int adicionalCaballoFlanco = 0; //dato de caballo 3
-		int adicionalCaballoLomo = 0;	//dato de caballo 4
+		int adicionalRuedaDerecha = 0;			//dato de rueda derecha
+		int adicionalRuedaIzquierda = 0;		//dato de rueda izquierda
+		int adicionalAuriga = 0;		//dato del auriga
+		int adicionalCaballo1 = 0;	//dato de caballo 1
+		int adicionalCaballo2 = 0; //dato de caballo 2
+		int adicionalCaballo3 = 0; //dato de caballo 3
+		int adicionalCaballo4 = 0;	//dato de caballo 4
 		int perdidaVelocidad = 0;		//dato de pérdida de velocidad
 		
 		//leer MiJugador para ver si hay que añadir parámetros de la cuadriga
@@ -84,31 +84,31 @@ public partial class Jugador
 				}
 				//A auriga
 				else if(valoresPar[0] == "A"){
-					adicionalSuperior = System.Convert.ToInt32(valoresPar[1]);
+					adicionalAuriga = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//QI rueda izquierda
 				else if(valoresPar[0] == "QI"){
-					adicionalInferior = System.Convert.ToInt32(valoresPar[1]);
+					adicionalRuedaIzquierda = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//QD rueda derecha
 				else if(valoresPar[0] == "QD"){
-					adicionalColor = System.Convert.ToInt32(valoresPar[1]);
+					adicionalRuedaDerecha = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//C1 caballo 1
 				else if(valoresPar[0] == "C1"){
-					adicionalCaballoCasco = System.Convert.ToInt32(valoresPar[1]);
+					adicionalCaballo1 = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//C2 caballo 2
 				else if(valoresPar[0] == "C2"){
-					adicionalCaballoCorona = System.Convert.ToInt32(valoresPar[1]);
+					adicionalCaballo2 = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//C3 caballo 3
 				else if(valoresPar[0] == "C3"){
-					adicionalCaballoFlanco = System.Convert.ToInt32(valoresPar[1]);
+					adicionalCaballo3 = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//C4 caballo 4
 				else if(valoresPar[0] == "C4"){
-					adicionalCaballoLomo = System.Convert.ToInt32(valoresPar[1]);
+					adicionalCaballo4 = System.Convert.ToInt32(valoresPar[1]);
 				}
 				//VE velocidad extra
 				else if(valoresPar[0] == "VE"){
@@ -1085,44 +1085,44 @@ public partial class Jugador
 		if(esMiJugador){
 			//primero comprobar si el evento lo prohibe
 			if(Evento.nombre == "retired auriga"){
-				adicionalSuperior = 0;
+				adicionalAuriga = 0;
 			}
 			else if(Evento.nombre == "let us help you"){
-				adicionalInferior = 0;
-				adicionalColor = 0;
+				adicionalRuedaIzquierda = 0;
+				adicionalRuedaDerecha = 0;
 			}
 			else if(Evento.nombre == "try with these"){
-				adicionalCaballoCasco = 0;
-				adicionalCaballoCorona = 0;
-				adicionalCaballoFlanco = 0;
-				adicionalCaballoLomo = 0;
+				adicionalCaballo1 = 0;
+				adicionalCaballo2 = 0;
+				adicionalCaballo3 = 0;
+				adicionalCaballo4 = 0;
 			}
 			
 			//añadir elementos adicionales
-			if(adicionalSuperior > 0){
-				vidaAurigaActual = vidaAurigaActual - adicionalSuperior;
+			if(adicionalAuriga > 0){
+				vidaAurigaActual = vidaAurigaActual - adicionalAuriga;
 				modificadorAurigaActual = modificadorAuriga - (vidaAuriga-vidaAurigaActual)/2;
 			}
-			if(adicionalInferior > 0){
-				vidaRuedaActual[0] -= adicionalInferior;
+			if(adicionalRuedaIzquierda > 0){
+				vidaRuedaActual[0] -= adicionalRuedaIzquierda;
 			}
-			if(adicionalColor > 0){
-				vidaRuedaActual[1] -= adicionalColor;
+			if(adicionalRuedaDerecha > 0){
+				vidaRuedaActual[1] -= adicionalRuedaDerecha;
 			}
-			if(adicionalCaballoCasco > 0){
-				vidaCaballosActual[0] -= adicionalCaballoCasco;
+			if(adicionalCaballo1 > 0){
+				vidaCaballosActual[0] -= adicionalCaballo1;
 				velocidadCaballosActual[0] = velocidadCaballosActual[0]*vidaCaballosActual[0]/vidaCaballosInicial[0];
 			}
-			if(adicionalCaballoCorona > 0){
-				vidaCaballosActual[1] -= adicionalCaballoCorona;
+			if(adicionalCaballo2 > 0){
+				vidaCaballosActual[1] -= adicionalCaballo2;
 				velocidadCaballosActual[1] = velocidadCaballosActual[1]*vidaCaballosActual[1]/vidaCaballosInicial[1];
 			}
-			if(adicionalCaballoFlanco > 0){
-				vidaCaballosActual[2] -= adicionalCaballoFlanco;
+			if(adicionalCaballo3 > 0){
+				vidaCaballosActual[2] -= adicionalCaballo3;
 				velocidadCaballosActual[2] = velocidadCaballosActual[2]*vidaCaballosActual[2]/vidaCaballosInicial[2];
 			}
-			if(adicionalCaballoLomo > 0){
-				vidaCaballosActual[3] -= adicionalCaballoLomo;
+			if(adicionalCaballo4 > 0){
+				vidaCaballosActual[3] -= adicionalCaballo4;
 				velocidadCaballosActual[3] = velocidadCaballosActual[3]*vidaCaballosActual[3]/vidaCaballosInicial[3];
 			}
 		}
