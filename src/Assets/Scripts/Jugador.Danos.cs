@@ -198,29 +198,29 @@ public partial class Jugador : MonoBehaviour {
 				peligro = peligro - 1;
 			}
 
-			int modificadorAuriga = modificadorAurigaActual;
+			int modificador = modificadorAurigaActual;
 			if (futuroAtontado || atontado || muertoAuriga || muertoCuadriga){
-				modificadorAuriga = modificadorAuriga - 2;
+				modificador = modificador - 2;
 			}
 
-			if (velocidadActual > (peligro + modificadorAuriga)){
-				peligro = (int)velocidadActual - (peligro + modificadorAuriga);
+			if (velocidadActual > (peligro + modificador)){
+				peligro = (int)velocidadActual - (peligro + modificador);
 			} else {
 				peligro = 0;
 			}
 
 			if (peligro > 0){
 
-				int numero = Random.Range(1,7) + Random.Range(1,7) + Random.Range(1,7); //3d6 devuelve un rango de [3,18]
-				numero = numero - 13 + peligro;
+				int tirada = Random.Range(1,7) + Random.Range(1,7) + Random.Range(1,7); //3d6 devuelve un rango de [3,18]
+				tirada = tirada - 13 + peligro;
 
-				if (esMiJugador && Evento.nombre == "lucky turn" && numero > 6){
-					numero = Random.Range(1,7);
+				if (esMiJugador && Evento.nombre == "lucky turn" && tirada > 6){
+					tirada = Random.Range(1,7);
 				}
 
-				if (numero > 0){ //si fuera <=0 todos los peligros son asumibles y puedes pasar a toda velocidad la curva
+				if (tirada > 0){ //si fuera <=0 todos los peligros son asumibles y puedes pasar a toda velocidad la curva
 
-					switch (numero){
+					switch (tirada){
 						case 1:
 						case 2: //error tonto
 							if (numCarril < Juego.CARRILES - 1){ //aun tienes margen hacia fuera donde tirarte
@@ -310,17 +310,17 @@ public partial class Jugador : MonoBehaviour {
 	}
 
 	public void resuelveColisionNaufragia(int momentoActual){
-		int modificadorAuriga = modificadorAurigaActual;
+		int modificador = modificadorAurigaActual;
 		if (futuroAtontado || atontado || muertoAuriga || muertoCuadriga){
-			modificadorAuriga = modificadorAuriga - 2;
+			modificador = modificador - 2;
 		}
 
 		int golpes = -1;
 
-		int numero = Random.Range(1,7) + Random.Range(1,7); //2d6 devuelve un rango de [2,12]
-		numero = numero - modificadorAuriga;
+		int tirada = Random.Range(1,7) + Random.Range(1,7); //2d6 devuelve un rango de [2,12]
+		tirada = tirada - modificador;
 
-		switch (numero){
+		switch (tirada){
 			case 3:
 			case 4:
 			case 5:
@@ -359,12 +359,12 @@ public partial class Jugador : MonoBehaviour {
 		}
 
 		if (golpes != -1){
-			int vueltasDerecha = 0;
-			int vueltasIzq = 0;
-			int vueltaCabeza = 0;
-			int vueltaAzul = 0;
-			int vueltaVerde = 0;
-			int vueltaRojo = 0;
+			int golpesCaballo0 = 0;
+			int golpesCaballo1 = 0;
+			int golpesCaballo2 = 0;
+			int golpesCaballo3 = 0;
+			int golpesRuedaIzquierda = 0;
+			int golpesRuedaDerecha = 0;
 			//reparte los golpes al azar entre caballos y ruedas
 			//que no puede pasar de este limite [0,2]
 			int salvaguarda = 0;
@@ -372,98 +372,98 @@ public partial class Jugador : MonoBehaviour {
 				salvaguarda++;
 				switch (Random.Range(0,6)){
 					case 0:
-						if (vueltasDerecha < 2){
-							vueltasDerecha++;
+						if (golpesCaballo0 < 2){
+							golpesCaballo0++;
 							golpes--;
 						}
 						break;
 					case 1:
-						if (vueltasIzq < 2){
-							vueltasIzq++;
+						if (golpesCaballo1 < 2){
+							golpesCaballo1++;
 							golpes--;
 						}
 						break;
 					case 2:
-						if (vueltaCabeza < 2){
-							vueltaCabeza++;
+						if (golpesCaballo2 < 2){
+							golpesCaballo2++;
 							golpes--;
 						}
 						break;
 					case 3:
-						if (vueltaAzul < 2){
-							vueltaAzul++;
+						if (golpesCaballo3 < 2){
+							golpesCaballo3++;
 							golpes--;
 						}
 						break;
 					case 4:
-						if (vueltaVerde < 2){
-							vueltaVerde++;
+						if (golpesRuedaIzquierda < 2){
+							golpesRuedaIzquierda++;
 							golpes--;
 						}
 						break;
 					case 5:
-						if (vueltaRojo < 2){
-							vueltaRojo++;
+						if (golpesRuedaDerecha < 2){
+							golpesRuedaDerecha++;
 							golpes--;
 						}
 						break;
 				}
 			}
-			if (vueltasDerecha > 0){
-				if (quitaVidaCaballo(0, vueltasDerecha)){
+			if (golpesCaballo0 > 0){
+				if (quitaVidaCaballo(0, golpesCaballo0)){
 					addEvento(momentoActual, "muerteCaballo"+'@'+0);
 				} else {
-					addEvento(momentoActual, "dañocaballochoque"+"0"+vueltasDerecha);
+					addEvento(momentoActual, "dañocaballochoque"+"0"+golpesCaballo0);
 				}
 			}
-			if (vueltasIzq > 0){
-				if (quitaVidaCaballo(1, vueltasIzq)){
+			if (golpesCaballo1 > 0){
+				if (quitaVidaCaballo(1, golpesCaballo1)){
 					addEvento(momentoActual, "muerteCaballo"+'@'+1);
 				} else {
-					addEvento(momentoActual, "dañocaballochoque"+"1"+vueltasIzq);
+					addEvento(momentoActual, "dañocaballochoque"+"1"+golpesCaballo1);
 				}
 			}
-			if (vueltaCabeza > 0){
-				if (quitaVidaCaballo(2, vueltaCabeza)){
+			if (golpesCaballo2 > 0){
+				if (quitaVidaCaballo(2, golpesCaballo2)){
 					addEvento(momentoActual, "muerteCaballo"+'@'+2);
 				} else {
-					addEvento(momentoActual, "dañocaballochoque"+"2"+vueltaCabeza);
+					addEvento(momentoActual, "dañocaballochoque"+"2"+golpesCaballo2);
 				}
 			}
-			if (vueltaAzul > 0){
-				if (quitaVidaCaballo(3, vueltaAzul)){
+			if (golpesCaballo3 > 0){
+				if (quitaVidaCaballo(3, golpesCaballo3)){
 					addEvento(momentoActual, "muerteCaballo"+'@'+3);
 				} else {
-					addEvento(momentoActual, "dañocaballochoque"+"3"+vueltaAzul);
+					addEvento(momentoActual, "dañocaballochoque"+"3"+golpesCaballo3);
 				}
 			}
-			if (vueltaVerde > 0){
+			if (golpesRuedaIzquierda > 0){
 				if (!muertoCuadriga){
-					if (quitaVidaRueda(0, vueltaVerde, true)){ //la rueda izquierda se rompe
+					if (quitaVidaRueda(0, golpesRuedaIzquierda, true)){ //la rueda izquierda se rompe
 						addEvento(momentoActual, "muerteCuadriga"+'@'+0);
 					} else {
-						addEvento(momentoActual, "dañoruedachoque"+"0"+vueltaVerde);
+						addEvento(momentoActual, "dañoruedachoque"+"0"+golpesRuedaIzquierda);
 					}
 				} else { // y si no tienes ruedas se daña el auriga
-					if (quitaVidaAuriga(vueltaVerde)){
+					if (quitaVidaAuriga(golpesRuedaIzquierda)){
 						addEvento(momentoActual, "muerteAuriga"+'@'+0);
 					} else {
-						addEvento(momentoActual, "dañoauriga"+vueltaVerde+"0");
+						addEvento(momentoActual, "dañoauriga"+golpesRuedaIzquierda+"0");
 					}
 				}
 			}
-			if (vueltaRojo > 0){
+			if (golpesRuedaDerecha > 0){
 				if (!muertoCuadriga){
-					if (quitaVidaRueda(1, vueltaRojo, true)){ //la rueda derecha se rompe
+					if (quitaVidaRueda(1, golpesRuedaDerecha, true)){ //la rueda derecha se rompe
 						addEvento(momentoActual, "muerteCuadriga"+'@'+1);
 					} else {
-						addEvento(momentoActual, "dañoruedachoque"+"1"+vueltaRojo);
+						addEvento(momentoActual, "dañoruedachoque"+"1"+golpesRuedaDerecha);
 					}
 				} else { // y si no tienes ruedas se daña el auriga
-					if (quitaVidaAuriga(vueltaRojo)){
+					if (quitaVidaAuriga(golpesRuedaDerecha)){
 						addEvento(momentoActual, "muerteAuriga"+'@'+1);
 					} else {
-						addEvento(momentoActual, "dañoauriga"+vueltaRojo+"1");
+						addEvento(momentoActual, "dañoauriga"+golpesRuedaDerecha+"1");
 					}
 				}
 			}
