@@ -168,31 +168,31 @@ public partial class Jugador {
 	
 	private void colocarCuadrigaDestrozada(int sectorLider, ref ArrayList listaNaufragia){
 		string nombreCuadriga = cuadriga.renderer.material.name;
-		GameObject masAlLlega = null;
+		GameObject cuadrigaMuerta = null;
 		// hay que identificar la cuadriga que ha llegado
 		if(nombreCuadriga == "cuadrigaligera1 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigamedia1 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigapesada1 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada1Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigaligera2 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigamedia2 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigapesada2 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada2Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigaligera3 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaLigera3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigamedia3 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaMedia3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}else if(nombreCuadriga == "cuadrigapesada3 (Instance)"){
-			masAlLlega = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
+			cuadrigaMuerta = (GameObject)MonoBehaviour.Instantiate(cuadrigaPesada3Muerta,new Vector3(auriga.transform.position.x, 0.7f, auriga.transform.position.z),Quaternion.Euler(0, Random.Range(0, 360),0));
 		}
-		if(masAlLlega != null){
-			masAlLlega.name = "cuadrigaMuerta" + id + "-" + sectorLider;
+		if(cuadrigaMuerta != null){
+			cuadrigaMuerta.name = "cuadrigaMuerta" + id + "-" + sectorLider;
 			// la añadimos a la lista de cadaveres de este sector
-			listaNaufragia.Add(masAlLlega);
+			listaNaufragia.Add(cuadrigaMuerta);
 		}
 	}
 	
@@ -209,16 +209,16 @@ public partial class Jugador {
 		bool auriMuerto = vidaAurigaActual == 0;
 		bool ruedMuerto = vidaRuedaActual[0] == 0 || vidaRuedaActual[1] == 0;
 		bool caballMuerto = vidaCaballosActual[0] == 0 && vidaCaballosActual[1] == 0 && vidaCaballosActual[2] == 0 && vidaCaballosActual[3] == 0;
-		int veteranoEquip = 0, veteranoIsmCiv = 0, victorias = 0, triunf = 0;
+		int velocidadExtra = 0, vidaExtra = 0, experiencia = 0, coraje = 0;
 		for (int i = 0; i < subfragmentos.Length; i++){
 			string [] conjunto = null;
 			char [] separador = {':'};
 			conjunto = subfragmentos[i].Split(separador);
 			if(conjunto[0] == "e" && !auriMuerto){
-				victorias = System.Convert.ToInt32(conjunto[1]);
+				experiencia = System.Convert.ToInt32(conjunto[1]);
 				cadenaInfo += "¬e:" + conjunto[1];
 			}else if(conjunto[0] == "c" && !auriMuerto){
-				triunf = System.Convert.ToInt32(conjunto[1]);
+				coraje = System.Convert.ToInt32(conjunto[1]);
 				cadenaInfo += "¬c:" + conjunto[1];
 			}else if(conjunto[0] == "m" && !ruedMuerto){
 				cadenaInfo += "¬m:" + conjunto[1];
@@ -229,9 +229,9 @@ public partial class Jugador {
 			}else if(conjunto[0] == "g" && !caballMuerto){
 				cadenaInfo += "¬g:" + conjunto[1];
 			}else if(conjunto[0] == "VE"){
-				veteranoEquip = System.Convert.ToInt32(conjunto[1]);
+				velocidadExtra = System.Convert.ToInt32(conjunto[1]);
 			}else if(conjunto[0] == "VI"){
-				veteranoIsmCiv = System.Convert.ToInt32(conjunto[1]);
+				vidaExtra = System.Convert.ToInt32(conjunto[1]);
 			}
 		}
 		
@@ -314,8 +314,8 @@ public partial class Jugador {
 			}
 		}
 		
-		cadenaInfo += "¬VE:" + veteranoEquip;
-		cadenaInfo += "¬VI:" + veteranoIsmCiv;
+		cadenaInfo += "¬VE:" + velocidadExtra;
+		cadenaInfo += "¬VI:" + vidaExtra;
 		cadenaInfo += "¬PE:" + colorPelo;
 		if(vidaAurigaActual != 0){  // aunque alguno de sus caballos haya muerto, al menos el auriga está vivo y queremos tener todos sus datos
 			cadenaInfo += "¬NO:" + nombre;
@@ -328,27 +328,27 @@ public partial class Jugador {
 		// provocamos la posibilidad de que esté hablando y falle
 		// evento "retired auriga" si no hay conductor, no sirve
 		if(vidaAurigaActual != 0 && Evento.nombre != "retired auriga"){
-			int probErreur = 0;
-			switch (victorias + triunf){
-				case 0: probErreur = 26; break;
-				case 1: probErreur = 14; break;
-				case 2: probErreur = 6; break;
-				case 3: probErreur = 2; break;
+			int probPromocion = 0;
+			switch (experiencia + coraje){
+				case 0: probPromocion = 26; break;
+				case 1: probPromocion = 14; break;
+				case 2: probPromocion = 6; break;
+				case 3: probPromocion = 2; break;
 			}
 			if(circo == "ALEXANDRIA" || circo == "MEDIOLANUM"){
-				probErreur *= 2;
+				probPromocion *= 2;
 			}
-			if(Random.Range(0,100) < probErreur){
-				if(victorias <= triunf){
-					victorias++;
-					if(victorias == 2){
+			if(Random.Range(0,100) < probPromocion){
+				if(experiencia <= coraje){
+					experiencia++;
+					if(experiencia == 2){
 						cadenaInfo += "¬P:2";
 					}else{
 						cadenaInfo += "¬P:1";
 					}
-				}else{ // victorias > triunf
-					triunf++;
-					if(triunf == 2){
+				}else{ // experiencia > coraje
+					coraje++;
+					if(coraje == 2){
 						cadenaInfo += "¬P:-2";
 					}else{
 						cadenaInfo += "¬P:-1";
