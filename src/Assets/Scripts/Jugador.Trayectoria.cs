@@ -5,8 +5,8 @@ public partial class Jugador
 {
     public void ajustaComponentes(bool colocaCaballos)
     {
-        float limiteCos = Mathf.Cos(cuadriga.transform.eulerAngles.y * Mathf.PI / 180);
-        float limiteSen = Mathf.Sin(cuadriga.transform.eulerAngles.y * Mathf.PI / 180);
+        float cosAlfa = Mathf.Cos(cuadriga.transform.eulerAngles.y * Mathf.PI / 180);
+        float senAlfa = Mathf.Sin(cuadriga.transform.eulerAngles.y * Mathf.PI / 180);
 
         //Primero ajustamos los aurigas lacerados
         if (auriga.name == "AurigaLacerarD" + id)
@@ -24,7 +24,7 @@ public partial class Jugador
             }
             else
             {
-                auriga.transform.position = new Vector3(dameX() - 1.19f * limiteSen, auriga.transform.position.y, dameZ() - 1.19f * limiteCos); 
+                auriga.transform.position = new Vector3(dameX() - 1.19f * senAlfa, auriga.transform.position.y, dameZ() - 1.19f * cosAlfa); 
             }
         }
         else if (auriga.name == "AurigaLacerarI" + id)
@@ -42,7 +42,7 @@ public partial class Jugador
             }
             else
             {
-                auriga.transform.position = new Vector3(dameX() + 1.19f * limiteSen, auriga.transform.position.y, dameZ() + 1.19f * limiteCos);
+                auriga.transform.position = new Vector3(dameX() + 1.19f * senAlfa, auriga.transform.position.y, dameZ() + 1.19f * cosAlfa);
             }
 
         }//Luego colocamos la auriga
@@ -110,9 +110,9 @@ public partial class Jugador
             {
                 if (!muertoCuadriga)
                 {
-                    aurigaColor.transform.position = new Vector3(dameX() - 3.86f * limiteCos, aurigaColor.transform.position.y, dameZ() + 3.86f * limiteSen);
+                    aurigaColor.transform.position = new Vector3(dameX() - 3.86f * cosAlfa, aurigaColor.transform.position.y, dameZ() + 3.86f * senAlfa);
                 }
-                aurigaCabeza.transform.position = new Vector3(dameX() - 4.0f * limiteCos, aurigaCabeza.transform.position.y, dameZ() + 4.0f * limiteSen);
+                aurigaCabeza.transform.position = new Vector3(dameX() - 4.0f * cosAlfa, aurigaCabeza.transform.position.y, dameZ() + 4.0f * senAlfa);
                 if (esLider && aurigaLider != null)
                 {
                     aurigaLider.transform.position = new Vector3(aurigaCabeza.transform.position.x, aurigaLider.transform.position.y, aurigaCabeza.transform.position.z);
@@ -159,10 +159,10 @@ public partial class Jugador
             }
             else
             {
-                caballos[0].transform.position = new Vector3(dameX() + 4.0f * limiteCos + 3.7f * limiteSen, caballos[0].transform.position.y, dameZ() - 4.0f * limiteSen + 3.7f * limiteCos);
-                caballos[1].transform.position = new Vector3(dameX() + 4.0f * limiteCos - 3.7f * limiteSen, caballos[1].transform.position.y, dameZ() - 4.0f * limiteSen - 3.7f * limiteCos);
-                caballos[2].transform.position = new Vector3(dameX() + 4.0f * limiteCos + 1.3f * limiteSen, caballos[2].transform.position.y, dameZ() - 4.0f * limiteSen + 1.3f * limiteCos);
-                caballos[3].transform.position = new Vector3(dameX() + 4.0f * limiteCos - 1.3f * limiteSen, caballos[3].transform.position.y, dameZ() - 4.0f * limiteSen - 1.3f * limiteCos);
+                caballos[0].transform.position = new Vector3(dameX() + 4.0f * cosAlfa + 3.7f * senAlfa, caballos[0].transform.position.y, dameZ() - 4.0f * senAlfa + 3.7f * cosAlfa);
+                caballos[1].transform.position = new Vector3(dameX() + 4.0f * cosAlfa - 3.7f * senAlfa, caballos[1].transform.position.y, dameZ() - 4.0f * senAlfa - 3.7f * cosAlfa);
+                caballos[2].transform.position = new Vector3(dameX() + 4.0f * cosAlfa + 1.3f * senAlfa, caballos[2].transform.position.y, dameZ() - 4.0f * senAlfa + 1.3f * cosAlfa);
+                caballos[3].transform.position = new Vector3(dameX() + 4.0f * cosAlfa - 1.3f * senAlfa, caballos[3].transform.position.y, dameZ() - 4.0f * senAlfa - 1.3f * cosAlfa);
             }
             caballos[0].transform.eulerAngles = new Vector3(cuadriga.transform.eulerAngles.x, cuadriga.transform.eulerAngles.y, cuadriga.transform.eulerAngles.z);
             caballos[1].transform.eulerAngles = new Vector3(cuadriga.transform.eulerAngles.x, cuadriga.transform.eulerAngles.y, cuadriga.transform.eulerAngles.z);
@@ -185,7 +185,7 @@ public partial class Jugador
             }
             else
             {
-                estrellas.transform.position = new Vector3(aurigaCabeza.transform.position.x + 0.7f * limiteSen, 2.9f, aurigaCabeza.transform.position.z + 0.7f * limiteCos);
+                estrellas.transform.position = new Vector3(aurigaCabeza.transform.position.x + 0.7f * senAlfa, 2.9f, aurigaCabeza.transform.position.z + 0.7f * cosAlfa);
             }
         }
     }
@@ -281,7 +281,7 @@ public partial class Jugador
         punteroAuxiliar.transform.position = new Vector3(punto.x, 0.0f, punto.z);
 
         //Los puntos de rotación pueden ser de Juego.LONGITUD o de -Juego.LONGITUD
-        Vector3 puntoRotacion = new Vector3((float)Juego.LONGITUD, 0.0f, 0.0f);
+        Vector3 puntoRotacion = new Vector3(Juego.LONGITUD, 0.0f, 0.0f);
         if (punto.x > 0)
         {
             float radio = Mathf.Sqrt(Mathf.Pow(punto.x - Juego.LONGITUD, 2) + Mathf.Pow(punto.z, 2));
