@@ -4,7 +4,7 @@ using System;
 //Clase jugador: gestiona las caracteristicas y el comportamiento del jugador
 public partial class Jugador: MonoBehaviour {
 	
-    //Funcion2: Coloca las animaciones del auriga y de su cabeza
+    //Coloca las animaciones del auriga y de su cabeza
     public void colocaAnimaciones() {
         if(this.estado == 9 && aurigaCabeza.name != "AurigaCabezaVigilar" + id) {
             //Ponemos la cabeza del auriga vigilando
@@ -266,12 +266,12 @@ public partial class Jugador: MonoBehaviour {
                 auriga.name="AurigaHuida"+id;
                 auriga.transform.LookAt(destinoCarceres);
                 auriga.transform.Rotate(0, -90, 0);
-                Color aColor = aurigaColor.renderer.material.color;
+                Color colorTunica = aurigaColor.renderer.material.color;
                 Destroy(aurigaColor);
                 aurigaColor = (GameObject)Instantiate(aurigaColoresHuida,new Vector3(aurigaCabeza.transform.position.x,
                                         0.8f, aurigaCabeza.transform.position.z),Quaternion.identity);
                 aurigaColor.transform.eulerAngles = auriga.transform.eulerAngles;
-                aurigaColor.renderer.material.color = aColor;
+                aurigaColor.renderer.material.color = colorTunica;
                 aurigaColor.name = "AurigaColoresHuida" + id;
                 Destroy(aurigaCabeza);
                 if(esLider == true) {
@@ -353,7 +353,7 @@ public partial class Jugador: MonoBehaviour {
         }
     }
     
-    //Funcion3: Coloca las animaciones laterales del auriga
+    //Coloca las animaciones laterales del auriga
     public void colocaAnimacionesLaterales(int segm) {
         if(estado == 4 && desplazamientoSegmento[segm] > 0) {
             if(auriga.name != "AurigaDerecha" + id && !(haciaIzquierda)) {
@@ -434,7 +434,7 @@ public partial class Jugador: MonoBehaviour {
         }
     }
     
-    //Funcion4: Coloca las animaciones de lacerar
+    //Coloca las animaciones de lacerar
     public void colocaAnimacionesLacerar(bool hayLaceracion) {
         if(hayLaceracion) {
             if(haciaIzquierda == true && auriga.name != "AurigaLacerarI" + id) {
