@@ -202,12 +202,12 @@ public partial class Jugador {
                         break;
                 }
             }
-            Color colorColor = aurigaColor.renderer.material.color;
+            Color colorTunica = aurigaColor.renderer.material.color;
             GameObject.Destroy(aurigaColor);
             aurigaColor = (GameObject)GameObject.Instantiate(aurigaColoresArrastre,
                 new Vector3(cuadriga.transform.position.x, 2.5f, cuadriga.transform.position.z), Quaternion.identity);
             aurigaColor.transform.eulerAngles = cuadriga.transform.eulerAngles;
-            aurigaColor.renderer.material.color = colorColor;
+            aurigaColor.renderer.material.color = colorTunica;
             aurigaColor.GetComponent<Animacion>().indexInicial = indexInicialAuriga;
             aurigaColor.name = "AurigaColoresArrastre" + id;
             aurigaCabeza.GetComponent<Animacion>().indexInicial = indexInicialAuriga;
