@@ -502,9 +502,9 @@ public partial class Jugador {
 				if (cuadriga.transform.eulerAngles.y > 0) {
 					if (cuadriga.transform.eulerAngles.y < 45 && !Juego.OVALO && sector < 2) {
 						float angulo = cuadriga.transform.eulerAngles.y;
-						float val = (12-id)/12.0f;
-						if (angulo > val) {
-							angulo -= val;
+						float correccion = (12-id)/12.0f;
+						if (angulo > correccion) {
+							angulo -= correccion;
 						} else angulo = 0;
 						cuadriga.transform.eulerAngles = new Vector3(cuadriga.transform.eulerAngles.x, angulo, cuadriga.transform.eulerAngles.z);
 					} else cuadriga.transform.eulerAngles = new Vector3(cuadriga.transform.eulerAngles.x, 0, cuadriga.transform.eulerAngles.z);
