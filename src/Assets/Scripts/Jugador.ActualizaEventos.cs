@@ -17,7 +17,7 @@ public partial class Jugador : MonoBehaviour
 			{
 				GameObject evento = (GameObject)eventosEnCurso[c];
 				string eventoName = evento.name;
-				if(eventoName == "flip"+id+00)
+				if(eventoName == "flip"+id+0)
 				{
 					if((enSalida && dameX()>=-Juego.LONGITUD) || (dameX()>-Juego.LONGITUD && dameX()<Juego.LONGITUD))
 					{
@@ -34,47 +34,47 @@ public partial class Jugador : MonoBehaviour
 						evento.transform.eulerAngles = cuadriga.transform.eulerAngles;
 					}
 				}
-				else if(eventoName == "lacerarpierdelatigo"+id+00)
+				else if(eventoName == "lacerarpierdelatigo"+id+0)
 				{
 					evento.transform.position = new Vector3(aurigaCabeza.transform.position.x, 3.5f, aurigaCabeza.transform.position.z);
 					evento.transform.eulerAngles = cuadriga.transform.eulerAngles;
 				}
-				else if(eventoName == "lacerarfrenada"+id+00)
+				else if(eventoName == "lacerarfrenada"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 2f, cuadriga.transform.position.z);
 					evento.transform.eulerAngles = cuadriga.transform.eulerAngles;
 				}
-				else if(eventoName == "laceraracelere"+id+00)
+				else if(eventoName == "laceraracelere"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 2f, cuadriga.transform.position.z);
 					evento.transform.eulerAngles = cuadriga.transform.eulerAngles;
 				}
-				else if(eventoName == "muerteaurigai"+id+00)
+				else if(eventoName == "muerteaurigai"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 3.4f, cuadriga.transform.position.z);
 				}
-				else if(eventoName == "muerteaurigad"+id+00)
+				else if(eventoName == "muerteaurigad"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 3.4f, cuadriga.transform.position.z);
 				}
-				else if(eventoName == "muerteaurigah"+id+00)
+				else if(eventoName == "muerteaurigah"+id+0)
 				{
 					//para errores no se pone nada y el evento se queda en su sitio
 				}
-				else if(eventoName == "muertecuadrigai"+id+00)
+				else if(eventoName == "muertecuadrigai"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 3.4f, cuadriga.transform.position.z);
 				}
-				else if(eventoName == "muertecuadrigad"+id+00)
+				else if(eventoName == "muertecuadrigad"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 3.4f, cuadriga.transform.position.z);
 				}
-				else if(eventoName == "muertecuadrigav"+id+00)
+				else if(eventoName == "muertecuadrigav"+id+0)
 				{
 					evento.transform.position = new Vector3(cuadriga.transform.position.x, 4f, cuadriga.transform.position.z);
 					evento.transform.eulerAngles = cuadriga.transform.eulerAngles;
 				}
-				else if(eventoName == "danolanzamiento"+id+00)
+				else if(eventoName == "danolanzamiento"+id+0)
 				{
 					if(estado!=-1 && ((enSalida && dameX()>=-Juego.LONGITUD) || (dameX()>-Juego.LONGITUD && dameX()<Juego.LONGITUD)))
 					{
