@@ -4,27 +4,27 @@ public partial class Ciudad : MonoBehaviour
 {
     private void enCadena(bool cura, int enCarrera = -1)
     {
-        string text = string.Empty;
+        string cadenaEquipos = string.Empty;
         for (int i = 0; i < 4; i++)
         {
             if (i != indFantasma && this.equipos[i] != null && !this.equipos[i].esFantasma())
             {
                 if (i == enCarrera)
                 {
-                    text += this.equipos[i].enCadena(false);
+                    cadenaEquipos += this.equipos[i].enCadena(false);
                 }
                 else
                 {
-                    text += this.equipos[i].enCadena(cura);
+                    cadenaEquipos += this.equipos[i].enCadena(cura);
                 }
             }
-            text += '|';
+            cadenaEquipos += '|';
         }
         if (enCarrera != -1)
         {
             this.datosJugador.GetComponent<Datos>().enCarrera = enCarrera;
         }
-        this.datosJugador.GetComponent<Datos>().equipos = text;
+        this.datosJugador.GetComponent<Datos>().equipos = cadenaEquipos;
     }
     private void Update()
     {
@@ -86,92 +86,92 @@ public partial class Ciudad : MonoBehaviour
         }
         if (this.elementoCambio == -1)
         {
-            bool flag = true;
-            bool flag2 = true;
-            bool flag3 = true;
-            bool flag4 = true;
-            for (int i = 0; i < 4 && (flag || (flag2 || (flag3 || flag4))); i++)
+            bool todosSinAuriga = true;
+            bool todosSinCuadriga = true;
+            bool todosSinCaballos = true;
+            bool todosSinCaballosCompletos = true;
+            for (int i = 0; i < 4 && (todosSinAuriga || (todosSinCuadriga || (todosSinCaballos || todosSinCaballosCompletos))); i++)
             {
                 if (i != this.indFantasma && this.equipos[i] != null)
                 {
-                    if (flag)
+                    if (todosSinAuriga)
                     {
-                        flag = this.equipos[i].faltaAuriga();
+                        todosSinAuriga = this.equipos[i].faltaAuriga();
                     }
-                    if (flag2)
+                    if (todosSinCuadriga)
                     {
-                        flag2 = this.equipos[i].faltaCuadriga();
+                        todosSinCuadriga = this.equipos[i].faltaCuadriga();
                     }
-                    if (flag3)
+                    if (todosSinCaballos)
                     {
-                        flag3 = this.equipos[i].faltaCaballos();
+                        todosSinCaballos = this.equipos[i].faltaCaballos();
                     }
-                    if (flag4)
+                    if (todosSinCaballosCompletos)
                     {
-                        flag4 = (this.equipos[i].faltaCaballos() || this.equipos[i].faltaUnCaballo());
+                        todosSinCaballosCompletos = (this.equipos[i].faltaCaballos() || this.equipos[i].faltaUnCaballo());
                     }
                 }
             }
-            if (flag)
+            if (todosSinAuriga)
             {
-                int num = -1;
-                for (int j = 7; j <= 9; j++)
+                int costeAuriga = -1;
+                for (int i = 7; i <= 9; i++)
                 {
-                    GameObject gameObject = GameObject.Find("ComprarAuriga" + j);
-                    if (gameObject != null)
+                    GameObject botonCompra = GameObject.Find("ComprarAuriga" + i);
+                    if (botonCompra != null)
                     {
-                        num = gameObject.GetComponent<TooltipCiudad>().coste;
+                        costeAuriga = botonCompra.GetComponent<TooltipCiudad>().coste;
                     }
                 }
-                if (num == -1 || Ciudad.sestercios < num)
+                if (costeAuriga == -1 || Ciudad.sestercios < costeAuriga)
                 {
                     Application.LoadLevel("DerrotaCampana");
                 }
             }
-            if (flag2)
+            if (todosSinCuadriga)
             {
-                int num2 = -1;
-                for (int k = 7; k <= 9; k++)
+                int costeCuadriga = -1;
+                for (int i = 7; i <= 9; i++)
                 {
-                    GameObject gameObject2 = GameObject.Find("ComprarCuadriga" + k);
-                    if (gameObject2 != null)
+                    GameObject botonCompra = GameObject.Find("ComprarCuadriga" + i);
+                    if (botonCompra != null)
                     {
-                        num2 = gameObject2.GetComponent<TooltipCiudad>().coste;
+                        costeCuadriga = botonCompra.GetComponent<TooltipCiudad>().coste;
                     }
                 }
-                if (num2 == -1 || Ciudad.sestercios < num2)
+                if (costeCuadriga == -1 || Ciudad.sestercios < costeCuadriga)
                 {
                     Application.LoadLevel("DerrotaCampana");
                 }
             }
-            if (flag3)
+            if (todosSinCaballos)
             {
-                int num3 = -1;
-                for (int l = 7; l <= 9; l++)
+                int costeCaballos = -1;
+                for (int i = 7; i <= 9; i++)
                 {
-                    GameObject gameObject3 = GameObject.Find("ComprarCaballos" + l);
-                    if (gameObject3 != null)
+                    GameObject botonCompra = GameObject.Find("ComprarCaballos" + i);
+                    if (botonCompra != null)
                     {
-                        num3 = gameObject3.GetComponent<TooltipCiudad>().coste;
+                        costeCaballos = botonCompra.GetComponent<TooltipCiudad>().coste;
                     }
                 }
-                if (num3 == -1 || Ciudad.sestercios < num3)
+                if (costeCaballos == -1 || Ciudad.sestercios < costeCaballos)
                 {
                     Application.LoadLevel("DerrotaCampana");
                 }
             }
-            else if (flag4)
+            else if (todosSinCaballosCompletos)
             {
-                int num4 = -1;
-                for (int m = 0; m < 4; m++)
+                int costeCompletar = -1;
+                for (int i = 0; i < 4; i++)
                 {
-                    GameObject gameObject4 = GameObject.Find("Completar" + m);
-                    if (gameObject4 != null && (num4 == -1 || gameObject4.GetComponent<TooltipCiudad>().coste < num4))
+                    GameObject botonCompletar = GameObject.Find("Completar" + i);
+                    if (botonCompletar != null && (costeCompletar == -1 || botonCompletar.GetComponent<TooltipCiudad>().coste < costeCompletar))
                     {
-                        num4 = gameObject4.GetComponent<TooltipCiudad>().coste;
+                        costeCompletar = botonCompletar.GetComponent<TooltipCiudad>().coste;
                     }
                 }
-                if (num4 == -1 || Ciudad.sestercios < num4)
+                if (costeCompletar == -1 || Ciudad.sestercios < costeCompletar)
                 {
                     Application.LoadLevel("DerrotaCampana");
                 }
@@ -273,64 +273,64 @@ public partial class Ciudad : MonoBehaviour
         {
             return;
         }
-        int num = 0;
-        bool flag = false;
-        for (int i = 0; i < orden.Length && !flag; i++)
+        int indice = 0;
+        bool encontrado = false;
+        for (int i = 0; i < orden.Length && !encontrado; i++)
         {
             if (orden[i] == '0')
             {
-                flag = true;
-                num = 0;
+                encontrado = true;
+                indice = 0;
             }
             else if (orden[i] == '1')
             {
-                flag = true;
-                num = 1;
+                encontrado = true;
+                indice = 1;
             }
             else if (orden[i] == '2')
             {
-                flag = true;
-                num = 2;
+                encontrado = true;
+                indice = 2;
             }
             else if (orden[i] == '3')
             {
-                flag = true;
-                num = 3;
+                encontrado = true;
+                indice = 3;
             }
             else if (orden[i] == '4')
             {
-                flag = true;
-                num = 4;
+                encontrado = true;
+                indice = 4;
             }
             else if (orden[i] == '7')
             {
-                flag = true;
-                num = 7;
+                encontrado = true;
+                indice = 7;
             }
             else if (orden[i] == '8')
             {
-                flag = true;
-                num = 8;
+                encontrado = true;
+                indice = 8;
             }
             else if (orden[i] == '9')
             {
-                flag = true;
-                num = 9;
+                encontrado = true;
+                indice = 9;
             }
         }
-        string text = orden.Substring(0, orden.Length - 1);
+        string tipoOrden = orden.Substring(0, orden.Length - 1);
         UnityEngine.Object.Destroy(GameObject.Find(orden));
-        if ((!(text == "ComprarAuriga") && !(text == "ComprarCuadriga") && !(text == "ComprarCaballos")) || (num != 7 && num != 8 && num != 9))
+        if ((!(tipoOrden == "ComprarAuriga") && !(tipoOrden == "ComprarCuadriga") && !(tipoOrden == "ComprarCaballos")) || (indice != 7 && indice != 8 && indice != 9))
         {
-            if (!(text == "ComprarAurigaDestino") && !(text == "ComprarCuadrigaDestino") && !(text == "ComprarCaballosDestino"))
+            if (!(tipoOrden == "ComprarAurigaDestino") && !(tipoOrden == "ComprarCuadrigaDestino") && !(tipoOrden == "ComprarCaballosDestino"))
             {
-                if (text == "DevolverAuriga" || text == "DevolverCuadriga" || text == "DevolverCaballos")
+                if (tipoOrden == "DevolverAuriga" || tipoOrden == "DevolverCuadriga" || tipoOrden == "DevolverCaballos")
                 {
                     for (int i = 0; i < 4; i++)
                     {
                         if (this.equipos[i] != null)
                         {
-                            this.equipos[i].alzaBotones(text);
+                            this.equipos[i].alzaBotones(tipoOrden);
                         }
                     }
                     this.devuelvePosicion();
@@ -339,167 +339,167 @@ public partial class Ciudad : MonoBehaviour
                     this.elementoCambio = -1;
                     this.transText = string.Empty;
                 }
-                else if (text == "CambiarAuriga" || text == "CambiarCuadriga" || text == "CambiarCaballos")
+                else if (tipoOrden == "CambiarAuriga" || tipoOrden == "CambiarCuadriga" || tipoOrden == "CambiarCaballos")
                 {
-                    this.indiceOrigenCambio = num;
-                    this.equipos[num].hundeBotones(text, true);
-                    this.hundeBotonesCompra(text, -1);
+                    this.indiceOrigenCambio = indice;
+                    this.equipos[indice].hundeBotones(tipoOrden, true);
+                    this.hundeBotonesCompra(tipoOrden, -1);
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
-                            this.equipos[i].hundeBotones(text, false);
+                            this.equipos[i].hundeBotones(tipoOrden, false);
                         }
                     }
-                    if (text == "CambiarAuriga")
+                    if (tipoOrden == "CambiarAuriga")
                     {
                         this.elementoCambio = 0;
                         this.transText = "select destination for auriga";
                     }
-                    else if (text == "CambiarCuadriga")
+                    else if (tipoOrden == "CambiarCuadriga")
                     {
                         this.elementoCambio = 1;
                         this.transText = "select destination for chariot";
                     }
-                    else if (text == "CambiarCaballos")
+                    else if (tipoOrden == "CambiarCaballos")
                     {
                         this.elementoCambio = 2;
                         this.transText = "select destination for horses";
                     }
                 }
-                else if (text == "CambiarAurigaDestino" || text == "CambiarCuadrigaDestino" || text == "CambiarCaballosDestino")
+                else if (tipoOrden == "CambiarAurigaDestino" || tipoOrden == "CambiarCuadrigaDestino" || tipoOrden == "CambiarCaballosDestino")
                 {
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && i != this.indiceOrigenCambio && this.equipos[i] != null)
+                        if (i != indice && i != this.indiceOrigenCambio && this.equipos[i] != null)
                         {
-                            this.equipos[i].alzaBotones(text);
+                            this.equipos[i].alzaBotones(tipoOrden);
                         }
                     }
                     this.alzaBotonesCompra();
-                    if (text == "CambiarAurigaDestino")
+                    if (tipoOrden == "CambiarAurigaDestino")
                     {
-                        int num2 = 0;
-                        int num3 = 0;
-                        int num4 = 0;
-                        bool flag2 = false;
-                        int num5 = 0;
-                        string text2 = string.Empty;
-                        string text3 = string.Empty;
-                        int num6 = 0;
-                        bool flag3 = false;
-                        int num7 = 0;
-                        int num8 = 0;
-                        int num9 = 0;
-                        bool flag4 = false;
-                        int num10 = 0;
-                        string text4 = string.Empty;
-                        string text5 = string.Empty;
-                        int num11 = 0;
-                        bool flag5 = false;
-                        bool flag6 = this.equipos[num].esFantasma();
+                        int eOrigen = 0;
+                        int cOrigen = 0;
+                        int aOrigen = 0;
+                        bool curarOrigen = false;
+                        int colorPeloOrigen = 0;
+                        string nombreOrigen = string.Empty;
+                        string nacionalidadOrigen = string.Empty;
+                        int triunfosOrigen = 0;
+                        bool esLiderOrigen = false;
+                        int eDestino = 0;
+                        int cDestino = 0;
+                        int aDestino = 0;
+                        bool curarDestino = false;
+                        int colorPeloDestino = 0;
+                        string nombreDestino = string.Empty;
+                        string nacionalidadDestino = string.Empty;
+                        int triunfosDestino = 0;
+                        bool esLiderDestino = false;
+                        bool destinoFantasma = this.equipos[indice].esFantasma();
                         this.equipos[this.indiceOrigenCambio].devuelvePosicionAuriga();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosAuriga(ref num2, ref num3, ref num4, ref flag2, ref num5, ref text2, ref text3, ref num6, ref flag3))
+                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosAuriga(ref eOrigen, ref cOrigen, ref aOrigen, ref curarOrigen, ref colorPeloOrigen, ref nombreOrigen, ref nacionalidadOrigen, ref triunfosOrigen, ref esLiderOrigen))
                         {
                         }
-                        if (this.equipos[num].obtenerDatosAuriga(ref num7, ref num8, ref num9, ref flag4, ref num10, ref text4, ref text5, ref num11, ref flag5))
+                        if (this.equipos[indice].obtenerDatosAuriga(ref eDestino, ref cDestino, ref aDestino, ref curarDestino, ref colorPeloDestino, ref nombreDestino, ref nacionalidadDestino, ref triunfosDestino, ref esLiderDestino))
                         {
-                            this.equipos[this.indiceOrigenCambio].cambiaAuriga(num7, num8, num9, flag4, num10, text4, text5, num11, flag5);
+                            this.equipos[this.indiceOrigenCambio].cambiaAuriga(eDestino, cDestino, aDestino, curarDestino, colorPeloDestino, nombreDestino, nacionalidadDestino, triunfosDestino, esLiderDestino);
                         }
                         else
                         {
                             this.equipos[this.indiceOrigenCambio].eliminaAuriga(false);
                         }
-                        this.equipos[num].cambiaAuriga(num2, num3, num4, flag2, num5, text2, text3, num6, flag3);
+                        this.equipos[indice].cambiaAuriga(eOrigen, cOrigen, aOrigen, curarOrigen, colorPeloOrigen, nombreOrigen, nacionalidadOrigen, triunfosOrigen, esLiderOrigen);
                         if (this.equipos[this.indiceOrigenCambio].esFantasma())
                         {
                             this.numEquipos--;
                         }
-                        if (flag6)
+                        if (destinoFantasma)
                         {
                             this.numEquipos++;
                             this.creaNuevoFantasma();
                         }
                     }
-                    else if (text == "CambiarCuadrigaDestino")
+                    else if (tipoOrden == "CambiarCuadrigaDestino")
                     {
-                        int num12 = 0;
-                        int num13 = 0;
-                        int num14 = 0;
-                        int num15 = 0;
-                        bool flag7 = false;
-                        int num16 = 0;
-                        int num17 = 0;
-                        int num18 = 0;
-                        int num19 = 0;
-                        bool flag8 = false;
-                        bool flag9 = this.equipos[num].esFantasma();
+                        int mOrigen = 0;
+                        int rOrigen = 0;
+                        int qiOrigen = 0;
+                        int qdOrigen = 0;
+                        bool repararOrigen = false;
+                        int mDestino = 0;
+                        int rDestino = 0;
+                        int qiDestino = 0;
+                        int qdDestino = 0;
+                        bool repararDestino = false;
+                        bool destinoFantasma = this.equipos[indice].esFantasma();
                         this.equipos[this.indiceOrigenCambio].devuelvePosicion();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCuadriga(ref num12, ref num13, ref num14, ref num15, ref flag7))
+                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCuadriga(ref mOrigen, ref rOrigen, ref qiOrigen, ref qdOrigen, ref repararOrigen))
                         {
                         }
-                        if (this.equipos[num].obtenerDatosCuadriga(ref num16, ref num17, ref num18, ref num19, ref flag8))
+                        if (this.equipos[indice].obtenerDatosCuadriga(ref mDestino, ref rDestino, ref qiDestino, ref qdDestino, ref repararDestino))
                         {
-                            this.equipos[this.indiceOrigenCambio].cambiaCuadriga(num16, num17, num18, num19, flag8);
+                            this.equipos[this.indiceOrigenCambio].cambiaCuadriga(mDestino, rDestino, qiDestino, qdDestino, repararDestino);
                         }
                         else
                         {
                             this.equipos[this.indiceOrigenCambio].eliminaCuadriga(false);
                         }
-                        this.equipos[num].cambiaCuadriga(num12, num13, num14, num15, flag7);
+                        this.equipos[indice].cambiaCuadriga(mOrigen, rOrigen, qiOrigen, qdOrigen, repararOrigen);
                         if (this.equipos[this.indiceOrigenCambio].esFantasma())
                         {
                             this.numEquipos--;
                         }
-                        if (flag9)
+                        if (destinoFantasma)
                         {
                             this.numEquipos++;
                             this.creaNuevoFantasma();
                         }
                     }
-                    else if (text == "CambiarCaballosDestino")
+                    else if (tipoOrden == "CambiarCaballosDestino")
                     {
-                        int num20 = 0;
-                        int num21 = 0;
-                        int num22 = 0;
-                        int num23 = 0;
-                        int num24 = 0;
-                        int num25 = 0;
-                        int num26 = 0;
-                        int num27 = 0;
-                        bool flag10 = false;
-                        int num28 = 0;
-                        int num29 = 0;
-                        int num30 = 0;
-                        int num31 = 0;
-                        int num32 = 0;
-                        int num33 = 0;
-                        int num34 = 0;
-                        int num35 = 0;
-                        int num36 = 0;
-                        bool flag11 = false;
-                        int num37 = 0;
-                        bool flag12 = this.equipos[num].esFantasma();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCaballos(ref num20, ref num21, ref num22, ref num23, ref num24, ref num25, ref num26, ref num27, ref flag10, ref num28))
+                        int fOrigen = 0;
+                        int gOrigen = 0;
+                        int c1Origen = 0;
+                        int c2Origen = 0;
+                        int c3Origen = 0;
+                        int c4Origen = 0;
+                        int veOrigen = 0;
+                        int viOrigen = 0;
+                        bool sanarOrigen = false;
+                        int dOrigen = 0;
+                        int fDestino = 0;
+                        int gDestino = 0;
+                        int c1Destino = 0;
+                        int c2Destino = 0;
+                        int c3Destino = 0;
+                        int c4Destino = 0;
+                        int veDestino = 0;
+                        int viDestino = 0;
+                        bool sanarDestino = false;
+                        int dDestino = 0;
+                        bool destinoFantasma = this.equipos[indice].esFantasma();
+                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCaballos(ref fOrigen, ref gOrigen, ref c1Origen, ref c2Origen, ref c3Origen, ref c4Origen, ref veOrigen, ref viOrigen, ref sanarOrigen, ref dOrigen))
                         {
                         }
-                        if (this.equipos[num].obtenerDatosCaballos(ref num29, ref num30, ref num31, ref num32, ref num33, ref num34, ref num35, ref num36, ref flag11, ref num37))
+                        if (this.equipos[indice].obtenerDatosCaballos(ref fDestino, ref gDestino, ref c1Destino, ref c2Destino, ref c3Destino, ref c4Destino, ref veDestino, ref viDestino, ref sanarDestino, ref dDestino))
                         {
-                            this.equipos[this.indiceOrigenCambio].cambiaCaballos(num29, num30, num31, num32, num33, num34, num35, num36, flag11, num37);
+                            this.equipos[this.indiceOrigenCambio].cambiaCaballos(fDestino, gDestino, c1Destino, c2Destino, c3Destino, c4Destino, veDestino, viDestino, sanarDestino, dDestino);
                         }
                         else
                         {
                             this.equipos[this.indiceOrigenCambio].eliminaCaballos(false);
                         }
-                        this.equipos[num].cambiaCaballos(num20, num21, num22, num23, num24, num25, num26, num27, flag10, num28);
+                        this.equipos[indice].cambiaCaballos(fOrigen, gOrigen, c1Origen, c2Origen, c3Origen, c4Origen, veOrigen, viOrigen, sanarOrigen, dOrigen);
                         if (this.equipos[this.indiceOrigenCambio].esFantasma())
                         {
                             this.numEquipos--;
                         }
-                        if (flag12)
+                        if (destinoFantasma)
                         {
                             this.numEquipos++;
-                            if (this.indFantasma == num)
+                            if (this.indFantasma == indice)
                             {
                                 this.creaNuevoFantasma();
                             }
@@ -509,110 +509,110 @@ public partial class Ciudad : MonoBehaviour
                     this.indiceOrigenCambio = -1;
                     this.transText = string.Empty;
                 }
-                else if (text == "VenderAuriga")
+                else if (tipoOrden == "VenderAuriga")
                 {
                     Ciudad.sestercios += coste;
-                    this.equipos[num].eliminaAuriga(false);
-                    if (this.equipos[num].esFantasma())
+                    this.equipos[indice].eliminaAuriga(false);
+                    if (this.equipos[indice].esFantasma())
                     {
                         this.numEquipos--;
                     }
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "VenderCuadriga")
+                else if (tipoOrden == "VenderCuadriga")
                 {
                     Ciudad.sestercios += coste;
-                    this.equipos[num].eliminaCuadriga(false);
-                    if (this.equipos[num].esFantasma())
+                    this.equipos[indice].eliminaCuadriga(false);
+                    if (this.equipos[indice].esFantasma())
                     {
                         this.numEquipos--;
                     }
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "VenderCaballos")
+                else if (tipoOrden == "VenderCaballos")
                 {
                     Ciudad.sestercios += coste;
-                    this.equipos[num].eliminaCaballos(false);
-                    if (this.equipos[num].esFantasma())
+                    this.equipos[indice].eliminaCaballos(false);
+                    if (this.equipos[indice].esFantasma())
                     {
                         this.numEquipos--;
                     }
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "Curar")
+                else if (tipoOrden == "Curar")
                 {
                     Ciudad.sestercios -= coste;
                     Ciudad.curacionesPorRealizar += coste;
-                    this.equipos[num].curaAuriga();
+                    this.equipos[indice].curaAuriga();
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "Reparar")
+                else if (tipoOrden == "Reparar")
                 {
                     Ciudad.sestercios -= coste;
                     Ciudad.curacionesPorRealizar += coste;
-                    this.equipos[num].reparaCuadriga();
+                    this.equipos[indice].reparaCuadriga();
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "Recuperar")
+                else if (tipoOrden == "Recuperar")
                 {
                     Ciudad.sestercios -= coste;
                     Ciudad.curacionesPorRealizar += coste;
-                    this.equipos[num].sanaCaballos();
+                    this.equipos[indice].sanaCaballos();
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "Completar")
+                else if (tipoOrden == "Completar")
                 {
                     Ciudad.sestercios -= coste;
-                    if (this.equipos[num].completaCaballos())
+                    if (this.equipos[indice].completaCaballos())
                     {
                         this.warnings = "team with fresh replaced horses suffer speed penalization during one race";
-                        int num38 = (Screen.width - 146) / 16;
+                        int tamCaja = (Screen.width - 146) / 16;
                         this.scrollText = this.warnings;
                         this.scrollTextLong = this.warnings.Length;
-                        int num39 = 2 * num38 - this.warnings.Length % num38;
-                        for (int i = 0; i < num39; i++)
+                        int espaciosRelleno = 2 * tamCaja - this.warnings.Length % tamCaja;
+                        for (int i = 0; i < espaciosRelleno; i++)
                         {
                             this.scrollText += "  ";
                             this.scrollTextLong++;
@@ -622,8 +622,8 @@ public partial class Ciudad : MonoBehaviour
                             this.scrollText += "Total Victories: ";
                             this.scrollText += this.listaTriunfos;
                             this.scrollTextLong += this.listaTriunfos.Length + 17;
-                            num39 = 2 * num38 - (this.listaTriunfos.Length + 17) % num38;
-                            for (int i = 0; i < num39; i++)
+                            espaciosRelleno = 2 * tamCaja - (this.listaTriunfos.Length + 17) % tamCaja;
+                            for (int i = 0; i < espaciosRelleno; i++)
                             {
                                 this.scrollText += "  ";
                                 this.scrollTextLong++;
@@ -633,8 +633,8 @@ public partial class Ciudad : MonoBehaviour
                         {
                             this.scrollText += this.cityBonus;
                             this.scrollTextLong += this.cityBonus.Length;
-                            num39 = 2 * num38 - this.cityBonus.Length % num38;
-                            for (int i = 0; i < num39; i++)
+                            espaciosRelleno = 2 * tamCaja - this.cityBonus.Length % tamCaja;
+                            for (int i = 0; i < espaciosRelleno; i++)
                             {
                                 this.scrollText += " ";
                                 this.scrollTextLong++;
@@ -644,14 +644,14 @@ public partial class Ciudad : MonoBehaviour
                     }
                     for (int i = 0; i < 4; i++)
                     {
-                        if (i != num && this.equipos[i] != null)
+                        if (i != indice && this.equipos[i] != null)
                         {
                             this.equipos[i].ponBotones(true);
                         }
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "ComprarVeterinario")
+                else if (tipoOrden == "ComprarVeterinario")
                 {
                     Ciudad.sestercios -= coste;
                     this.datosJugador.GetComponent<Datos>().tieneVeterinario = true;
@@ -659,11 +659,11 @@ public partial class Ciudad : MonoBehaviour
                     this.posXcontratos -= 20f;
                     for (int i = 0; i <= 4; i++)
                     {
-                        GameObject gameObject = GameObject.Find("Recuperar" + i);
-                        if (gameObject != null)
+                        GameObject botonRecuperar = GameObject.Find("Recuperar" + i);
+                        if (botonRecuperar != null)
                         {
-                            UnityEngine.Object.Destroy(gameObject);
-                            this.ejecutaOrden(gameObject.name, 0);
+                            UnityEngine.Object.Destroy(botonRecuperar);
+                            this.ejecutaOrden(botonRecuperar.name, 0);
                         }
                     }
                     for (int i = 0; i < 4; i++)
@@ -675,7 +675,7 @@ public partial class Ciudad : MonoBehaviour
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "ComprarArtesano")
+                else if (tipoOrden == "ComprarArtesano")
                 {
                     Ciudad.sestercios -= coste;
                     this.datosJugador.GetComponent<Datos>().tieneArtesano = true;
@@ -683,11 +683,11 @@ public partial class Ciudad : MonoBehaviour
                     this.posXcontratos -= 20f;
                     for (int i = 0; i <= 4; i++)
                     {
-                        GameObject gameObject2 = GameObject.Find("Reparar" + i);
-                        if (gameObject2 != null)
+                        GameObject botonReparar = GameObject.Find("Reparar" + i);
+                        if (botonReparar != null)
                         {
-                            UnityEngine.Object.Destroy(gameObject2);
-                            this.ejecutaOrden(gameObject2.name, 0);
+                            UnityEngine.Object.Destroy(botonReparar);
+                            this.ejecutaOrden(botonReparar.name, 0);
                         }
                     }
                     for (int i = 0; i < 4; i++)
@@ -699,7 +699,7 @@ public partial class Ciudad : MonoBehaviour
                     }
                     this.ponBotonesCompra(true);
                 }
-                else if (text == "ComprarMedico")
+                else if (tipoOrden == "ComprarMedico")
                 {
                     Ciudad.sestercios -= coste;
                     this.datosJugador.GetComponent<Datos>().tieneMedico = true;
@@ -707,11 +707,11 @@ public partial class Ciudad : MonoBehaviour
                     this.posXcontratos -= 20f;
                     for (int i = 0; i <= 4; i++)
                     {
-                        GameObject gameObject3 = GameObject.Find("Curar" + i);
-                        if (gameObject3 != null)
+                        GameObject botonCurar = GameObject.Find("Curar" + i);
+                        if (botonCurar != null)
                         {
-                            UnityEngine.Object.Destroy(gameObject3);
-                            this.ejecutaOrden(gameObject3.name, 0);
+                            UnityEngine.Object.Destroy(botonCurar);
+                            this.ejecutaOrden(botonCurar.name, 0);
                         }
                     }
                     for (int i = 0; i < 4; i++)
@@ -729,121 +729,121 @@ public partial class Ciudad : MonoBehaviour
                 Ciudad.sestercios -= this.costeCompra;
                 for (int i = 0; i < 4; i++)
                 {
-                    if (i != num && this.equipos[i] != null)
+                    if (i != indice && this.equipos[i] != null)
                     {
-                        this.equipos[i].alzaBotones(text);
+                        this.equipos[i].alzaBotones(tipoOrden);
                     }
                 }
-                if (text == "ComprarAurigaDestino")
+                if (tipoOrden == "ComprarAurigaDestino")
                 {
-                    bool flag13 = this.equipos[num].esFantasma();
-                    GameObject gameObject4 = GameObject.Find("DevolverAuriga" + this.indiceOrigenCambio);
-                    if (gameObject4 != null)
+                    bool destinoFantasma = this.equipos[indice].esFantasma();
+                    GameObject botonDevolver = GameObject.Find("DevolverAuriga" + this.indiceOrigenCambio);
+                    if (botonDevolver != null)
                     {
-                        UnityEngine.Object.Destroy(gameObject4);
+                        UnityEngine.Object.Destroy(botonDevolver);
                     }
-                    string racha = string.Empty;
+                    string nacionalidad = string.Empty;
                     if (this.region == "Hispania")
                     {
-                        racha = "Hispanic";
+                        nacionalidad = "Hispanic";
                     }
                     if (this.region == "Galia")
                     {
-                        racha = "Gaul";
+                        nacionalidad = "Gaul";
                     }
                     if (this.region == "Italia")
                     {
-                        racha = "Italian";
+                        nacionalidad = "Italian";
                     }
                     if (this.region == "Macedonia")
                     {
-                        racha = "Macedonian";
+                        nacionalidad = "Macedonian";
                     }
                     if (this.region == "Syria")
                     {
-                        racha = "Syrian";
+                        nacionalidad = "Syrian";
                     }
                     if (this.region == "Aegyptus")
                     {
-                        racha = "Egyptian";
+                        nacionalidad = "Egyptian";
                     }
                     if (this.region == "Africa")
                     {
-                        racha = "African";
+                        nacionalidad = "African";
                     }
                     switch (this.indiceOrigenCambio)
                     {
                         case 7:
-                            this.equipos[num].cambiaAuriga(Ciudad.e, Ciudad.c, 0, false, Ciudad.colorPelo, Ciudad.nombre, racha, 0, false);
+                            this.equipos[indice].cambiaAuriga(Ciudad.e, Ciudad.c, 0, false, Ciudad.colorPelo, Ciudad.nombre, nacionalidad, 0, false);
                             this.datosJugador.GetComponent<Datos>().nombresVigentes += Ciudad.nombre;
                             break;
                         case 8:
-                            this.equipos[num].cambiaAuriga(Ciudad.e2, Ciudad.c2, 0, false, Ciudad.colorPelo2, Ciudad.nombre2, racha, 0, false);
+                            this.equipos[indice].cambiaAuriga(Ciudad.e2, Ciudad.c2, 0, false, Ciudad.colorPelo2, Ciudad.nombre2, nacionalidad, 0, false);
                             this.datosJugador.GetComponent<Datos>().nombresVigentes += Ciudad.nombre2;
                             break;
                         case 9:
-                            this.equipos[num].cambiaAuriga(Ciudad.e3, Ciudad.c3, 0, false, Ciudad.colorPelo3, Ciudad.nombre3, racha, 0, false);
+                            this.equipos[indice].cambiaAuriga(Ciudad.e3, Ciudad.c3, 0, false, Ciudad.colorPelo3, Ciudad.nombre3, nacionalidad, 0, false);
                             this.datosJugador.GetComponent<Datos>().nombresVigentes += Ciudad.nombre3;
                             break;
                     }
-                    if (flag13)
+                    if (destinoFantasma)
                     {
                         this.numEquipos++;
                         this.creaNuevoFantasma();
                     }
                     this.eliminaAuriga();
                 }
-                else if (text == "ComprarCuadrigaDestino")
+                else if (tipoOrden == "ComprarCuadrigaDestino")
                 {
-                    bool flag14 = this.equipos[num].esFantasma();
-                    GameObject gameObject5 = GameObject.Find("DevolverCuadriga" + this.indiceOrigenCambio);
-                    if (gameObject5 != null)
+                    bool destinoFantasma = this.equipos[indice].esFantasma();
+                    GameObject botonDevolver = GameObject.Find("DevolverCuadriga" + this.indiceOrigenCambio);
+                    if (botonDevolver != null)
                     {
-                        UnityEngine.Object.Destroy(gameObject5);
+                        UnityEngine.Object.Destroy(botonDevolver);
                     }
                     switch (this.indiceOrigenCambio)
                     {
                         case 7:
-                            this.equipos[num].cambiaCuadriga(Ciudad.m, Ciudad.r, 0, 0, false);
+                            this.equipos[indice].cambiaCuadriga(Ciudad.m, Ciudad.r, 0, 0, false);
                             break;
                         case 8:
-                            this.equipos[num].cambiaCuadriga(Ciudad.m2, Ciudad.r2, 0, 0, false);
+                            this.equipos[indice].cambiaCuadriga(Ciudad.m2, Ciudad.r2, 0, 0, false);
                             break;
                         case 9:
-                            this.equipos[num].cambiaCuadriga(Ciudad.m3, Ciudad.r3, 0, 0, false);
+                            this.equipos[indice].cambiaCuadriga(Ciudad.m3, Ciudad.r3, 0, 0, false);
                             break;
                     }
-                    if (flag14)
+                    if (destinoFantasma)
                     {
                         this.numEquipos++;
                         this.creaNuevoFantasma();
                     }
                     this.eliminaCuadriga();
                 }
-                else if (text == "ComprarCaballosDestino")
+                else if (tipoOrden == "ComprarCaballosDestino")
                 {
-                    bool flag15 = this.equipos[num].esFantasma();
-                    GameObject gameObject6 = GameObject.Find("DevolverCaballos" + this.indiceOrigenCambio);
-                    if (gameObject6 != null)
+                    bool destinoFantasma = this.equipos[indice].esFantasma();
+                    GameObject botonDevolver = GameObject.Find("DevolverCaballos" + this.indiceOrigenCambio);
+                    if (botonDevolver != null)
                     {
-                        UnityEngine.Object.Destroy(gameObject6);
+                        UnityEngine.Object.Destroy(botonDevolver);
                     }
                     switch (this.indiceOrigenCambio)
                     {
                         case 7:
-                            this.equipos[num].cambiaCaballos(Ciudad.f, Ciudad.g, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f, Ciudad.g, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                         case 8:
-                            this.equipos[num].cambiaCaballos(Ciudad.f2, Ciudad.g2, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f2, Ciudad.g2, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                         case 9:
-                            this.equipos[num].cambiaCaballos(Ciudad.f3, Ciudad.g3, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f3, Ciudad.g3, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                     }
-                    if (flag15)
+                    if (destinoFantasma)
                     {
                         this.numEquipos++;
-                        if (this.indFantasma == num)
+                        if (this.indFantasma == indice)
                         {
                             this.creaNuevoFantasma();
                         }
@@ -852,7 +852,7 @@ public partial class Ciudad : MonoBehaviour
                 }
                 for (int i = 0; i < 4; i++)
                 {
-                    if (i != num && this.equipos[i] != null)
+                    if (i != indice && this.equipos[i] != null)
                     {
                         this.equipos[i].ponBotones(true);
                     }
@@ -865,27 +865,27 @@ public partial class Ciudad : MonoBehaviour
         }
         else
         {
-            this.indiceOrigenCambio = num;
+            this.indiceOrigenCambio = indice;
             this.costeCompra = coste;
             for (int i = 0; i < 4; i++)
             {
                 if (this.equipos[i] != null)
                 {
-                    this.equipos[i].hundeBotones(text, false);
+                    this.equipos[i].hundeBotones(tipoOrden, false);
                 }
             }
-            this.hundeBotonesCompra(text, num);
-            if (text == "ComprarAuriga")
+            this.hundeBotonesCompra(tipoOrden, indice);
+            if (tipoOrden == "ComprarAuriga")
             {
                 this.elementoCambio = 0;
                 this.transText = "select destination for new auriga";
             }
-            else if (text == "ComprarCuadriga")
+            else if (tipoOrden == "ComprarCuadriga")
             {
                 this.elementoCambio = 1;
                 this.transText = "select destination for new chariot";
             }
-            else if (text == "ComprarCaballos")
+            else if (tipoOrden == "ComprarCaballos")
             {
                 this.elementoCambio = 2;
                 this.transText = "select destination for new horses";
@@ -896,24 +896,24 @@ public partial class Ciudad : MonoBehaviour
     {
         if (this.numEquipos < 4)
         {
-            bool flag = false;
-            for (int i = 0; i < 4 && !flag; i++)
+            bool encontrado = false;
+            for (int i = 0; i < 4 && !encontrado; i++)
             {
                 if (this.equipos[i] != null && this.equipos[i].esFantasma())
                 {
                     this.indFantasma = i;
-                    flag = true;
+                    encontrado = true;
                 }
             }
-            if (!flag)
+            if (!encontrado)
             {
-                for (int j = 0; j < 4 && !flag; j++)
+                for (int i = 0; i < 4 && !encontrado; i++)
                 {
-                    if (this.equipos[j] == null)
+                    if (this.equipos[i] == null)
                     {
-                        this.equipos[j] = new Equipo(this.faccion, j);
-                        this.indFantasma = j;
-                        flag = true;
+                        this.equipos[i] = new Equipo(this.faccion, i);
+                        this.indFantasma = i;
+                        encontrado = true;
                     }
                 }
             }
