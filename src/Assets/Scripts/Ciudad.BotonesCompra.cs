@@ -3,31 +3,31 @@ using UnityEngine;
 public partial class Ciudad : MonoBehaviour {
 	
 	private void borraBotonesCompra(){
-		GameObject arma=GameObject.Find("ComprarAuriga"+7);
-		if(arma!=null) Destroy(arma);		
-		arma=GameObject.Find("ComprarCuadriga"+7);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarCaballos"+7);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarAuriga"+8);
-		if(arma!=null) Destroy(arma);		
-		arma=GameObject.Find("ComprarCuadriga"+8);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarCaballos"+8);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarAuriga"+9);
-		if(arma!=null) Destroy(arma);		
-		arma=GameObject.Find("ComprarCuadriga"+9);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarCaballos"+9);
-		if(arma!=null) Destroy(arma);
+		GameObject boton=GameObject.Find("ComprarAuriga"+7);
+		if(boton!=null) Destroy(boton);		
+		boton=GameObject.Find("ComprarCuadriga"+7);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarCaballos"+7);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarAuriga"+8);
+		if(boton!=null) Destroy(boton);		
+		boton=GameObject.Find("ComprarCuadriga"+8);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarCaballos"+8);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarAuriga"+9);
+		if(boton!=null) Destroy(boton);		
+		boton=GameObject.Find("ComprarCuadriga"+9);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarCaballos"+9);
+		if(boton!=null) Destroy(boton);
 
-		arma=GameObject.Find("ComprarVeterinario"+4);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarArtesano"+4);
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("ComprarMedico"+4);
-		if(arma!=null) Destroy(arma);
+		boton=GameObject.Find("ComprarVeterinario"+4);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarArtesano"+4);
+		if(boton!=null) Destroy(boton);
+		boton=GameObject.Find("ComprarMedico"+4);
+		if(boton!=null) Destroy(boton);
 	}
 
 	private void hundeBotonesCompra(string orden,int indiceOrigen=-1){
@@ -38,72 +38,72 @@ public partial class Ciudad : MonoBehaviour {
 			if(indiceOrigenCambio==8) profundidad=25; else
 				profundidad=15;
 			if(orden=="ComprarAuriga"){
-				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+(float)7*espacioX/4,4,profundidad),Quaternion.identity);
+				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+7*espacioX/4,4,profundidad),Quaternion.identity);
 				botonCambio.transform.Rotate(0f,-180f,0f);
 				botonCambio.name="DevolverAuriga"+indiceOrigen.ToString();
 			} else if(orden=="ComprarCuadriga"){
-				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+(float)15*espacioX/4,4,profundidad),Quaternion.identity);
+				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+15*espacioX/4,4,profundidad),Quaternion.identity);
 				botonCambio.transform.Rotate(0f,-180f,0f);
 				botonCambio.name="DevolverCuadriga"+indiceOrigen.ToString();
 			} else if(orden=="ComprarCaballos"){
-				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+(float)23*espacioX/4,4,profundidad),Quaternion.identity);
+				botonCambio=(GameObject)Instantiate(cambiarDestino,new Vector3(posX+10+23*espacioX/4,4,profundidad),Quaternion.identity);
 				botonCambio.transform.Rotate(0f,-180f,0f);
 				botonCambio.name="DevolverCaballos"+indiceOrigen.ToString();
 			}
 		}
-		GameObject arma=GameObject.Find("ComprarAuriga"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarAuriga"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarAuriga"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);		
+		GameObject boton=GameObject.Find("ComprarAuriga"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarAuriga"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarAuriga"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);		
 		
-		arma=GameObject.Find("ComprarVeterinario"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarArtesano"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarMedico"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, -1,arma.transform.position.z);
+		boton=GameObject.Find("ComprarVeterinario"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarArtesano"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarMedico"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, -1,boton.transform.position.z);
 	}	
 	
 	private void alzaBotonesCompra(){
-		GameObject arma=GameObject.Find("ComprarAuriga"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarAuriga"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarAuriga"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCuadriga"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+7);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+8);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarCaballos"+9);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
+		GameObject boton=GameObject.Find("ComprarAuriga"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarAuriga"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarAuriga"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCuadriga"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+7);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+8);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarCaballos"+9);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
 		
-		arma=GameObject.Find("ComprarVeterinario"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarArtesano"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
-		arma=GameObject.Find("ComprarMedico"+4);
-		if(arma!=null) arma.transform.position=new Vector3(arma.transform.position.x, 1,arma.transform.position.z);
+		boton=GameObject.Find("ComprarVeterinario"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarArtesano"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
+		boton=GameObject.Find("ComprarMedico"+4);
+		if(boton!=null) boton.transform.position=new Vector3(boton.transform.position.x, 1,boton.transform.position.z);
 	}		
 	
 	private void parpadea(){
@@ -353,13 +353,13 @@ public partial class Ciudad : MonoBehaviour {
 			Destroy(aurigaCabeza3);
 			break;
 		}
-		GameObject arma=GameObject.Find("Estrella"+indiceOrigenCambio+"a");
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("Corazon"+indiceOrigenCambio+"a");
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("Estrella"+indiceOrigenCambio+"b");
-		if(arma!=null) Destroy(arma);
-		arma=GameObject.Find("Corazon"+indiceOrigenCambio+"b");
-		if(arma!=null) Destroy(arma);
+		GameObject mejora=GameObject.Find("Estrella"+indiceOrigenCambio+"a");
+		if(mejora!=null) Destroy(mejora);
+		mejora=GameObject.Find("Corazon"+indiceOrigenCambio+"a");
+		if(mejora!=null) Destroy(mejora);
+		mejora=GameObject.Find("Estrella"+indiceOrigenCambio+"b");
+		if(mejora!=null) Destroy(mejora);
+		mejora=GameObject.Find("Corazon"+indiceOrigenCambio+"b");
+		if(mejora!=null) Destroy(mejora);
 	}
 }
