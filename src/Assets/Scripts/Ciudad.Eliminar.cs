@@ -20,21 +20,21 @@ public partial class Ciudad : MonoBehaviour {
 				Destroy(cuadriga3);
 				break;
 		}
-		GameObject flecha = GameObject.Find("Rayo" + indiceOrigenCambio + "a");
-		if(flecha!=null){
-			Destroy(flecha);
+		GameObject mejora = GameObject.Find("Rayo" + indiceOrigenCambio + "a");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Martillo" + indiceOrigenCambio+ "a");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Martillo" + indiceOrigenCambio+ "a");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Rayo" + indiceOrigenCambio+ "b");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Rayo" + indiceOrigenCambio+ "b");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Martillo" + indiceOrigenCambio+ "b");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Martillo" + indiceOrigenCambio+ "b");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
 	}
 
@@ -62,21 +62,21 @@ public partial class Ciudad : MonoBehaviour {
 				}
 				break;
 		}
-		GameObject flecha = GameObject.Find("Flecha" + indiceOrigenCambio+ "a");
-		if(flecha!=null){
-			Destroy(flecha);
+		GameObject mejora = GameObject.Find("Flecha" + indiceOrigenCambio+ "a");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Gota"+ indiceOrigenCambio+ "a");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Gota"+ indiceOrigenCambio+ "a");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Flecha"+ indiceOrigenCambio + "b");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Flecha"+ indiceOrigenCambio + "b");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
-		flecha = GameObject.Find("Gota"+ indiceOrigenCambio+ "b");
-		if(flecha!=null){
-			Destroy(flecha);
+		mejora = GameObject.Find("Gota"+ indiceOrigenCambio+ "b");
+		if(mejora!=null){
+			Destroy(mejora);
 		}
 	}
 }
