@@ -847,10 +847,10 @@ public partial class Ciudad : MonoBehaviour
 					"participant teams "+(teams), interfazLetrasMedium);
 				interfazLetrasMedium.normal.textColor = aux;
 				GUI.Label(new Rect(10, margenSuperior+6*espacioHorizontal, 512f, 32f), "local city leaders:", interfazLetrasMedium);
-				IList litsita = lideresLocalesOrd.GetValueList();
+				IList lideresLocales = lideresLocalesOrd.GetValueList();
 				for(int a=5; a>=0; a--)
 				{
-					switch(((Lider)litsita[a]).faccion)
+					switch(((Lider)lideresLocales[a]).faccion)
 					{
 					case 0:
 						GUI.Label(new Rect(15, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 30, 30), colorAlbata); break;
@@ -865,13 +865,13 @@ public partial class Ciudad : MonoBehaviour
 					case 5:
 						GUI.Label(new Rect(15, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 30, 30), colorPurpura); break;
 					}
-					bool heridoLocal = ((Lider)litsita[a]).A>0;
-					if(((Lider)litsita[a]).mio)
+					bool heridoLocal = ((Lider)lideresLocales[a]).A>0;
+					if(((Lider)lideresLocales[a]).mio)
 					{
 						bool found = false;
 						for(int i=0; i<4 && !found; i++)
 						{
-							if(i!=indFantasma && equipos[i]!=null && !equipos[i].esFantasma() && equipos[i].nombre == ((Lider)litsita[a]).nombre)
+							if(i!=indFantasma && equipos[i]!=null && !equipos[i].esFantasma() && equipos[i].nombre == ((Lider)lideresLocales[a]).nombre)
 							{
 								found = true;
 								if(equipos[i].estaHerido())
@@ -885,8 +885,8 @@ public partial class Ciudad : MonoBehaviour
 						aux = interfazLetrasMini.normal.textColor;
 						interfazLetrasMini.normal.textColor = Color.red;//cuando tiene recompensa rojo
 					}
-					GUI.Label(new Rect(30, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)litsita[a]).nombre+" ("+((Lider)litsita[a]).nacionalidad+") "+((Lider)litsita[a]).triunfos+" victories"+(heridoLocal?". injured" :string.Empty), interfazLetrasMini);
-					if(((Lider)litsita[a]).mio)//cuando tiene recompensa rojo
+					GUI.Label(new Rect(30, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)lideresLocales[a]).nombre+" ("+((Lider)lideresLocales[a]).nacionalidad+") "+((Lider)lideresLocales[a]).triunfos+" victories"+(heridoLocal?". injured" :string.Empty), interfazLetrasMini);
+					if(((Lider)lideresLocales[a]).mio)//cuando tiene recompensa rojo
 					{
 						interfazLetrasMini.normal.textColor = aux;
 					}				
@@ -903,10 +903,10 @@ public partial class Ciudad : MonoBehaviour
 				GUI.Label(new Rect(Screen.width/2, margenSuperior+5*espacioHorizontal, 512f, 32f), 
 					"eliminated "+arrayEstadisticas[5]+" ("+(arrayEstadisticas[5]==0?0:(arrayEstadisticas[5]*100/arrayEstadisticas[0]))+"%)", interfazLetrasMedium);
 				GUI.Label(new Rect(Screen.width/2, margenSuperior+6*espacioHorizontal, 512f, 32f), "global known leaders:", interfazLetrasMedium);
-				IList klits = lideresGlobalesOrd.GetValueList();
+				IList lideresGlobales = lideresGlobalesOrd.GetValueList();
 				for(int a=5; a>=0; a--)
 				{
-					switch(((Lider)klits[a]).faccion)
+					switch(((Lider)lideresGlobales[a]).faccion)
 					{
 					case 0:
 						GUI.Label(new Rect(Screen.width/2+5, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 30, 30), colorAlbata); break;
@@ -921,13 +921,13 @@ public partial class Ciudad : MonoBehaviour
 					case 5:
 						GUI.Label(new Rect(Screen.width/2+5, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 30, 30), colorPurpura); break;
 					}
-					bool heridoGlobal = ((Lider)klits[a]).A>0;
-					if(((Lider)klits[a]).mio)
+					bool heridoGlobal = ((Lider)lideresGlobales[a]).A>0;
+					if(((Lider)lideresGlobales[a]).mio)
 					{
 						bool found = false;
 						for(int i=0; i<4 && !found; i++)
 						{
-							if(i!=indFantasma && equipos[i]!=null && !equipos[i].esFantasma() && equipos[i].nombre == ((Lider)klits[a]).nombre)
+							if(i!=indFantasma && equipos[i]!=null && !equipos[i].esFantasma() && equipos[i].nombre == ((Lider)lideresGlobales[a]).nombre)
 							{
 								found = true;
 								if(equipos[i].estaHerido())
@@ -941,8 +941,8 @@ public partial class Ciudad : MonoBehaviour
 						aux = interfazLetrasMini.normal.textColor;
 						interfazLetrasMini.normal.textColor = Color.red;//cuando tiene recompensa rojo
 					}
-					GUI.Label(new Rect(Screen.width/2+20, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)klits[a]).nombre+" ("+((Lider)klits[a]).nacionalidad+") "+((Lider)klits[a]).triunfos+" victories"+(heridoGlobal?". injured" :string.Empty), interfazLetrasMini);
-					if(((Lider)klits[a]).mio)//cuando tiene recompensa rojo
+					GUI.Label(new Rect(Screen.width/2+20, 5+margenSuperior+7*espacioHorizontal+(5-a)*espacioVerticalLid, 512f, 24f), ((Lider)lideresGlobales[a]).nombre+" ("+((Lider)lideresGlobales[a]).nacionalidad+") "+((Lider)lideresGlobales[a]).triunfos+" victories"+(heridoGlobal?". injured" :string.Empty), interfazLetrasMini);
+					if(((Lider)lideresGlobales[a]).mio)//cuando tiene recompensa rojo
 					{
 						interfazLetrasMini.normal.textColor = aux;
 					}		
