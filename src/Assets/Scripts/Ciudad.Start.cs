@@ -191,12 +191,12 @@ public partial class Ciudad : MonoBehaviour {
      			}
      		}
      	}
-     	string avs=datosJugador.GetComponent<Datos>().estadisticas;
-     	if (avs!=string.Empty){
-     		string[] avsResult;
-     		avsResult=avs.Split(separador);
+     	string estadisticasS=datosJugador.GetComponent<Datos>().estadisticas;
+     	if (estadisticasS!=string.Empty){
+     		string[] estadisticasResult;
+     		estadisticasResult=estadisticasS.Split(separador);
      		for (int i=0;i<6;i++)
-     			arrayEstadisticas[i]=System.Convert.ToInt32(avsResult[i]);
+     			arrayEstadisticas[i]=System.Convert.ToInt32(estadisticasResult[i]);
      	} else
      		datosJugador.GetComponent<Datos>().estadisticas="0|0|0|0|0|0";
      	
@@ -959,36 +959,36 @@ public partial class Ciudad : MonoBehaviour {
      	if (faccion==0) placaFaccion.renderer.material=new Material(Shader.Find ("Transparent/Diffuse"));
      	else placaFaccion.renderer.material=new Material(Shader.Find ("Mobile/Particles/Multiply"));
     	colorFaccion=new Texture2D(15,42,TextureFormat.ARGB32,false);
-     	Color cBlanco=Color.black;
+     	Color cFaccion=Color.black;
      	switch (faccion){
      		case 0:
-     		cBlanco=new Color(1.0f,1.0f,1.0f,0.5f);
+     		cFaccion=new Color(1.0f,1.0f,1.0f,0.5f);
      		placaFaccion.renderer.material.mainTexture=faccionAlbata;
      		break;
      		case 1:
-     		cBlanco=new Color(238.0f/255.0f,0.0f,0.0f);
+     		cFaccion=new Color(238.0f/255.0f,0.0f,0.0f);
      		placaFaccion.renderer.material.mainTexture=faccionRussata;
      		break;
      		case 2:
-     		cBlanco=new Color(31.0f/255.0f,94.0f/255.0f,1.0f);
+     		cFaccion=new Color(31.0f/255.0f,94.0f/255.0f,1.0f);
      		placaFaccion.renderer.material.mainTexture=faccionVeneta;
      		break;
      		case 3:
-     		cBlanco=new Color(1.0f/255.0f,217.0f/255.0f,1.0f/255.0f);
+     		cFaccion=new Color(1.0f/255.0f,217.0f/255.0f,1.0f/255.0f);
      		placaFaccion.renderer.material.mainTexture=faccionPraesina;
      		break;
      		case 4:
-     		cBlanco=new Color(236.0f/255.0f,244.0f/255.0f,0.0f);
+     		cFaccion=new Color(236.0f/255.0f,244.0f/255.0f,0.0f);
      		placaFaccion.renderer.material.mainTexture=faccionAurata;
      		break;
      		case 5:
-     		cBlanco=new Color(239.0f/255.0f,3.0f/255.0f,204.0f/255.0f);
+     		cFaccion=new Color(239.0f/255.0f,3.0f/255.0f,204.0f/255.0f);
      		placaFaccion.renderer.material.mainTexture=faccionPurpura;
      		break;
      	}
      	for (int x=0;x<15;x++){
      		for (int z=0;z<42;z++)
-     			colorFaccion.SetPixel(x,z,cBlanco);
+     			colorFaccion.SetPixel(x,z,cFaccion);
      	}
      	colorFaccion.Apply();
      	rayaFaccion=GameObject.Find("RayaFaccion");
