@@ -880,16 +880,16 @@ public class Equipo
             gObj.transform.Rotate(0, -180, 0);
             gObj.name = "CambiarCaballos" + this.ind;
             ind += 2;
-            int caballosIncompletos = 4;
+            int caballosPresentes = 4;
             if (C1 == -1)
-                caballosIncompletos--;
+                caballosPresentes--;
             if (C2 == -1)
-                caballosIncompletos--;
+                caballosPresentes--;
             if (C3 == -1)
-                caballosIncompletos--;
+                caballosPresentes--;
             if (C4 == -1)
-                caballosIncompletos--;
-            if (caballosIncompletos == 4)
+                caballosPresentes--;
+            if (caballosPresentes == 4)
             {
                 //Botón de vender los caballos.
                 gObj = (GameObject)GameObject.Instantiate(vender, new Vector3(dameX() + 10 + (ind * Ciudad.espacioX) / 4f, 1f, dameZ()), Quaternion.identity);
