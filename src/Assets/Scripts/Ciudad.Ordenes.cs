@@ -399,9 +399,7 @@ public partial class Ciudad : MonoBehaviour
                         bool esLiderDestino = false;
                         bool destinoFantasma = this.equipos[indice].esFantasma();
                         this.equipos[this.indiceOrigenCambio].devuelvePosicionAuriga();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosAuriga(ref eOrigen, ref cOrigen, ref aOrigen, ref curarOrigen, ref colorPeloOrigen, ref nombreOrigen, ref nacionalidadOrigen, ref triunfosOrigen, ref esLiderOrigen))
-                        {
-                        }
+                        this.equipos[this.indiceOrigenCambio].obtenerDatosAuriga(ref eOrigen, ref cOrigen, ref aOrigen, ref curarOrigen, ref colorPeloOrigen, ref nombreOrigen, ref nacionalidadOrigen, ref triunfosOrigen, ref esLiderOrigen);
                         if (this.equipos[indice].obtenerDatosAuriga(ref eDestino, ref cDestino, ref aDestino, ref curarDestino, ref colorPeloDestino, ref nombreDestino, ref nacionalidadDestino, ref triunfosDestino, ref esLiderDestino))
                         {
                             this.equipos[this.indiceOrigenCambio].cambiaAuriga(eDestino, cDestino, aDestino, curarDestino, colorPeloDestino, nombreDestino, nacionalidadDestino, triunfosDestino, esLiderDestino);
@@ -435,9 +433,7 @@ public partial class Ciudad : MonoBehaviour
                         bool repararDestino = false;
                         bool destinoFantasma = this.equipos[indice].esFantasma();
                         this.equipos[this.indiceOrigenCambio].devuelvePosicion();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCuadriga(ref mOrigen, ref rOrigen, ref qiOrigen, ref qdOrigen, ref repararOrigen))
-                        {
-                        }
+                        this.equipos[this.indiceOrigenCambio].obtenerDatosCuadriga(ref mOrigen, ref rOrigen, ref qiOrigen, ref qdOrigen, ref repararOrigen);
                         if (this.equipos[indice].obtenerDatosCuadriga(ref mDestino, ref rDestino, ref qiDestino, ref qdDestino, ref repararDestino))
                         {
                             this.equipos[this.indiceOrigenCambio].cambiaCuadriga(mDestino, rDestino, qiDestino, qdDestino, repararDestino);
@@ -480,9 +476,7 @@ public partial class Ciudad : MonoBehaviour
                         bool sanarDestino = false;
                         int dDestino = 0;
                         bool destinoFantasma = this.equipos[indice].esFantasma();
-                        if (!this.equipos[this.indiceOrigenCambio].obtenerDatosCaballos(ref fOrigen, ref gOrigen, ref c1Origen, ref c2Origen, ref c3Origen, ref c4Origen, ref veOrigen, ref viOrigen, ref sanarOrigen, ref dOrigen))
-                        {
-                        }
+                        this.equipos[this.indiceOrigenCambio].obtenerDatosCaballos(ref fOrigen, ref gOrigen, ref c1Origen, ref c2Origen, ref c3Origen, ref c4Origen, ref veOrigen, ref viOrigen, ref sanarOrigen, ref dOrigen);
                         if (this.equipos[indice].obtenerDatosCaballos(ref fDestino, ref gDestino, ref c1Destino, ref c2Destino, ref c3Destino, ref c4Destino, ref veDestino, ref viDestino, ref sanarDestino, ref dDestino))
                         {
                             this.equipos[this.indiceOrigenCambio].cambiaCaballos(fDestino, gDestino, c1Destino, c2Destino, c3Destino, c4Destino, veDestino, viDestino, sanarDestino, dDestino);
@@ -831,13 +825,13 @@ public partial class Ciudad : MonoBehaviour
                     switch (this.indiceOrigenCambio)
                     {
                         case 7:
-                            this.equipos[indice].cambiaCaballos(Ciudad.f, Ciudad.g, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f, Ciudad.g, 0, 0, 0, 0, UnityEngine.Random.Range(0, 6), UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                         case 8:
-                            this.equipos[indice].cambiaCaballos(Ciudad.f2, Ciudad.g2, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f2, Ciudad.g2, 0, 0, 0, 0, UnityEngine.Random.Range(0, 6), UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                         case 9:
-                            this.equipos[indice].cambiaCaballos(Ciudad.f3, Ciudad.g3, 0, 0, 0, 0, global::UnityEngine.Random.Range(0, 6), global::UnityEngine.Random.Range(0, 6), false, 0);
+                            this.equipos[indice].cambiaCaballos(Ciudad.f3, Ciudad.g3, 0, 0, 0, 0, UnityEngine.Random.Range(0, 6), UnityEngine.Random.Range(0, 6), false, 0);
                             break;
                     }
                     if (destinoFantasma)
