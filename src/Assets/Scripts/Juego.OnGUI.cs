@@ -929,9 +929,9 @@ public partial class Juego : MonoBehaviour
                             break;
                     }
                 }
-                if (jugadores[indiceAurigaTooltip].xx != 1)
+                if (jugadores[indiceAurigaTooltip].tipoCaballos != 1)
                 {
-                    switch (jugadores[indiceAurigaTooltip].xx)
+                    switch (jugadores[indiceAurigaTooltip].tipoCaballos)
                     {
                         case 2:
                             GUI.Label(new Rect(posInX, Screen.height - Input.mousePosition.y + 60f, 25, 25), gota, miInterfaz);

@@ -884,22 +884,22 @@ public partial class Jugador
 		
 		//elegir las texturas para los caballos
 		float desplazamiento = 0;
-		xx = 0;
+		tipoCaballos = 0;
 		switch(velocidadCaballos){
 			//velocidad normal
 			case 0:
 				switch(vidaCaballos){
 					//resistencia normal, caballo champán
 					case 0:
-						xx = 1;
+						tipoCaballos = 1;
 					break;
 					//resistencia buena, caballo marrón
 					case 1:
-						xx = 2;
+						tipoCaballos = 2;
 					break;
 					//resistencia óptima, caballo negro
 					case 2:
-						xx = 3;
+						tipoCaballos = 3;
 					break;
 				}
 			break;
@@ -908,15 +908,15 @@ public partial class Jugador
 				switch(vidaCaballos){
 					//resistencia normal, caballo crema
 					case 0:
-						xx = 4;
+						tipoCaballos = 4;
 					break;
 					//resistencia buena, caballo naranja
 					case 1:
-						xx = 5;
+						tipoCaballos = 5;
 					break;
 					//resistencia óptima, caballo oscuro
 					case 2:
-						xx = 6;
+						tipoCaballos = 6;
 					break;
 				}
 			break;
@@ -925,15 +925,15 @@ public partial class Jugador
 				switch(vidaCaballos){
 					//resistencia normal, caballo blanco
 					case 0:
-						xx = 7;
+						tipoCaballos = 7;
 					break;
 					//resistencia buena, caballo gris
 					case 1:
-						xx = 8;
+						tipoCaballos = 8;
 					break;
 					//resistencia óptima, caballo rojo
 					case 2:
-						xx = 9;
+						tipoCaballos = 9;
 					break;
 				}
 			break;
@@ -959,7 +959,7 @@ public partial class Jugador
 					desplazamiento = -1.3f;
 				break;
 			}
-			switch(xx){
+			switch(tipoCaballos){
 				//caballo champan
 				case 1:
 					caballos[con] = (GameObject)Object.Instantiate(caballoChampan, new Vector3(dameX() + 4, 1.5f, dameZ() + desplazamiento), Quaternion.identity);

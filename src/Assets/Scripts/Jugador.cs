@@ -217,8 +217,8 @@ public partial class Jugador : MonoBehaviour
     //Radio del carril (distancia entre el centro de la circunferencia y el centro del carril)
     public float radioCarril;
 
-    //El índice en el vector de posiciones es actual + xx
-    public int xx;
+    //Tipo de los caballos (1 a 9, según su velocidad y su resistencia): elige su textura y sus iconos
+    public int tipoCaballos;
 
     //Información variable relacionada con Elementos de la cuadriga y la conducción
     public int[] velocidadCaballosInicial;
