@@ -31,27 +31,27 @@ public class IniciaGradas : MonoBehaviour {
 			if (grada.name == "GradaRecta") {
 				switch (numRandom){
 				case 0:
-					objetoInstanciado = (GameObject)Instantiate(grada1) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(grada1); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 1:
-					objetoInstanciado = (GameObject)Instantiate(grada2) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(grada2); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 2:
-					objetoInstanciado = (GameObject)Instantiate(grada3) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(grada3); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 3:
-					objetoInstanciado = (GameObject)Instantiate(grada4) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(grada4); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 4:
-					objetoInstanciado = (GameObject)Instantiate(grada5) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(grada5); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
@@ -60,27 +60,27 @@ public class IniciaGradas : MonoBehaviour {
 			else if (grada.name == "GradaRectaEscal") {
 				switch (numRandom){
 				case 0:
-					objetoInstanciado = (GameObject)Instantiate(gradaEscal1) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaEscal1); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 1:
-					objetoInstanciado = (GameObject)Instantiate(gradaEscal2) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaEscal2); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 2:
-					objetoInstanciado = (GameObject)Instantiate(gradaEscal3) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaEscal3); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 3:
-					objetoInstanciado = (GameObject)Instantiate(gradaEscal4) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaEscal4); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 4:
-					objetoInstanciado = (GameObject)Instantiate(gradaEscal5) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaEscal5); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
@@ -89,27 +89,27 @@ public class IniciaGradas : MonoBehaviour {
 			else if (grada.name == "GradaCurva") {
 				switch (numRandom){
 				case 0:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurva1) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurva1); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 1:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurva2) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurva2); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 2:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurva3) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurva3); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 3:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurva4) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurva4); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 4:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurva5) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurva5); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
@@ -118,27 +118,27 @@ public class IniciaGradas : MonoBehaviour {
 			else if (grada.name == "GradaCurvaEscal") {
 				switch (numRandom){
 				case 0:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal1) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal1); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 1:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal2) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal2); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 2:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal3) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal3); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 3:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal4) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal4); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;
 				case 4:
-					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal5) as GameObject; // instanciamos la grada
+					objetoInstanciado = (GameObject)Instantiate(gradaCurvaEscal5); // instanciamos la grada
 					objetoInstanciado.transform.position = new Vector3(grada.transform.position.x, 2.5f, grada.transform.position.z);
 					objetoInstanciado.transform.eulerAngles = grada.transform.eulerAngles;
 					break;

@@ -61,39 +61,39 @@ public class JugadorPres {
 		case 0: //Ligera
 			switch(calidadCuadriga){
 			case 0: //1
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera1, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera1, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 1: //2
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera2, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera2, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 2: //3
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera3, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera3, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			}
 			break;
 		case 1: //Media
 			switch(calidadCuadriga){
 			case 0: //1
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia1, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia1, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 1: //2
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia2, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia2, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 2: //3
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia3, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia3, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			}
 			break;
 		case 2: //Pesada
 			switch(calidadCuadriga){
 			case 0: //1
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada1, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada1, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 1: //2
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada2, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada2, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			case 2: //3
-				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada3, new Vector3(posX,1,-25), Quaternion.identity) as GameObject;
+				cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada3, new Vector3(posX,1,-25), Quaternion.identity);
 				break;
 			}
 			break;
@@ -101,19 +101,19 @@ public class JugadorPres {
 		cuadriga.name = "Cuadriga";
 		cuadriga.tag = "Untagged";
 		GameObject.Destroy (cuadriga.GetComponent<RatonInfo>());
-		auriga = (GameObject) GameObject.Instantiate(aurigaDefecto, new Vector3(cuadriga.transform.position.x,2,-25), Quaternion.identity) as GameObject;
+		auriga = (GameObject) GameObject.Instantiate(aurigaDefecto, new Vector3(cuadriga.transform.position.x,2,-25), Quaternion.identity);
 		auriga.name = "Auriga";
-		aurigaColor = (GameObject) GameObject.Instantiate(aurigaColores, new Vector3(cuadriga.transform.position.x - 3.86f,2.5f,-25), Quaternion.identity) as GameObject;
+		aurigaColor = (GameObject) GameObject.Instantiate(aurigaColores, new Vector3(cuadriga.transform.position.x - 3.86f,2.5f,-25), Quaternion.identity);
 		aurigaColor.name = "AurigaColor";
 		switch(vidaAuriga){
 		case 2: //Dorado
-			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasDorada, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasDorada, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 			break;
 		case 1: //Acero
-			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasAcero, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasAcero, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 			break;
 		case 0: //Base
-			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasBase, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+			aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasBase, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 			switch(colorPelo){
 			case 1: //Calva
 				aurigaCabeza.renderer.material.mainTexture = aurigaCabezasBaseCalva;
@@ -268,31 +268,31 @@ public class JugadorPres {
 			}
 			switch(indexCaballos){
 			case 1: //Champan
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoChampan, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoChampan, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 2: //Marron
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoMarron, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoMarron, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 3: //Negro
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoNegro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoNegro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 4: //Crema
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoCrema, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoCrema, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 5: //Naranja
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoNaranja, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoNaranja, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 6: //Oscuro
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoOscuro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoOscuro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 7: //Blanco
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoBlanco, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoBlanco, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 8: //Gris
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoGris, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoGris, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			case 9: //Rojo
-				caballos[a] = (GameObject) GameObject.Instantiate(caballoRojo, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+				caballos[a] = (GameObject) GameObject.Instantiate(caballoRojo, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 				break;
 			}
 			caballos[a].name = "Caballo" + a;
@@ -387,13 +387,13 @@ public class JugadorPres {
 			GameObject.Destroy (aurigaCabeza);
 			switch(vidaAuriga){
 			case 2: //Dorado
-				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasDorada, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasDorada, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 				break;
 			case 1: //Acero
-				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasAcero, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasAcero, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 				break;
 			case 0: //Base
-				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasBase, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity) as GameObject;
+				aurigaCabeza = (GameObject) GameObject.Instantiate(aurigaCabezasBase, new Vector3(cuadriga.transform.position.x - 4f,3,-25), Quaternion.identity);
 				switch(colorPelo){
 				case 1: //Calva
 					aurigaCabeza.renderer.material.mainTexture = aurigaCabezasBaseCalva;
@@ -416,39 +416,39 @@ public class JugadorPres {
 			case 0: //Ligera
 				switch(calidadCuadriga){
 				case 0: //1
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera1, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera1, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 1: //2
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera2, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera2, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 2: //3
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera3, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaLigera3, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				}
 				break;
 			case 1: //Media
 				switch(calidadCuadriga){
 				case 0: //1
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia1, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia1, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 1: //2
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia2, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia2, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 2: //3
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia3, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaMedia3, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				}
 				break;
 			case 2: //Pesada
 				switch(calidadCuadriga){
 				case 0: //1
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada1, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada1, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 1: //2
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada2, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada2, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				case 2: //3
-					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada3, new Vector3(seguir,1,-25), Quaternion.identity) as GameObject;
+					cuadriga = (GameObject) GameObject.Instantiate(cuadrigaPesada3, new Vector3(seguir,1,-25), Quaternion.identity);
 					break;
 				}
 				break;
@@ -519,31 +519,31 @@ public class JugadorPres {
 				}
 				switch(indexCaballos){
 				case 1: //Champan
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoChampan, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoChampan, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 2: //Marron
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoMarron, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoMarron, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 3: //Negro
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoNegro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoNegro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 4: //Crema
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoCrema, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoCrema, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 5: //Naranja
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoNaranja, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoNaranja, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 6: //Oscuro
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoOscuro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoOscuro, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 7: //Blanco
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoBlanco, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoBlanco, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 8: //Gris
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoGris, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoGris, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				case 9: //Rojo
-					caballos[a] = (GameObject) GameObject.Instantiate(caballoRojo, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity) as GameObject;
+					caballos[a] = (GameObject) GameObject.Instantiate(caballoRojo, new Vector3(dameX() + 4, 1.5f, -25 + desp), Quaternion.identity);
 					break;
 				}
 				caballos[a].name = "Caballo" + a;
