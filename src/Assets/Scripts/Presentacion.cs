@@ -890,20 +890,20 @@ public class Presentacion : MonoBehaviour {
 					"|c:1¬r:1¬f:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|c:1¬r:1¬f:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "¬VI:" + UnityEngine.Random.Range(0,6) + "||";
 				} else {
-					GameObject a = GameObject.Find("Corazon1Des");
-					GameObject b = (GameObject)Instantiate(corazon, a.transform.position, a.transform.rotation);
-					b.name = "Corazon1Ac";
-					Destroy(a);
+					GameObject corazon1Des = GameObject.Find("Corazon1Des");
+					GameObject corazon1Ac = (GameObject)Instantiate(corazon, corazon1Des.transform.position, corazon1Des.transform.rotation);
+					corazon1Ac.name = "Corazon1Ac";
+					Destroy(corazon1Des);
 					
-					GameObject c = GameObject.Find("Rayo1Des");
-					GameObject d = (GameObject)Instantiate(rayo, c.transform.position, c.transform.rotation);
-					d.name = "Rayo1Ac";
-					Destroy(c);
+					GameObject rayo1Des = GameObject.Find("Rayo1Des");
+					GameObject rayo1Ac = (GameObject)Instantiate(rayo, rayo1Des.transform.position, rayo1Des.transform.rotation);
+					rayo1Ac.name = "Rayo1Ac";
+					Destroy(rayo1Des);
 					
-					GameObject e = GameObject.Find("Flecha1Des");
-					GameObject f = (GameObject)Instantiate(flecha, e.transform.position, e.transform.rotation);
-					f.name = "Flecha1Ac";
-					Destroy(e);
+					GameObject flecha1Des = GameObject.Find("Flecha1Des");
+					GameObject flecha1Ac = (GameObject)Instantiate(flecha, flecha1Des.transform.position, flecha1Des.transform.rotation);
+					flecha1Ac.name = "Flecha1Ac";
+					Destroy(flecha1Des);
 				}
 			} else if (nombre == "FaccionRussata0"){
 				jugador = new JugadorPres(1, 1, 1, 0, 0, 0, 1, transform.position.x);
@@ -912,20 +912,20 @@ public class Presentacion : MonoBehaviour {
 					"|e:1¬c:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|e:1¬c:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "||";
 				} else {
-					GameObject a = GameObject.Find("Estrella1Des");
-					GameObject b = (GameObject)Instantiate(estrella, a.transform.position, a.transform.rotation);
-					b.name = "Estrella1Ac";
-					Destroy(a);
+					GameObject estrella1Des = GameObject.Find("Estrella1Des");
+					GameObject estrella1Ac = (GameObject)Instantiate(estrella, estrella1Des.transform.position, estrella1Des.transform.rotation);
+					estrella1Ac.name = "Estrella1Ac";
+					Destroy(estrella1Des);
 					
-					GameObject c = GameObject.Find("Corazon1Des");
-					GameObject d = (GameObject)Instantiate(corazon, c.transform.position, c.transform.rotation);
-					d.name = "Corazon1Ac";
-					Destroy(c);
+					GameObject corazon1Des = GameObject.Find("Corazon1Des");
+					GameObject corazon1Ac = (GameObject)Instantiate(corazon, corazon1Des.transform.position, corazon1Des.transform.rotation);
+					corazon1Ac.name = "Corazon1Ac";
+					Destroy(corazon1Des);
 					
-					GameObject e = GameObject.Find("Gota1Des");
-					GameObject f = (GameObject)Instantiate(gota, e.transform.position, e.transform.rotation);
-					f.name = "Gota1Ac";
-					Destroy(e);
+					GameObject gota1Des = GameObject.Find("Gota1Des");
+					GameObject gota1Ac = (GameObject)Instantiate(gota, gota1Des.transform.position, gota1Des.transform.rotation);
+					gota1Ac.name = "Gota1Ac";
+					Destroy(gota1Des);
 				}		
 			} else if (nombre=="FaccionVeneta0"){
 				jugador = new JugadorPres(2, 1, 0, 0, 1, 1, 0, transform.position.x);
@@ -934,20 +934,20 @@ public class Presentacion : MonoBehaviour {
 					"|e:1¬r:1¬f:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|e:1¬r:1¬f:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "||";
 				} else {
-					GameObject a = GameObject.Find("Estrella1Des");
-					GameObject b = (GameObject)Instantiate(estrella, a.transform.position, a.transform.rotation);
-					b.name = "Estrella1Ac";
-					Destroy(a);
+					GameObject estrella1Des = GameObject.Find("Estrella1Des");
+					GameObject estrella1Ac = (GameObject)Instantiate(estrella, estrella1Des.transform.position, estrella1Des.transform.rotation);
+					estrella1Ac.name = "Estrella1Ac";
+					Destroy(estrella1Des);
 					
-					GameObject c = GameObject.Find("Rayo1Des");
-					GameObject d = (GameObject)Instantiate(rayo, c.transform.position, c.transform.rotation);
-					d.name = "Rayo1Ac";
-					Destroy(c);
+					GameObject rayo1Des = GameObject.Find("Rayo1Des");
+					GameObject rayo1Ac = (GameObject)Instantiate(rayo, rayo1Des.transform.position, rayo1Des.transform.rotation);
+					rayo1Ac.name = "Rayo1Ac";
+					Destroy(rayo1Des);
 					
-					GameObject e = GameObject.Find("Flecha1Des");
-					GameObject f = (GameObject)Instantiate(flecha, e.transform.position, e.transform.rotation);
-					f.name = "Flecha1Ac";
-					Destroy(e);
+					GameObject flecha1Des = GameObject.Find("Flecha1Des");
+					GameObject flecha1Ac = (GameObject)Instantiate(flecha, flecha1Des.transform.position, flecha1Des.transform.rotation);
+					flecha1Ac.name = "Flecha1Ac";
+					Destroy(flecha1Des);
 				}
 			} else if (nombre == "FaccionPrasina0"){
 				jugador = new JugadorPres(3, 0, 1, 1, 0, 0, 1, transform.position.x);
@@ -956,20 +956,20 @@ public class Presentacion : MonoBehaviour {
 					"|c:1¬m:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|c:1¬m:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "||";
 				} else {
-					GameObject e = GameObject.Find("Corazon1Des");
-					GameObject f = (GameObject)Instantiate(corazon, e.transform.position, e.transform.rotation);
-					f.name = "Corazon1Ac";
-					Destroy(e);
+					GameObject corazon1Des = GameObject.Find("Corazon1Des");
+					GameObject corazon1Ac = (GameObject)Instantiate(corazon, corazon1Des.transform.position, corazon1Des.transform.rotation);
+					corazon1Ac.name = "Corazon1Ac";
+					Destroy(corazon1Des);
 					
-					GameObject g = GameObject.Find("Martillo1Des");
-					GameObject h = (GameObject)Instantiate(martillo, g.transform.position, g.transform.rotation);
-					h.name = "Martillo1Ac";
-					Destroy(g);
+					GameObject martillo1Des = GameObject.Find("Martillo1Des");
+					GameObject martillo1Ac = (GameObject)Instantiate(martillo, martillo1Des.transform.position, martillo1Des.transform.rotation);
+					martillo1Ac.name = "Martillo1Ac";
+					Destroy(martillo1Des);
 					
-					GameObject i = GameObject.Find("Gota1Des");
-					GameObject j = (GameObject)Instantiate(gota, i.transform.position, i.transform.rotation);
-					j.name = "Gota1Ac";
-					Destroy(i);
+					GameObject gota1Des = GameObject.Find("Gota1Des");
+					GameObject gota1Ac = (GameObject)Instantiate(gota, gota1Des.transform.position, gota1Des.transform.rotation);
+					gota1Ac.name = "Gota1Ac";
+					Destroy(gota1Des);
 				}
 			} else if (nombre == "FaccionAurata0"){
 				jugador = new JugadorPres(4, 0, 0, 1, 0, 1, 1, transform.position.x);
@@ -978,20 +978,20 @@ public class Presentacion : MonoBehaviour {
 					"|m:1¬f:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|m:1¬f:1¬g:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "||";
 				} else {
-					GameObject a = GameObject.Find("Martillo1Des");
-					GameObject b = (GameObject)Instantiate(martillo, a.transform.position, a.transform.rotation);
-					b.name = "Martillo1Ac";
-					Destroy(a);
+					GameObject martillo1Des = GameObject.Find("Martillo1Des");
+					GameObject martillo1Ac = (GameObject)Instantiate(martillo, martillo1Des.transform.position, martillo1Des.transform.rotation);
+					martillo1Ac.name = "Martillo1Ac";
+					Destroy(martillo1Des);
 					
-					GameObject c = GameObject.Find("Flecha1Des");
-					GameObject d = (GameObject)Instantiate(flecha, c.transform.position, c.transform.rotation);
-					d.name = "Flecha1Ac";
-					Destroy(c);
+					GameObject flecha1Des = GameObject.Find("Flecha1Des");
+					GameObject flecha1Ac = (GameObject)Instantiate(flecha, flecha1Des.transform.position, flecha1Des.transform.rotation);
+					flecha1Ac.name = "Flecha1Ac";
+					Destroy(flecha1Des);
 					
-					GameObject e = GameObject.Find("Gota1Des");
-					GameObject f = (GameObject)Instantiate(gota, e.transform.position, e.transform.rotation);
-					f.name = "Gota1Ac";
-					Destroy(e);
+					GameObject gota1Des = GameObject.Find("Gota1Des");
+					GameObject gota1Ac = (GameObject)Instantiate(gota, gota1Des.transform.position, gota1Des.transform.rotation);
+					gota1Ac.name = "Gota1Ac";
+					Destroy(gota1Des);
 				}		
 			} else if (nombre == "FaccionPurpura0"){
 				jugador = new JugadorPres(5, 1, 0, 1, 1, 0, 0, transform.position.x);
@@ -1000,20 +1000,20 @@ public class Presentacion : MonoBehaviour {
 					"|e:1¬m:1¬r:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) +
 					"|e:1¬m:1¬r:1¬VE:" + UnityEngine.Random.Range(0,6) + "¬VI:" + UnityEngine.Random.Range(0,6) + "¬PE:" + UnityEngine.Random.Range(0,4) + "||";
 				} else {
-					GameObject a = GameObject.Find("Estrella1Des");
-					GameObject b = (GameObject)Instantiate(estrella, a.transform.position, a.transform.rotation);
-					b.name = "Estrella1Ac";
-					Destroy(a);
+					GameObject estrella1Des = GameObject.Find("Estrella1Des");
+					GameObject estrella1Ac = (GameObject)Instantiate(estrella, estrella1Des.transform.position, estrella1Des.transform.rotation);
+					estrella1Ac.name = "Estrella1Ac";
+					Destroy(estrella1Des);
 					
-					GameObject c = GameObject.Find("Martillo1Des");
-					GameObject d = (GameObject)Instantiate(martillo, c.transform.position, c.transform.rotation);
-					d.name = "Martillo1Ac";
-					Destroy(c);
+					GameObject martillo1Des = GameObject.Find("Martillo1Des");
+					GameObject martillo1Ac = (GameObject)Instantiate(martillo, martillo1Des.transform.position, martillo1Des.transform.rotation);
+					martillo1Ac.name = "Martillo1Ac";
+					Destroy(martillo1Des);
 
-					GameObject e = GameObject.Find("Rayo1Des");
-					GameObject f = (GameObject)Instantiate(rayo, e.transform.position, e.transform.rotation);
-					f.name = "Rayo1Ac";
-					Destroy(e);
+					GameObject rayo1Des = GameObject.Find("Rayo1Des");
+					GameObject rayo1Ac = (GameObject)Instantiate(rayo, rayo1Des.transform.position, rayo1Des.transform.rotation);
+					rayo1Ac.name = "Rayo1Ac";
+					Destroy(rayo1Des);
 				}
 			}
 			
@@ -1032,30 +1032,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("nivelAuriga");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Estrella1Des");
-					GameObject b = (GameObject)Instantiate(estrella, a.transform.position, a.transform.rotation);
-					b.name = "Estrella1Ac";
-					Destroy(a);
+					GameObject estrella1Des = GameObject.Find("Estrella1Des");
+					GameObject estrella1Ac = (GameObject)Instantiate(estrella, estrella1Des.transform.position, estrella1Des.transform.rotation);
+					estrella1Ac.name = "Estrella1Ac";
+					Destroy(estrella1Des);
 					
-					GameObject c = GameObject.Find("Estrella2Des");
-					GameObject d = (GameObject)Instantiate(estrella, c.transform.position, c.transform.rotation);
-					d.name = "Estrella2Ac";
-					Destroy(c);
+					GameObject estrella2Des = GameObject.Find("Estrella2Des");
+					GameObject estrella2Ac = (GameObject)Instantiate(estrella, estrella2Des.transform.position, estrella2Des.transform.rotation);
+					estrella2Ac.name = "Estrella2Ac";
+					Destroy(estrella2Des);
 				} else {
 					jugador.nivelAuriga++;
 					jugador.recarga("nivelAuriga");
 					mejorasPendientes -= 1;
 					
 					if (jugador.nivelAuriga == 1){
-						GameObject a = GameObject.Find("Estrella1Des");
-						GameObject b = (GameObject)Instantiate(estrella, a.transform.position, a.transform.rotation);
-						b.name = "Estrella1Ac";
-						Destroy(a);
+						GameObject estrella1Des = GameObject.Find("Estrella1Des");
+						GameObject estrella1Ac = (GameObject)Instantiate(estrella, estrella1Des.transform.position, estrella1Des.transform.rotation);
+						estrella1Ac.name = "Estrella1Ac";
+						Destroy(estrella1Des);
 					} else {
-						GameObject c = GameObject.Find("Estrella2Des");
-						GameObject d = (GameObject)Instantiate(estrella, c.transform.position, c.transform.rotation);
-						d.name = "Estrella2Ac";
-						Destroy(c);
+						GameObject estrella2Des = GameObject.Find("Estrella2Des");
+						GameObject estrella2Ac = (GameObject)Instantiate(estrella, estrella2Des.transform.position, estrella2Des.transform.rotation);
+						estrella2Ac.name = "Estrella2Ac";
+						Destroy(estrella2Des);
 					}
 				}
 			} else if (mejora=="Corazon"){
@@ -1064,30 +1064,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("vidaAuriga");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Corazon1Des");
-					GameObject b = (GameObject)Instantiate(corazon, a.transform.position, a.transform.rotation);
-					b.name = "Corazon1Ac";
-					Destroy(a);
+					GameObject corazon1Des = GameObject.Find("Corazon1Des");
+					GameObject corazon1Ac = (GameObject)Instantiate(corazon, corazon1Des.transform.position, corazon1Des.transform.rotation);
+					corazon1Ac.name = "Corazon1Ac";
+					Destroy(corazon1Des);
 					
-					GameObject c = GameObject.Find("Corazon2Des");
-					GameObject d = (GameObject)Instantiate(corazon, c.transform.position, c.transform.rotation);
-					d.name = "Corazon2Ac";
-					Destroy(c);
+					GameObject corazon2Des = GameObject.Find("Corazon2Des");
+					GameObject corazon2Ac = (GameObject)Instantiate(corazon, corazon2Des.transform.position, corazon2Des.transform.rotation);
+					corazon2Ac.name = "Corazon2Ac";
+					Destroy(corazon2Des);
 				} else {
 					jugador.vidaAuriga++;
 					jugador.recarga("vidaAuriga");
 					mejorasPendientes -= 1;
 					
 					if (jugador.vidaAuriga == 1){
-						GameObject a = GameObject.Find("Corazon1Des");
-						GameObject b = (GameObject)Instantiate(corazon, a.transform.position, a.transform.rotation);
-						b.name = "Corazon1Ac";
-						Destroy(a);
+						GameObject corazon1Des = GameObject.Find("Corazon1Des");
+						GameObject corazon1Ac = (GameObject)Instantiate(corazon, corazon1Des.transform.position, corazon1Des.transform.rotation);
+						corazon1Ac.name = "Corazon1Ac";
+						Destroy(corazon1Des);
 					} else {
-						GameObject c = GameObject.Find("Corazon2Des");
-						GameObject d = (GameObject)Instantiate(corazon, c.transform.position, c.transform.rotation);
-						d.name = "Corazon2Ac";
-						Destroy(c);
+						GameObject corazon2Des = GameObject.Find("Corazon2Des");
+						GameObject corazon2Ac = (GameObject)Instantiate(corazon, corazon2Des.transform.position, corazon2Des.transform.rotation);
+						corazon2Ac.name = "Corazon2Ac";
+						Destroy(corazon2Des);
 					}
 				}
 			} else if (mejora=="Martillo"){
@@ -1096,30 +1096,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("tamanoCuadriga");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Martillo1Des");
-					GameObject b = (GameObject)Instantiate(martillo, a.transform.position, a.transform.rotation);
-					b.name = "Martillo1Ac";
-					Destroy(a);
+					GameObject martillo1Des = GameObject.Find("Martillo1Des");
+					GameObject martillo1Ac = (GameObject)Instantiate(martillo, martillo1Des.transform.position, martillo1Des.transform.rotation);
+					martillo1Ac.name = "Martillo1Ac";
+					Destroy(martillo1Des);
 					
-					GameObject c = GameObject.Find("Martillo2Des");
-					GameObject d = (GameObject)Instantiate(martillo, c.transform.position, c.transform.rotation);
-					d.name = "Martillo2Ac";
-					Destroy(c);
+					GameObject martillo2Des = GameObject.Find("Martillo2Des");
+					GameObject martillo2Ac = (GameObject)Instantiate(martillo, martillo2Des.transform.position, martillo2Des.transform.rotation);
+					martillo2Ac.name = "Martillo2Ac";
+					Destroy(martillo2Des);
 				} else {
 					jugador.tamanoCuadriga++;
 					jugador.recarga("tamanoCuadriga");
 					mejorasPendientes -= 1;
 					
 					if (jugador.tamanoCuadriga == 1){
-						GameObject a = GameObject.Find("Martillo1Des");
-						GameObject b = (GameObject)Instantiate(martillo, a.transform.position, a.transform.rotation);
-						b.name = "Martillo1Ac";
-						Destroy(a);
+						GameObject martillo1Des = GameObject.Find("Martillo1Des");
+						GameObject martillo1Ac = (GameObject)Instantiate(martillo, martillo1Des.transform.position, martillo1Des.transform.rotation);
+						martillo1Ac.name = "Martillo1Ac";
+						Destroy(martillo1Des);
 					} else {
-						GameObject c = GameObject.Find("Martillo2Des");
-						GameObject d = (GameObject)Instantiate(martillo, c.transform.position, c.transform.rotation);
-						d.name = "Martillo2Ac";
-						Destroy(c);
+						GameObject martillo2Des = GameObject.Find("Martillo2Des");
+						GameObject martillo2Ac = (GameObject)Instantiate(martillo, martillo2Des.transform.position, martillo2Des.transform.rotation);
+						martillo2Ac.name = "Martillo2Ac";
+						Destroy(martillo2Des);
 					}
 				}
 			} else if (mejora=="Rayo"){
@@ -1128,30 +1128,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("calidadCuadriga");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Rayo1Des");
-					GameObject b = (GameObject)Instantiate(rayo, a.transform.position, a.transform.rotation);
-					b.name = "Rayo1Ac";
-					Destroy(a);
+					GameObject rayo1Des = GameObject.Find("Rayo1Des");
+					GameObject rayo1Ac = (GameObject)Instantiate(rayo, rayo1Des.transform.position, rayo1Des.transform.rotation);
+					rayo1Ac.name = "Rayo1Ac";
+					Destroy(rayo1Des);
 					
-					GameObject c = GameObject.Find("Rayo2Des");
-					GameObject d = (GameObject)Instantiate(rayo, c.transform.position, c.transform.rotation);
-					d.name = "Rayo2Ac";
-					Destroy(c);
+					GameObject rayo2Des = GameObject.Find("Rayo2Des");
+					GameObject rayo2Ac = (GameObject)Instantiate(rayo, rayo2Des.transform.position, rayo2Des.transform.rotation);
+					rayo2Ac.name = "Rayo2Ac";
+					Destroy(rayo2Des);
 				} else {
 					jugador.calidadCuadriga++;
 					jugador.recarga("calidadCuadriga");
 					mejorasPendientes -= 1;
 					
 					if (jugador.calidadCuadriga == 1){
-						GameObject a = GameObject.Find("Rayo1Des");
-						GameObject b = (GameObject)Instantiate(rayo, a.transform.position, a.transform.rotation);
-						b.name = "Rayo1Ac";
-						Destroy(a);
+						GameObject rayo1Des = GameObject.Find("Rayo1Des");
+						GameObject rayo1Ac = (GameObject)Instantiate(rayo, rayo1Des.transform.position, rayo1Des.transform.rotation);
+						rayo1Ac.name = "Rayo1Ac";
+						Destroy(rayo1Des);
 					} else {
-						GameObject c = GameObject.Find("Rayo2Des");
-						GameObject d = (GameObject)Instantiate(rayo, c.transform.position, c.transform.rotation);
-						d.name = "Rayo2Ac";
-						Destroy(c);
+						GameObject rayo2Des = GameObject.Find("Rayo2Des");
+						GameObject rayo2Ac = (GameObject)Instantiate(rayo, rayo2Des.transform.position, rayo2Des.transform.rotation);
+						rayo2Ac.name = "Rayo2Ac";
+						Destroy(rayo2Des);
 					}
 				}
 			} else if (mejora=="Flecha"){
@@ -1160,30 +1160,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("velocidadCaballos");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Flecha1Des");
-					GameObject b = (GameObject)Instantiate(flecha, a.transform.position, a.transform.rotation);
-					b.name = "Flecha1Ac";
-					Destroy(a);
+					GameObject flecha1Des = GameObject.Find("Flecha1Des");
+					GameObject flecha1Ac = (GameObject)Instantiate(flecha, flecha1Des.transform.position, flecha1Des.transform.rotation);
+					flecha1Ac.name = "Flecha1Ac";
+					Destroy(flecha1Des);
 					
-					GameObject c = GameObject.Find("Flecha2Des");
-					GameObject d = (GameObject)Instantiate(flecha, c.transform.position, c.transform.rotation);
-					d.name = "Flecha2Ac";
-					Destroy(c);
+					GameObject flecha2Des = GameObject.Find("Flecha2Des");
+					GameObject flecha2Ac = (GameObject)Instantiate(flecha, flecha2Des.transform.position, flecha2Des.transform.rotation);
+					flecha2Ac.name = "Flecha2Ac";
+					Destroy(flecha2Des);
 				} else {
 					jugador.velocidadCaballos++;
 					jugador.recarga("velocidadCaballos");
 					mejorasPendientes -= 1;
 					
 					if (jugador.velocidadCaballos == 1){
-						GameObject a = GameObject.Find("Flecha1Des");
-						GameObject b = (GameObject)Instantiate(flecha, a.transform.position, a.transform.rotation);
-						b.name = "Flecha1Ac";
-						Destroy(a);
+						GameObject flecha1Des = GameObject.Find("Flecha1Des");
+						GameObject flecha1Ac = (GameObject)Instantiate(flecha, flecha1Des.transform.position, flecha1Des.transform.rotation);
+						flecha1Ac.name = "Flecha1Ac";
+						Destroy(flecha1Des);
 					} else {
-						GameObject c = GameObject.Find("Flecha2Des");
-						GameObject d = (GameObject)Instantiate(flecha, c.transform.position, c.transform.rotation);
-						d.name = "Flecha2Ac";
-						Destroy(c);
+						GameObject flecha2Des = GameObject.Find("Flecha2Des");
+						GameObject flecha2Ac = (GameObject)Instantiate(flecha, flecha2Des.transform.position, flecha2Des.transform.rotation);
+						flecha2Ac.name = "Flecha2Ac";
+						Destroy(flecha2Des);
 					}
 				}				
 			} else if (mejora=="Gota"){
@@ -1192,30 +1192,30 @@ public class Presentacion : MonoBehaviour {
 					jugador.recarga("vidaCaballos");
 					mejorasPendientes -= 2;
 					
-					GameObject a = GameObject.Find("Gota1Des");
-					GameObject b = (GameObject)Instantiate(gota, a.transform.position, a.transform.rotation);
-					b.name = "Gota1Ac";
-					Destroy(a);
+					GameObject gota1Des = GameObject.Find("Gota1Des");
+					GameObject gota1Ac = (GameObject)Instantiate(gota, gota1Des.transform.position, gota1Des.transform.rotation);
+					gota1Ac.name = "Gota1Ac";
+					Destroy(gota1Des);
 					
-					GameObject c = GameObject.Find("Gota2Des");
-					GameObject d = (GameObject)Instantiate(gota, c.transform.position, c.transform.rotation);
-					d.name = "Gota2Ac";
-					Destroy(c);
+					GameObject gota2Des = GameObject.Find("Gota2Des");
+					GameObject gota2Ac = (GameObject)Instantiate(gota, gota2Des.transform.position, gota2Des.transform.rotation);
+					gota2Ac.name = "Gota2Ac";
+					Destroy(gota2Des);
 				} else {
 					jugador.vidaCaballos++;
 					jugador.recarga("vidaCaballos");
 					mejorasPendientes -= 1;
 					
 					if (jugador.vidaCaballos == 1){
-						GameObject a = GameObject.Find("Gota1Des");
-						GameObject b = (GameObject)Instantiate(gota, a.transform.position, a.transform.rotation);
-						b.name = "Gota1Ac";
-						Destroy(a);
+						GameObject gota1Des = GameObject.Find("Gota1Des");
+						GameObject gota1Ac = (GameObject)Instantiate(gota, gota1Des.transform.position, gota1Des.transform.rotation);
+						gota1Ac.name = "Gota1Ac";
+						Destroy(gota1Des);
 					} else {
-						GameObject c = GameObject.Find("Gota2Des");
-						GameObject d = (GameObject)Instantiate(gota, c.transform.position, c.transform.rotation);
-						d.name = "Gota2Ac";
-						Destroy(c);
+						GameObject gota2Des = GameObject.Find("Gota2Des");
+						GameObject gota2Ac = (GameObject)Instantiate(gota, gota2Des.transform.position, gota2Des.transform.rotation);
+						gota2Ac.name = "Gota2Ac";
+						Destroy(gota2Des);
 					}
 				}		
 			}
