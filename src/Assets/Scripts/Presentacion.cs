@@ -166,18 +166,18 @@ public class Presentacion : MonoBehaviour {
 		
 		DirectoryInfo dirInfo = new DirectoryInfo(Application.persistentDataPath);
 		FileInfo[] files = dirInfo.GetFiles("campaign_*");
-		SortedList sl = new SortedList();
+		SortedList campanasPorFecha = new SortedList();
 		foreach (FileInfo f in files)
 		{
-			sl.Add(f.LastWriteTime, f.Name.Substring(f.Name.IndexOf('_') + 1));
+			campanasPorFecha.Add(f.LastWriteTime, f.Name.Substring(f.Name.IndexOf('_') + 1));
 		}
 		
-		IList keys = sl.GetValueList();
+		IList nombres = campanasPorFecha.GetValueList();
 		campanasV = new ArrayList();
 		campanasV.Add("new campaign");
-		for (int q = sl.Count - 1; q >= 0; q--)
+		for (int q = campanasPorFecha.Count - 1; q >= 0; q--)
 		{
-			campanasV.Add(keys[q]);
+			campanasV.Add(nombres[q]);
 		}
 		
 		JugadorPres.cuadrigaLigera1 = this.cuadrigaLigera1; JugadorPres.cuadrigaMedia1 = this.cuadrigaMedia1; JugadorPres.cuadrigaPesada1 = this.cuadrigaPesada1;
@@ -192,25 +192,25 @@ public class Presentacion : MonoBehaviour {
 		
 		howToPlay = GameObject.Find("Howtoplay0");
 		
-		int circodef = 0, aurigadef = 0, carrodef = 0, carodef = 0, caparazonotecnico = 0, caparazonoforma = 0, caparazonocolor = 0;
+		int faccionDef = 0, vidaCaballosDef = 0, nivelAurigaDef = 0, vidaAurigaDef = 0, tamanoCuadrigaDef = 0, velocidadCaballosDef = 0, calidadCuadrigaDef = 0;
 		switch (UnityEngine.Random.Range(0,6)) {
 			case 0 :
-				circodef = 0; carrodef = 0; caparazonotecnico = 0; caparazonoforma = 1; aurigadef = 0; carodef = 1; caparazonocolor = 1;
+				faccionDef = 0; nivelAurigaDef = 0; tamanoCuadrigaDef = 0; velocidadCaballosDef = 1; vidaCaballosDef = 0; vidaAurigaDef = 1; calidadCuadrigaDef = 1;
 				break;
 			case 1 :
-				circodef = 1; caparazonotecnico = 0; aurigadef = 1; carrodef = 1; carodef = 1; caparazonoforma = 0; caparazonocolor = 0;
+				faccionDef = 1; tamanoCuadrigaDef = 0; vidaCaballosDef = 1; nivelAurigaDef = 1; vidaAurigaDef = 1; velocidadCaballosDef = 0; calidadCuadrigaDef = 0;
 				break;
 			case 2 :
-				circodef = 2; caparazonotecnico = 0; caparazonoforma = 1; carodef = 0; carrodef = 1; aurigadef = 0; caparazonocolor = 1;
+				faccionDef = 2; tamanoCuadrigaDef = 0; velocidadCaballosDef = 1; vidaAurigaDef = 0; nivelAurigaDef = 1; vidaCaballosDef = 0; calidadCuadrigaDef = 1;
 				break;
 			case 3 :
-				circodef = 3; carrodef = 0; caparazonotecnico = 1; aurigadef = 1; carodef = 1; caparazonoforma = 0; caparazonocolor = 0;
+				faccionDef = 3; nivelAurigaDef = 0; tamanoCuadrigaDef = 1; vidaCaballosDef = 1; vidaAurigaDef = 1; velocidadCaballosDef = 0; calidadCuadrigaDef = 0;
 				break;
 			case 4 :
-				circodef = 4; caparazonotecnico = 1; caparazonoforma = 1; carodef = 0; carrodef = 0; aurigadef = 1; caparazonocolor = 0;
+				faccionDef = 4; tamanoCuadrigaDef = 1; velocidadCaballosDef = 1; vidaAurigaDef = 0; nivelAurigaDef = 0; vidaCaballosDef = 1; calidadCuadrigaDef = 0;
 				break;
 			case 5 :
-				circodef = 5; caparazonotecnico = 1; caparazonoforma = 0; caparazonocolor = 1; carodef = 0; aurigadef = 0; carrodef = 1;
+				faccionDef = 5; tamanoCuadrigaDef = 1; velocidadCaballosDef = 0; calidadCuadrigaDef = 1; vidaAurigaDef = 0; vidaCaballosDef = 0; nivelAurigaDef = 1;
 				break;
 		}
 		
@@ -231,12 +231,12 @@ public class Presentacion : MonoBehaviour {
 			transform.position = new Vector3(-86, transform.position.y, transform.position.z);
 		}
 		
-		jugador = new JugadorPres(circodef, carrodef, carodef, caparazonotecnico, caparazonocolor, caparazonoforma, aurigadef, transform.position.x - 10 - delta);
+		jugador = new JugadorPres(faccionDef, nivelAurigaDef, vidaAurigaDef, tamanoCuadrigaDef, calidadCuadrigaDef, velocidadCaballosDef, vidaCaballosDef, transform.position.x - 10 - delta);
 		
-		BinaryReader b = new BinaryReader(File.Open(Application.persistentDataPath + "/current", FileMode.Open));
+		BinaryReader bReader = new BinaryReader(File.Open(Application.persistentDataPath + "/current", FileMode.Open));
 		try
 		{
-			string text = b.ReadString();
+			string text = bReader.ReadString();
 			char[] delim = new[] {'|'};
 			circos = text.Split(delim);
 			if (circos[0][0] == '@') {
@@ -251,7 +251,7 @@ public class Presentacion : MonoBehaviour {
 		} 
 		finally
 		{
-			b.Close();
+			bReader.Close();
 		}
 		
 		if(campanaActual == string.Empty) {
@@ -605,21 +605,21 @@ public class Presentacion : MonoBehaviour {
 					
 					if(mejorasPendientes > 0) {
 						GUI.color = new Color(0, 0, 0, alfaSelectUpgrades);
-						string a = "SELECT AND CONFIRM ";
-						a += "- ";
-						for (int k = 0; k < mejorasPendientes; k++) a += "I";
-						a += " UPGRADES";
-						GUI.Label(new Rect(5, Screen.height * 0.345f + 3, 1024, 50), a, miInterfaz);
+						string texto = "SELECT AND CONFIRM ";
+						texto += "- ";
+						for (int k = 0; k < mejorasPendientes; k++) texto += "I";
+						texto += " UPGRADES";
+						GUI.Label(new Rect(5, Screen.height * 0.345f + 3, 1024, 50), texto, miInterfaz);
 					} else if (GUI.Button(new Rect(Screen.width * 0.57f, Screen.height * 0.718f, 176, 40), race, miInterfaz)){
-						string mel = string.Empty;
-						if (jugador.nivelAuriga > 0) mel += "e:" + jugador.nivelAuriga + "¬";
-						if (jugador.vidaAuriga > 0) mel += "c:" + jugador.vidaAuriga + "¬";
-						if (jugador.tamanoCuadriga > 0) mel += "m:" + jugador.tamanoCuadriga + "¬";
-						if (jugador.calidadCuadriga > 0) mel += "r:" + jugador.calidadCuadriga + "¬";
-						if (jugador.velocidadCaballos > 0) mel += "f:" + jugador.velocidadCaballos + "¬";
-						if (jugador.vidaCaballos > 0) mel += "g:" + jugador.vidaCaballos + "¬";
+						string mejoras = string.Empty;
+						if (jugador.nivelAuriga > 0) mejoras += "e:" + jugador.nivelAuriga + "¬";
+						if (jugador.vidaAuriga > 0) mejoras += "c:" + jugador.vidaAuriga + "¬";
+						if (jugador.tamanoCuadriga > 0) mejoras += "m:" + jugador.tamanoCuadriga + "¬";
+						if (jugador.calidadCuadriga > 0) mejoras += "r:" + jugador.calidadCuadriga + "¬";
+						if (jugador.velocidadCaballos > 0) mejoras += "f:" + jugador.velocidadCaballos + "¬";
+						if (jugador.vidaCaballos > 0) mejoras += "g:" + jugador.vidaCaballos + "¬";
 						datosJugador.GetComponent<Datos>().enCarrera = -1;
-						datosJugador.GetComponent<Datos>().equipos =  mel + "VE:" + UnityEngine.Random.Range(0, 6) + "¬VI:" + UnityEngine.Random.Range(0, 6) + "¬PE:" + jugador.colorPelo + "||||";
+						datosJugador.GetComponent<Datos>().equipos =  mejoras + "VE:" + UnityEngine.Random.Range(0, 6) + "¬VI:" + UnityEngine.Random.Range(0, 6) + "¬PE:" + jugador.colorPelo + "||||";
 						finalizaActo(500f);
 					}	
 				}
@@ -831,11 +831,11 @@ public class Presentacion : MonoBehaviour {
 				if(File.Exists(Application.persistentDataPath + "/campaign_" + campanaActual)){
 					File.Delete (Application.persistentDataPath + "/campaign_" + campanaActual);
 					
-					BinaryReader b = new BinaryReader(File.Open(Application.persistentDataPath + "/current", FileMode.Open));
+					BinaryReader bReader = new BinaryReader(File.Open(Application.persistentDataPath + "/current", FileMode.Open));
 					string cads = string.Empty;
 					try
 					{
-						cads = b.ReadString();
+						cads = bReader.ReadString();
 					} 
 					catch (EndOfStreamException e)
 					{
@@ -843,7 +843,7 @@ public class Presentacion : MonoBehaviour {
 					} 
 					finally
 					{
-						b.Close();
+						bReader.Close();
 					}
 					
 					char[] delim = new[] {'|'};
