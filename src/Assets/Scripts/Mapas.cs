@@ -114,16 +114,16 @@ public class Mapas : MonoBehaviour {
 		this.prestigioGlobal = uno/3 + dos/3 + tres/3 + cuatro/3;
 		//esto calcula el numero de equipos y el coste del viaje global y local
 		string equipos = this.datosJugador.GetComponent<Datos>().equipos;
-		char[] adiocs = {'|'};
-		string[] totesquips = equipos.Split(adiocs);
-		foreach(string quipo in totesquips) {
-			if (quipo != string.Empty) {				
+		char[] delimitador = {'|'};
+		string[] cadenasEquipos = equipos.Split(delimitador);
+		foreach(string equipo in cadenasEquipos) {
+			if (equipo != string.Empty) {				
 				float siCuenta = 1.0f;
-				if (quipo.Contains("A:-1"))
+				if (equipo.Contains("A:-1"))
 					siCuenta -= 0.33f;
-				if (quipo.Contains("QI:-1¬QD:-1"))
+				if (equipo.Contains("QI:-1¬QD:-1"))
 					siCuenta -= 0.33f;
-				if (quipo.Contains("C1:-1¬C2:-1¬C3:-1¬C4:-1"))
+				if (equipo.Contains("C1:-1¬C2:-1¬C3:-1¬C4:-1"))
 					siCuenta -= 0.33f;
 				if (siCuenta < 0.3f)
 					siCuenta = 0;
@@ -146,22 +146,22 @@ public class Mapas : MonoBehaviour {
 			this.lideresLocales = new ArrayList();
 			this.lideresGlobales = new ArrayList();
 			//cargo locales
-			string[] cacho = null;
-			cacho = this.datosJugador.GetComponent<Datos>().lideresLocales.Split(adiocs);
+			string[] trozosLocales = null;
+			trozosLocales = this.datosJugador.GetComponent<Datos>().lideresLocales.Split(delimitador);
 			for (int i = 0; i < 6; i++) {
-				Lider estonoesunlider = new Lider(i,cacho[i]);
-				if (estonoesunlider.mio) {
+				Lider lider = new Lider(i,trozosLocales[i]);
+				if (lider.mio) {
 					this.costeViajeRegional = this.costeViajeRegional/2;
 					this.costeViajeLocal = this.costeViajeLocal/2;
 				}
-				this.lideresLocales.Add(estonoesunlider);
+				this.lideresLocales.Add(lider);
 			}
 			//cargo globales
-			string[] cachote = null;
-			cachote = this.datosJugador.GetComponent<Datos>().lideresGlobales.Split(adiocs);
+			string[] trozosGlobales = null;
+			trozosGlobales = this.datosJugador.GetComponent<Datos>().lideresGlobales.Split(delimitador);
 			for (int i = 0; i < 6; i++) {
-				Lider estonoesun_otroLider = new Lider(i,cachote[i]);
-				this.lideresGlobales.Add(estonoesun_otroLider);
+				Lider lider = new Lider(i,trozosGlobales[i]);
+				this.lideresGlobales.Add(lider);
 			}
 		}
 		
@@ -270,8 +270,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-158, this.inicioAltura+5, 320, 40), this.cartelAegyptus, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -306,7 +306,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo alexandria
 					if (fama > 80000) {
-						if ((this.circo == "ALEXANDRIA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "ALEXANDRIA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.72f, this.inicioAltura+this.grosorAltura*0.445f, 180, 35), alexandria, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "alexandria") {
 									this.destino = "ALEXANDRIA";
@@ -334,7 +334,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo antinopolis
 					if (fama > 5000) {
-						if ((this.circo == "ANTINOPOLIS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "ANTINOPOLIS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.76f, this.inicioAltura+this.grosorAltura*0.755f, 180, 35), antinopolis, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "antinopolis") {
 									this.destino = "ANTINOPOLIS";
@@ -382,7 +382,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo cyrene
-					if ((this.circo == "CYRENE") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "CYRENE") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.398f, this.inicioAltura+this.grosorAltura*0.29f, 180, 35), cyrene, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "cyrene") {
 								this.destino = "CYRENE";
@@ -403,7 +403,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo leptisMagna
 					if (fama > 40000) {
-						if ((this.circo == "LEPTISMAGNA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "LEPTISMAGNA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.1f, this.inicioAltura+this.grosorAltura*0.31f, 180, 35), this.leptisMagna, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "leptisMagna") {
 									this.destino = "LEPTISMAGNA";
@@ -431,7 +431,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo gortyn
 					if (fama > 5000) {
-						if ((this.circo == "GORTYN") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "GORTYN") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.52f, this.inicioAltura+this.grosorAltura*0.115f, 180, 35), this.gortyn, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "gortyn") {
 									this.destino = "GORTYN";
@@ -467,8 +467,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-123, this.inicioAltura+5, 320, 40), this.cartelAfrica, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -516,7 +516,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo carthago
 					if (fama > 40000) {
-						if ((this.circo == "CARTHAGO") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CARTHAGO") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.71f, this.inicioAltura+this.grosorAltura*0.195f, 180, 35), carthago, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "carthago") {
 									this.destino = "CARTHAGO";
@@ -544,7 +544,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo sitifis
 					if (fama > 5000) {
-						if ((this.circo == "SITIFIS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "SITIFIS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.35f, this.inicioAltura+this.grosorAltura*0.315f, 180, 35), sitifis, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "sitifis") {
 									this.destino = "SITIFIS";
@@ -572,7 +572,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo thysdrus
 					if (fama > 20000) {
-						if ((this.circo == "THYSDRUS") || (!circoOufora) || (this.costeViajeLocal/2 <= this.sestercios)) {
+						if ((this.circo == "THYSDRUS") || (!enCirco) || (this.costeViajeLocal/2 <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.74f, this.inicioAltura+this.grosorAltura*0.475f, 180, 35), thysdrus, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "thysdrus") {
 									this.destino = "THYSDRUS";
@@ -599,7 +599,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo thugga
-					if ((this.circo == "THUGGA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "THUGGA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.63f, this.inicioAltura+this.grosorAltura*0.27f, 180, 35), thugga, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "thugga") {
 								this.destino = "THUGGA";
@@ -620,7 +620,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo utica
 					if (fama > 20000) {
-						if ((this.circo == "UTICA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "UTICA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.69f, this.inicioAltura+this.grosorAltura*0.14f, 180, 35), utica, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "utica") {
 									this.destino = "UTICA";
@@ -648,7 +648,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo claudia Caesarea
 					if (fama > 5000) {
-						if ((this.circo == "CLAUDIACAESAREA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CLAUDIACAESAREA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.11f, this.inicioAltura+this.grosorAltura*0.24f, 197, 35), claudiaCaesarea, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "claudiaCaesarea") {
 									this.destino = "CLAUDIACAESAREA";
@@ -684,8 +684,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-108, this.inicioAltura+5, 320, 40), this.cartelGalia, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -721,7 +721,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo camulodunum
 					if (fama > 5000) {
-						if ((this.circo == "CAMULODUNUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CAMULODUNUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.285f, this.inicioAltura+50, 197, 35), camulodunum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "camulodunum") {
 									this.destino = "CAMULODUNUM";
@@ -749,7 +749,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo treverorum
 					if (fama > 40000) {
-						if ((this.circo == "TREVERORUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "TREVERORUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.525f, this.inicioAltura+this.grosorAltura*0.195f, 180, 35), treverorum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "treverorum") {
 									this.destino = "TREVERORUM";
@@ -776,7 +776,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo santonum
-					if ((this.circo == "SANTONUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "SANTONUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.29f, this.inicioAltura+this.grosorAltura*0.73f, 180, 35), santonum, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "santonum") {
 								this.destino = "SANTONUM";
@@ -797,7 +797,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo arelate
 					if (fama > 40000) {
-						if ((this.circo == "ARELATE") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "ARELATE") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.518f, this.inicioAltura+this.grosorAltura*0.85f, 180, 35), arelate, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "arelate") {
 									this.destino = "ARELATE";
@@ -825,7 +825,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo lugdunum
 					if (fama > 20000) {
-						if ((this.circo == "LUGDUNUM") || (!circoOufora) || (this.costeViajeLocal/2 <= this.sestercios)) {
+						if ((this.circo == "LUGDUNUM") || (!enCirco) || (this.costeViajeLocal/2 <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.51f, this.inicioAltura+this.grosorAltura*0.665f, 180, 35), lugdunum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "lugdunum") {
 									this.destino = "LUGDUNUM";
@@ -853,7 +853,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo vienna
 					if (fama > 5000) {
-						if ((this.circo == "VIENNA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "VIENNA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.515f, this.inicioAltura+this.grosorAltura*0.72f, 180, 35), vienna, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "vienna") {
 									this.destino = "VIENNA";
@@ -889,8 +889,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-154, this.inicioAltura+5, 320, 40), this.cartelHispania, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -924,7 +924,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo mirobriga
-					if ((this.circo == "MIROBRIGA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "MIROBRIGA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.155f, this.inicioAltura+this.grosorAltura*0.74f, 180, 35), mirobriga, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "mirobriga") {
 								this.destino = "MIROBRIGA";
@@ -945,7 +945,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo corduba
 					if (fama > 20000) {
-						if ((this.circo == "CORDUBA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CORDUBA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.368f, this.inicioAltura+this.grosorAltura*0.74f, 180, 35), corduba, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "corduba") {
 									this.destino = "CORDUBA";
@@ -973,7 +973,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo emeritaAugusta
 					if (fama > 40000) {
-						if ((this.circo == "EMERITAAUGUSTA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "EMERITAAUGUSTA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.268f, this.inicioAltura+this.grosorAltura*0.63f, 188, 35), emeritaAugusta, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "emeritaAugusta") {
 									this.destino = "EMERITAAUGUSTA";
@@ -1001,7 +1001,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo saguntum
 					if (fama > 5000) {
-						if ((this.circo == "SAGUNTUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "SAGUNTUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.57f, this.inicioAltura+this.grosorAltura*0.53f, 180, 35), saguntum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "saguntum") {
 									this.destino = "SAGUNTUM";
@@ -1029,7 +1029,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo tarraco
 					if (fama > 40000) {
-						if ((this.circo == "TARRACO") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "TARRACO") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.64f, this.inicioAltura+this.grosorAltura*0.345f, 180, 35), tarraco, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "tarraco") {
 									this.destino = "TARRACO";
@@ -1057,7 +1057,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo toletum
 					if (fama > 5000) {
-						if ((this.circo == "TOLETUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "TOLETUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.385f, this.inicioAltura+this.grosorAltura*0.505f, 180, 35), toletum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "toletum") {
 									this.destino = "TOLETUM";
@@ -1093,8 +1093,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-112, this.inicioAltura+5, 320, 40), this.cartelItalia, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -1142,7 +1142,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo mediolanum
 					if (fama > 40000) {
-						if ((this.circo == "MEDIOLANUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "MEDIOLANUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.21f, this.inicioAltura+this.grosorAltura*0.25f, 180, 35), mediolanum, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "mediolanum") {
 									this.destino = "MEDIOLANUM";
@@ -1169,7 +1169,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo siena
-					if ((this.circo == "SIENA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "SIENA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.35f, this.inicioAltura+this.grosorAltura*0.385f, 180, 35), siena, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "siena") {
 								this.destino = "SIENA";
@@ -1190,7 +1190,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo aquileia
 					if (fama > 5000) {
-						if ((this.circo == "AQUILEIA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "AQUILEIA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.374f, this.inicioAltura+this.grosorAltura*0.083f, 180, 35), aquileia, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "aquileia") {
 									this.destino = "AQUILEIA";
@@ -1218,7 +1218,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo bovillae
 					if (fama > 20000) {
-						if ((this.circo == "BOVILLAE") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "BOVILLAE") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.543f, this.inicioAltura+this.grosorAltura*0.515f, 180, 35), bovillae, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "bovillae") {
 									this.destino = "BOVILLAE";
@@ -1246,7 +1246,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo maxentius
 					if (fama > 80000) {
-						if ((this.circo == "ROMEMAXENTIUS") || (this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMENERO") || (!circoOufora) || (this.costeViajeLocal <=
+						if ((this.circo == "ROMEMAXENTIUS") || (this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMENERO") || (!enCirco) || (this.costeViajeLocal <=
 						                                                                                                                          this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.4f, this.inicioAltura+this.grosorAltura*0.515f, 180, 35), romeMaxentius, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "romeMaxentius") {
@@ -1275,7 +1275,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo nero
 					if (fama > 40000) {
-						if ((this.circo == "ROMENERO") || (this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMEMAXENTIUS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "ROMENERO") || (this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMEMAXENTIUS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.37f, this.inicioAltura+this.grosorAltura*0.46f, 180, 35), romeNero, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "romeNero") {
 									this.destino = "ROMENERO";
@@ -1303,7 +1303,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo maximus
 					if (this.prestigioGlobal > 130000) {
-						if ((this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMEMAXENTIUS") || (this.circo == "ROMENERO") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CIRCUSMAXIMUS") || (this.circo == "ROMEMAXENTIUS") || (this.circo == "ROMENERO") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.43f, this.inicioAltura+this.grosorAltura*0.57f, 211, 35), circusMaximus, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "circusMaximus") {
 									this.destino = "CIRCUSMAXIMUS";
@@ -1340,8 +1340,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-194, this.inicioAltura+5, 320, 40), this.cartelMacedonia, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -1375,7 +1375,7 @@ public class Mapas : MonoBehaviour {
 						}
 					}
 					//circo nicopolis
-					if ((this.circo == "NICOPOLIS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "NICOPOLIS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.06f, this.inicioAltura+this.grosorAltura*0.545f, 180, 35), nicopolis, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "nicopolis") {
 								this.destino = "NICOPOLIS";
@@ -1396,7 +1396,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo trimontium
 					if (fama > 20000) {
-						if ((this.circo == "TRIMONTIUM") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "TRIMONTIUM") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.29f, this.inicioAltura+50, 180, 35), trimontium, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "trimontium") {
 									this.destino = "TRIMONTIUM";
@@ -1424,7 +1424,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo aphrodisias
 					if (fama > 5000) {
-						if ((this.circo == "APHRODISIAS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "APHRODISIAS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.523f, this.inicioAltura+this.grosorAltura*0.735f, 180, 35), aphrodisias, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "aphrodisias") {
 									this.destino = "APHRODISIAS";
@@ -1452,7 +1452,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo constantinople
 					if (fama > 130000) {
-						if ((this.circo == "CONSTANTINOPLE") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CONSTANTINOPLE") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.538f, this.inicioAltura+this.grosorAltura*0.24f, 180, 35), constantinople, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "constantinople") {
 									this.destino = "CONSTANTINOPLE";
@@ -1501,7 +1501,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo thessalonica
 					if (fama > 40000) {
-						if ((this.circo == "THESSALONICA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "THESSALONICA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.188f, this.inicioAltura+this.grosorAltura*0.3f, 180, 35), thessalonica, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "thessalonica") {
 									this.destino = "THESSALONICA";
@@ -1537,8 +1537,8 @@ public class Mapas : MonoBehaviour {
 					//cartel
 					GUI.Label(new Rect(Screen.width/2-102, this.inicioAltura+5, 320, 40), this.cartelSyria, this.interfazBotones);
 					//volver
-					bool circoOufora = this.circo != string.Empty;
-					if (circoOufora && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
+					bool enCirco = this.circo != string.Empty;
+					if (enCirco && GUI.Button(new Rect(Screen.width/2-82, this.inicioAltura+this.grosorAltura-45, 164, 40), this.cityBack, this.interfazBotones)) {
 						if (PulsableMapas.activo)
 							PulsableMapas.reset();
 						this.esViajeRegion = false;
@@ -1573,7 +1573,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo antioch
 					if (fama > 80000) {
-						if ((this.circo == "ANTIOCH") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "ANTIOCH") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.43f, this.inicioAltura+this.grosorAltura*0.12f, 180, 35), antioch, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "antioch") {
 									this.destino = "ANTIOCH";
@@ -1601,7 +1601,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo gerasa
 					if (fama > 20000) {
-						if ((this.circo == "GERASA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "GERASA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.48f, this.inicioAltura+this.grosorAltura*0.775f, 180, 35), gerasa, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "gerasa") {
 									this.destino = "GERASA";
@@ -1629,7 +1629,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo bostra
 					if (fama > 20000) {
-						if ((this.circo == "BOSTRA") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "BOSTRA") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.5f, this.inicioAltura+this.grosorAltura*0.72f, 180, 35), bostra, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "bostra") {
 									this.destino = "BOSTRA";
@@ -1657,7 +1657,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo caesarea
 					if (fama > 5000) {
-						if ((this.circo == "CAESAREACOASTAL") || (this.circo == "CAESAREAINLAND") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "CAESAREACOASTAL") || (this.circo == "CAESAREAINLAND") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.33f, this.inicioAltura+this.grosorAltura*0.71f, 195, 35), caesareaCoastal, this.interfazBotones)) {
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "caesareaCoastal") {
 									this.destino = "CAESAREACOASTAL";
@@ -1683,7 +1683,7 @@ public class Mapas : MonoBehaviour {
 				                 Screen.width*0.33f+90, (int)(this.inicioAltura+this.grosorAltura*0.71f)+35);
 						}
 					}
-					if ((this.circo == "CAESAREAINLAND") || (this.circo == "CAESAREACOASTAL") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+					if ((this.circo == "CAESAREAINLAND") || (this.circo == "CAESAREACOASTAL") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 						if (GUI.Button(new Rect(Screen.width*0.33f, this.inicioAltura+this.grosorAltura*0.765f, 186, 35), caesareaInland, this.interfazBotones)) {
 							if (PulsableMapas.activo && PulsableMapas.ciudad == "caesareaInland") {
 								this.destino = "CAESAREAINLAND";
@@ -1704,7 +1704,7 @@ public class Mapas : MonoBehaviour {
 					}
 					//circo tirus
 					if (fama > 5000) {
-						if ((this.circo == "TIRUS") || (!circoOufora) || (this.costeViajeLocal <= this.sestercios)) {
+						if ((this.circo == "TIRUS") || (!enCirco) || (this.costeViajeLocal <= this.sestercios)) {
 							if (GUI.Button(new Rect(Screen.width*0.37f, this.inicioAltura+this.grosorAltura*0.6f, 180, 35), tirus, this.interfazBotones))
 							{
 								if (PulsableMapas.activo && PulsableMapas.ciudad == "tirus") {
@@ -1827,8 +1827,8 @@ public class Mapas : MonoBehaviour {
 			this.lideresLocales[(int)losCuales[cuales]] = global;
 			cuales++;
 		}
-		int M = Lider.dimeMaxTriunfos(this.datosJugador.GetComponent<Datos>().equipos);		//ahora los demas trienfan
-		int superMaxTriu = M+4;
+		int maxTriunfos = Lider.dimeMaxTriunfos(this.datosJugador.GetComponent<Datos>().equipos);		//ahora los demas trienfan
+		int superMaxTriu = maxTriunfos+4;
 		if (superMaxTriu < this.categoria*4)
 			superMaxTriu = this.categoria*4;
 		for (; cuantosLocalTocan > 0; cuantosLocalTocan--) {
@@ -1875,20 +1875,20 @@ public class Mapas : MonoBehaviour {
 		}
 		//ultima cosa, desbloquean reys
 		int cual = this.datosJugador.GetComponent<Datos>().faccion;
-		if (!((Lider)this.lideresLocales[cual]).mio && ((Lider)this.lideresLocales[cual]).triunfos <= M) {
-			string[] uno = null;
+		if (!((Lider)this.lideresLocales[cual]).mio && ((Lider)this.lideresLocales[cual]).triunfos <= maxTriunfos) {
+			string[] cadenasEquipos = null;
 			string equipos = this.datosJugador.GetComponent<Datos>().equipos;
-			uno = equipos.Split(new char[] {'|'});
-			bool cuentraquip = false;
-			string buscopartidos = "TR:"+M;
-			for (int i = 0; i < 4 && !cuentraquip; i++) {
-				if (uno[i] != string.Empty && uno[i].Contains(buscopartidos)) {
-					cuentraquip = true;
-					int p = uno[i].IndexOf("NO:")+3;
-					string nom = uno[i].Substring(p, uno[i].IndexOf("¬",p)-p);
-					int q = uno[i].IndexOf("NA:")+3;
-					string nac = uno[i].Substring(q, uno[i].IndexOf("¬",q)-q);
-					Lider supreme = new Lider(cual, nom, nac, M);
+			cadenasEquipos = equipos.Split(new char[] {'|'});
+			bool encontrado = false;
+			string buscoTriunfos = "TR:"+maxTriunfos;
+			for (int i = 0; i < 4 && !encontrado; i++) {
+				if (cadenasEquipos[i] != string.Empty && cadenasEquipos[i].Contains(buscoTriunfos)) {
+					encontrado = true;
+					int inicioNombre = cadenasEquipos[i].IndexOf("NO:")+3;
+					string nom = cadenasEquipos[i].Substring(inicioNombre, cadenasEquipos[i].IndexOf("¬",inicioNombre)-inicioNombre);
+					int inicioNacion = cadenasEquipos[i].IndexOf("NA:")+3;
+					string nac = cadenasEquipos[i].Substring(inicioNacion, cadenasEquipos[i].IndexOf("¬",inicioNacion)-inicioNacion);
+					Lider supreme = new Lider(cual, nom, nac, maxTriunfos);
 					supreme.mio = true;
 					this.lideresLocales[cual] = supreme;
 					this.datosJugador.GetComponent<Datos>().liderLocalNuevo = true;
