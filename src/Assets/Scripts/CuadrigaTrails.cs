@@ -57,21 +57,21 @@ public class CuadrigaTrails : MonoBehaviour {
 			if(polvaredaIns != null){
 				polvaredaIns.transform.position = new Vector3(transform.position.x, transform.position.y-0.1f, transform.position.z);
 			}
-			bool x = false;
+			bool dandoOrdenes = false;
 			if(scene == 2){
-				x = juego.GetComponent<Juego>().dandoOrdenes;
-				AudioSource y = gameObject.GetComponent<AudioSource>();
-				if(x && !y.mute){
-					y.mute = true;
+				dandoOrdenes = juego.GetComponent<Juego>().dandoOrdenes;
+				AudioSource sonido = gameObject.GetComponent<AudioSource>();
+				if(dandoOrdenes && !sonido.mute){
+					sonido.mute = true;
 				}
-				else if(!x&&y.mute){
-					y.mute = false;
+				else if(!dandoOrdenes&&sonido.mute){
+					sonido.mute = false;
 				}
 			} else if(scene == 0){
-				x = juego.GetComponent<Presentacion>().dandoOrdenes;
+				dandoOrdenes = juego.GetComponent<Presentacion>().dandoOrdenes;
 			}
 			
-			if(!x){
+			if(!dandoOrdenes){
 				contador++;
 			}
 			
@@ -79,7 +79,7 @@ public class CuadrigaTrails : MonoBehaviour {
 				finalizar = true;
 			
 			
-			if(!x && contador == 7){
+			if(!dandoOrdenes && contador == 7){
 				contador = 0;
 				if(polvaredaIns!=null){
 					if(!polvaredaIns.particleEmitter.emit)
@@ -119,7 +119,7 @@ public class CuadrigaTrails : MonoBehaviour {
 					lineaDer.SetPosition(i, (Vector3) puntosDer[puntosDer.Count - 1 - i]);
 				}
 			}
-			else if(x && polvaredaIns != null){
+			else if(dandoOrdenes && polvaredaIns != null){
 				polvaredaIns.particleEmitter.emit = false;
 			}
 		}
