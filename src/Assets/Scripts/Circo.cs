@@ -9,9 +9,9 @@ public class Circo : MonoBehaviour {
 		DontDestroyOnLoad(datosJugador);	
 		
 		//Respawn para mantener la sella en cada loading
-		GameObject[] elementos2 = GameObject.FindGameObjectsWithTag("Respawn");
-		foreach (GameObject elemento2 in elementos2){
-			DontDestroyOnLoad(elemento2);
+		GameObject[] respawns = GameObject.FindGameObjectsWithTag("Respawn");
+		foreach (GameObject respawn in respawns){
+			DontDestroyOnLoad(respawn);
 		}
 
 		GameObject[] elementos = GameObject.FindGameObjectsWithTag("Carpa");

@@ -169,8 +169,8 @@ public class Datos : MonoBehaviour {
 		finally{
 			bReader.Close();
 		}
-		char[] atalia = {'|'};
-		string[] datos = cadena.Split(atalia);
+		char[] delimitador = {'|'};
+		string[] datos = cadena.Split(delimitador);
 		
 		if(datos[0][0] != '@' || datos[0].Substring(1) != nombreEquipo){
 			if(datos[0][0] != '@')

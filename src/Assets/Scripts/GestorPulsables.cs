@@ -14,23 +14,23 @@ public class PulsaMejora : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		int m_numPendientes=(juego.GetComponent<Presentacion>()).mejorasPendientes;
+		int numPendientes=(juego.GetComponent<Presentacion>()).mejorasPendientes;
 		//es 2 y única activa-> cambia a pulsable=false;
-		if(pulsable && masDos && m_numPendientes==1 && GameObject.Find(quitaMorralla()+"1Ac")==null){
+		if(pulsable && masDos && numPendientes==1 && GameObject.Find(quitaMorralla()+"1Ac")==null){
 			pulsable=false;
 		}
 
-		if(transform.localScale.x>0.5 && (!subiendo || !pulsable || m_numPendientes==0)){
+		if(transform.localScale.x>0.5 && (!subiendo || !pulsable || numPendientes==0)){
 			//ocultar
 			float newScale=transform.localScale.x-0.4f*Time.deltaTime;
 			if(newScale<0.5){
 				newScale=0.5f;
-				if(pulsable && m_numPendientes>0)
+				if(pulsable && numPendientes>0)
 					subiendo=true;
 			}
 			transform.localScale=new Vector3(newScale,transform.localScale.y,newScale);
 		}else{//mostrar
-			if(pulsable && m_numPendientes>0){
+			if(pulsable && numPendientes>0){
 				float newScale=transform.localScale.x+0.4f*Time.deltaTime;
 				if(newScale>0.7){
 					newScale=0.7f;

@@ -24,9 +24,9 @@ public static class Nombres  {
 			textoRegional = archivoNombres.text;
 			string[] nombresRegionales = null;
 			nombresRegionales = textoRegional.Split(delimiterChars);
-			int num = 0;
+			int anadidos = 0;
 			int control = 0; // salida en caso de que la lista de nombres este obsoleta o se este acabando
-			while (num < numero) {
+			while (anadidos < numero) {
 				string nombrePropuesto = nombresRegionales[Random.Range(0,nombresRegionales.Length)];
 				// quitamos el caracter escondido
 				nombrePropuesto = nombrePropuesto.Substring(0,nombrePropuesto.Length-1);
@@ -37,7 +37,7 @@ public static class Nombres  {
 						}else {
 							lista.Add(nombrePropuesto);
 						}
-						num++;
+						anadidos++;
 					}
 				}
 				control++;

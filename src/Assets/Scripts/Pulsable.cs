@@ -107,14 +107,14 @@ public static class Pulsable
 	}
 		
 	private static string quitaMorralla(string nombre){
-		int num = 0;
+		int corte = 0;
 		bool cortar = false;
 		for(int i=0; i<nombre.Length && !cortar; i++){
 			if(nombre[i]=='0' || nombre[i]=='1' || nombre[i]=='2'){
 				cortar = true;
-				num = i;
+				corte = i;
 			}
 		}
-		return nombre.Substring(0,num);
+		return nombre.Substring(0,corte);
 	}
 }
