@@ -15,7 +15,7 @@ public class Credits : MonoBehaviour {
 
 	private bool soundAct = true;
 	private GameObject datosJugador;
-	private bool turnopia = true;
+	private bool primeraPagina = true;
 
 	private void Start () {
 		datosJugador = GameObject.Find("DatosJugador");
@@ -42,16 +42,16 @@ public class Credits : MonoBehaviour {
 	}
 
 	private void OnGUI(){
-		if(turnopia){
+		if(primeraPagina){
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),triunfo,ScaleMode.StretchToFill,false);
 			if(GUI.Button(new Rect(Screen.width/2+ 5,Screen.height - 45,174,40),siguiente,interfazLetras)){
-				turnopia = false;
+				primeraPagina = false;
 			}
 		}
 		else{
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),triunfo2,ScaleMode.StretchToFill,false);
 			if(GUI.Button(new Rect(Screen.width/2-185,Screen.height - 45,184,40),anterior,interfazLetras)){
-				turnopia = true;
+				primeraPagina = true;
 			}
 		}
 		
