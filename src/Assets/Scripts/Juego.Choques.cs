@@ -4,7 +4,7 @@ public partial class Juego : MonoBehaviour {
 
 	private bool resuelveChoques(int jugador, int segm, bool pri) {
 		bool resultado = false;
-		int carril = (int) Mathf.Round((float) (jugadores [jugador].radioCarril - 15) / 10);
+		int carril = (int) Mathf.Round((jugadores [jugador].radioCarril - 15) / 10);
 		bool jugadorEsPari = true;
 		if (jugador != miJugador) {
 			jugadorEsPari = (carril % 2 == 0 && miJugadorEstaPar)
@@ -26,7 +26,7 @@ public partial class Juego : MonoBehaviour {
 				if (i != jugador && jugadores [i].estado != 9) {
 					if (Evento.nombre != "brotherhood" || (Evento.nombre == "brotherhood" && jugadores [i].faccion != jugadores [jugador].faccion)) {
 						if (jugadores [i].desplazamientoSegmento [segm] == 0) {
-							int carrilJug2 = (int) Mathf.Round((float)(jugadores [i].radioCarril - 15) / 10);
+							int carrilJug2 = (int) Mathf.Round((jugadores [i].radioCarril - 15) / 10);
 							if (carrilJug2 == carrilChoque) {
 								if (Mathf.Sqrt (Mathf.Pow (jugadores [i].dameX () - posChoque.x, 2) + Mathf.Pow (jugadores [i].dameZ () - posChoque.z, 2)) < 7) {
 									bool vaAlante = vaAdelante (new Vector3 (jugadores [i].dameX (), 0f, jugadores [i].dameZ ()), posChoque);
@@ -365,7 +365,7 @@ public partial class Juego : MonoBehaviour {
 				if (i != jugador && jugadores [i].estado != 9) {
 					if (Evento.nombre != "brotherhood" || (Evento.nombre == "brotherhood" && jugadores [i].faccion != jugadores [jugador].faccion)) {
 						if (jugadores [i].desplazamientoSegmento [segm] == 0) {
-							int carrilJug2 = (int) Mathf.Round((float)(jugadores [i].radioCarril - 15) / 10);
+							int carrilJug2 = (int) Mathf.Round((jugadores [i].radioCarril - 15) / 10);
 							if (carrilJug2 == carril) {
 								if (Mathf.Sqrt (Mathf.Pow (jugadores [i].dameX () - posLace.x, 2) + Mathf.Pow (jugadores [i].dameZ () - posLace.z, 2)) < 7) {
 									bool vaAlante = vaAdelante (new Vector3 (jugadores [i].dameX (), 0f, jugadores [i].dameZ ()), posLace);
