@@ -47,22 +47,22 @@ public partial class Juego : MonoBehaviour
                             {
                                 int indiceTrasero = i;
                                 int indiceDelantero = j;
-                                float temp;
+                                float radio;
                                 if ((jugadores[j].dameX() < -LONGITUD) && (jugadores[i].dameX() < -LONGITUD))
                                 {
-                                    temp = Mathf.Sqrt(Mathf.Pow(jugadores[j].dameX() + LONGITUD, 2) + Mathf.Pow(jugadores[j].dameZ(), 2));
-                                    if (temp == 0)
+                                    radio = Mathf.Sqrt(Mathf.Pow(jugadores[j].dameX() + LONGITUD, 2) + Mathf.Pow(jugadores[j].dameZ(), 2));
+                                    if (radio == 0)
                                     {
                                         return;
                                     }
-                                    float usando2 = Mathf.Acos(jugadores[j].dameZ() / temp);
-                                    temp = Mathf.Sqrt(Mathf.Pow(jugadores[i].dameX() + LONGITUD, 2) + Mathf.Pow(jugadores[i].dameZ(), 2));
-                                    if (temp==0)
+                                    float anguloJ = Mathf.Acos(jugadores[j].dameZ() / radio);
+                                    radio = Mathf.Sqrt(Mathf.Pow(jugadores[i].dameX() + LONGITUD, 2) + Mathf.Pow(jugadores[i].dameZ(), 2));
+                                    if (radio==0)
                                     {
                                         return;
                                     }
-                                    float usando1 = Mathf.Acos(jugadores[i].dameZ() / temp);
-                                    if (usando1 > usando2)
+                                    float anguloI = Mathf.Acos(jugadores[i].dameZ() / radio);
+                                    if (anguloI > anguloJ)
                                     {
                                         indiceTrasero = j;
                                         indiceDelantero = i;
@@ -70,19 +70,19 @@ public partial class Juego : MonoBehaviour
                                 }
                                 else if ((jugadores[j].dameX() > LONGITUD) && (jugadores[i].dameX() > LONGITUD))
                                 {
-                                    temp = Mathf.Sqrt(Mathf.Pow(jugadores[j].dameX() - LONGITUD, 2) + Mathf.Pow(jugadores[j].dameZ(), 2));
-                                    if (temp == 0)
+                                    radio = Mathf.Sqrt(Mathf.Pow(jugadores[j].dameX() - LONGITUD, 2) + Mathf.Pow(jugadores[j].dameZ(), 2));
+                                    if (radio == 0)
                                     {
                                         return;
                                     }
-                                    float usando2 = Mathf.Acos(jugadores[j].dameZ() / temp);
-                                    temp = Mathf.Sqrt(Mathf.Pow(jugadores[i].dameX() - LONGITUD, 2) + Mathf.Pow(jugadores[i].dameZ(), 2));
-                                    if (temp == 0)
+                                    float anguloJ = Mathf.Acos(jugadores[j].dameZ() / radio);
+                                    radio = Mathf.Sqrt(Mathf.Pow(jugadores[i].dameX() - LONGITUD, 2) + Mathf.Pow(jugadores[i].dameZ(), 2));
+                                    if (radio == 0)
                                     {
                                         return;
                                     }
-                                    float usando1 = Mathf.Acos(jugadores[i].dameZ() / temp);
-                                    if (usando1 < usando2)
+                                    float anguloI = Mathf.Acos(jugadores[i].dameZ() / radio);
+                                    if (anguloI < anguloJ)
                                     {
                                         indiceTrasero = j;
                                         indiceDelantero = i;
@@ -133,25 +133,25 @@ public partial class Juego : MonoBehaviour
                                         if (jugadores[indiceDelantero].muertoCuadriga && (jugadores[indiceDelantero].estado != -1) &&
                                             !jugadores[indiceDelantero].escapadoAuriga)
                                         {
-                                            int aurigaDANIO = UnityEngine.Random.Range(0, 2);
+                                            int lado = UnityEngine.Random.Range(0, 2);
                                             if ((jugadores[indiceTrasero].velocidadActual - jugadores[indiceTrasero].aceleracionCuadriga) > (jugadores[indiceDelantero].velocidadActual))
                                             {
                                                 if ((jugadores[indiceTrasero].velocidadActual - jugadores[indiceTrasero].aceleracionCuadriga * 2) > (jugadores[indiceDelantero].velocidadActual))
                                                 {
                                                     if (jugadores[indiceDelantero].quitaVidaAuriga(10))
                                                     {
-                                                        jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + aurigaDANIO);
+                                                        jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + lado);
                                                     }
                                                 }
                                                 else
                                                 {
                                                     if (jugadores[indiceDelantero].quitaVidaAuriga(2))
                                                     {
-                                                        jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + aurigaDANIO);
+                                                        jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + lado);
                                                     }
                                                     else
                                                     {
-                                                        jugadores[indiceDelantero].addEvento(momentoActual, "dañoauriga" + 2 + aurigaDANIO);
+                                                        jugadores[indiceDelantero].addEvento(momentoActual, "dañoauriga" + 2 + lado);
                                                     }
                                                 }
                                             }
@@ -159,11 +159,11 @@ public partial class Juego : MonoBehaviour
                                             {
                                                 if (jugadores[indiceDelantero].quitaVidaAuriga(1))
                                                 {
-                                                    jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + aurigaDANIO);
+                                                    jugadores[indiceDelantero].addEvento(momentoActual, "muerteAuriga" + '@' + lado);
                                                 }
                                                 else
                                                 {
-                                                    jugadores[indiceDelantero].addEvento(momentoActual, "dañoauriga" + 1 + aurigaDANIO);
+                                                    jugadores[indiceDelantero].addEvento(momentoActual, "dañoauriga" + 1 + lado);
                                                 }
                                             }
                                         }
