@@ -39,13 +39,13 @@ public partial class Juego : MonoBehaviour {
 				//dispara a aurga con cierta probabilidad
 				int disparoA = Random.Range(1, 6); //1 a 5
 				if (disparoA == 5 || disparoA > jugadores[i].vidaAurigaActual) {
-					int carrilA = Random.Range(0, 2);
+					int ladoA = Random.Range(0, 2);
 					int valAzarA = Random.Range(0, 700);
 					if (jugadores[i].quitaVidaAuriga(1)) { //funcion que devuelve true si llega a 0 puntos de vida (muerto el conductor)
-						jugadores[i].addEvento(valAzarA, "muerteAuriga" + '@' + carrilA);
+						jugadores[i].addEvento(valAzarA, "muerteAuriga" + '@' + ladoA);
 					}
 					else {
-						jugadores[i].addEvento(valAzarA, "dañoauriga" + 1 + carrilA);
+						jugadores[i].addEvento(valAzarA, "dañoauriga" + 1 + ladoA);
 					}
 				}
 			}
@@ -206,17 +206,17 @@ public partial class Juego : MonoBehaviour {
 					}
 					//buscamos los de fuera mirando los circundantes para ponerle su carril
 					int indiceAtras = -1;
-					float velocidadSobrante = 20f;
+					float distanciaSobrante = 20f;
 					ArrayList jugadoresAdelantados = new ArrayList();
 					for (int j=0; j<jugadoresFijados.Count; j++) {
 						indiceAtras = (int)jugadoresFijados[j];
-						velocidadSobrante = 20f;
+						distanciaSobrante = 20f;
 						if (indiceAtras == 0) {
 							jugadores[0].destinoCarceres = jugadores[1].destinoCarceres;
 							jugadores[0].orientarACarceres(true);
 							jugadores[0].perdedorIndiceGanador = 1;
 							jugadores[0].radioCarril = jugadores[1].radioCarril;
-							velocidadSobrante = jugadores[1].finalSegmento[3].x - jugadores[0].finalSegmento[3].x;
+							distanciaSobrante = jugadores[1].finalSegmento[3].x - jugadores[0].finalSegmento[3].x;
 							jugadoresSinFijar.Remove(1);
 						}
 						else if (indiceAtras == EQUIPOS - 1) {
@@ -224,7 +224,7 @@ public partial class Juego : MonoBehaviour {
 							jugadores[EQUIPOS - 1].orientarACarceres(true);
 							jugadores[EQUIPOS - 1].perdedorIndiceGanador = EQUIPOS - 2;
 							jugadores[EQUIPOS - 1].radioCarril = jugadores[EQUIPOS - 2].radioCarril;
-							velocidadSobrante = jugadores[EQUIPOS - 2].finalSegmento[3].x - jugadores[EQUIPOS - 1].finalSegmento[3].x;
+							distanciaSobrante = jugadores[EQUIPOS - 2].finalSegmento[3].x - jugadores[EQUIPOS - 1].finalSegmento[3].x;
 							jugadoresSinFijar.Remove(EQUIPOS - 2);
 						}
 						else if (jugadoresFijados.Contains(indiceAtras - 1)) {
@@ -232,7 +232,7 @@ public partial class Juego : MonoBehaviour {
 							jugadores[indiceAtras].orientarACarceres(true);
 							jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras + 1;
 							jugadores[indiceAtras].radioCarril = jugadores[indiceAtras + 1].radioCarril;
-							velocidadSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+							distanciaSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 							jugadoresSinFijar.Remove(indiceAtras + 1);
 						}
 						else if (jugadoresFijados.Contains(indiceAtras + 1)) {
@@ -240,7 +240,7 @@ public partial class Juego : MonoBehaviour {
 							jugadores[indiceAtras].orientarACarceres(true);
 							jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras - 1;
 							jugadores[indiceAtras].radioCarril = jugadores[indiceAtras - 1].radioCarril;
-							velocidadSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+							distanciaSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 							jugadoresSinFijar.Remove(indiceAtras - 1);
 						}
 						//ninguno de los dos esta fijado
@@ -251,7 +251,7 @@ public partial class Juego : MonoBehaviour {
 								jugadores[indiceAtras].orientarACarceres(true);
 								jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras - 1;
 								jugadores[indiceAtras].radioCarril = jugadores[indiceAtras - 1].radioCarril;
-								velocidadSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+								distanciaSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 								jugadoresSinFijar.Remove(indiceAtras - 1);
 							}
 							else {
@@ -260,7 +260,7 @@ public partial class Juego : MonoBehaviour {
 								jugadores[indiceAtras].orientarACarceres(true);
 								jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras + 1;
 								jugadores[indiceAtras].radioCarril = jugadores[indiceAtras + 1].radioCarril;
-								velocidadSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+								distanciaSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 								jugadoresSinFijar.Remove(indiceAtras + 1);
 							}
 						}
@@ -269,7 +269,7 @@ public partial class Juego : MonoBehaviour {
 							jugadoresAdelantados.Add(indiceAtras);
 						}
 
-						if (velocidadSobrante < 16 && jugadores[indiceAtras].velocidadActual > jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual) {
+						if (distanciaSobrante < 16 && jugadores[indiceAtras].velocidadActual > jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual) {
 							//se decelera su velocidad a la del que va delante, porque esta encajado con un empate
 							jugadores[indiceAtras].velocidadActual = jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual;
 							jugadores[indiceAtras].framesCaballos();
@@ -278,7 +278,7 @@ public partial class Juego : MonoBehaviour {
 					//hay que asignarle carril a los que no se pudieron por estar JSF por delante
 					while (jugadoresAdelantados.Count > 0) {
 						bool salir = false;
-						velocidadSobrante = 20f;
+						distanciaSobrante = 20f;
 						for (int j=0; j<jugadoresAdelantados.Count && !salir; j++) {
 							indiceAtras = (int)jugadoresAdelantados[j];
 
@@ -288,7 +288,7 @@ public partial class Juego : MonoBehaviour {
 								jugadores[indiceAtras].orientarACarceres(true);
 								jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras - 1;
 								jugadores[indiceAtras].radioCarril = jugadores[indiceAtras - 1].radioCarril;
-								velocidadSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+								distanciaSobrante = jugadores[indiceAtras - 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 								jugadoresSinFijar.Remove(indiceAtras - 1);
 								jugadoresAdelantados.Remove(indiceAtras);
 								salir = true;
@@ -298,12 +298,12 @@ public partial class Juego : MonoBehaviour {
 								jugadores[indiceAtras].orientarACarceres(true);
 								jugadores[indiceAtras].perdedorIndiceGanador = indiceAtras + 1;
 								jugadores[indiceAtras].radioCarril = jugadores[indiceAtras + 1].radioCarril;
-								velocidadSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
+								distanciaSobrante = jugadores[indiceAtras + 1].finalSegmento[3].x - jugadores[indiceAtras].finalSegmento[3].x;
 								jugadoresSinFijar.Remove(indiceAtras + 1);
 								jugadoresAdelantados.Remove(indiceAtras);
 								salir = true;
 							}
-							if (salir && velocidadSobrante < 16 && jugadores[indiceAtras].velocidadActual > jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual) {
+							if (salir && distanciaSobrante < 16 && jugadores[indiceAtras].velocidadActual > jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual) {
 								//se decelera su velocidad a la del que va delante, porque esta encajado con un empate
 								jugadores[indiceAtras].velocidadActual = jugadores[jugadores[indiceAtras].perdedorIndiceGanador].velocidadActual;
 								jugadores[indiceAtras].framesCaballos();
@@ -312,7 +312,7 @@ public partial class Juego : MonoBehaviour {
 						if (!salir) {
 							//en este caso lo volvemos a meter. el de mas adelantado mira hacia dentro obligatoriamente. este caso no exite
 							int maxJug = -1;
-							velocidadSobrante = 20;
+							distanciaSobrante = 20;
 							float xPos = -9999;
 							for (int j=0; j<jugadoresAdelantados.Count; j++) {
 								if (jugadores[(int)jugadoresAdelantados[j]].finalSegmento[3].x > xPos) {
@@ -327,7 +327,7 @@ public partial class Juego : MonoBehaviour {
 									jugadores[maxJug].orientarACarceres(true);
 									jugadores[maxJug].perdedorIndiceGanador = maxJug - 1;
 									jugadores[maxJug].radioCarril = jugadores[maxJug - 1].radioCarril;
-									velocidadSobrante = jugadores[maxJug - 1].finalSegmento[3].x - jugadores[maxJug].finalSegmento[3].x;
+									distanciaSobrante = jugadores[maxJug - 1].finalSegmento[3].x - jugadores[maxJug].finalSegmento[3].x;
 									jugadoresSinFijar.Remove(maxJug - 1);
 								}
 								else {
@@ -336,11 +336,11 @@ public partial class Juego : MonoBehaviour {
 									jugadores[maxJug].orientarACarceres(true);
 									jugadores[maxJug].perdedorIndiceGanador = maxJug + 1;
 									jugadores[maxJug].radioCarril = jugadores[maxJug + 1].radioCarril;
-									velocidadSobrante = jugadores[maxJug + 1].finalSegmento[3].x - jugadores[maxJug].finalSegmento[3].x;
+									distanciaSobrante = jugadores[maxJug + 1].finalSegmento[3].x - jugadores[maxJug].finalSegmento[3].x;
 									jugadoresSinFijar.Remove(maxJug + 1);
 								}
 								jugadoresAdelantados.Remove(maxJug);
-								if (velocidadSobrante < 16 && jugadores[maxJug].velocidadActual > jugadores[jugadores[maxJug].perdedorIndiceGanador].velocidadActual) {
+								if (distanciaSobrante < 16 && jugadores[maxJug].velocidadActual > jugadores[jugadores[maxJug].perdedorIndiceGanador].velocidadActual) {
 									//se decelera su velocidad a la del que va delante, porque esta encajado con un empate
 									jugadores[maxJug].velocidadActual = jugadores[jugadores[maxJug].perdedorIndiceGanador].velocidadActual;
 									jugadores[maxJug].framesCaballos();
@@ -360,103 +360,103 @@ public partial class Juego : MonoBehaviour {
 			if (!jugadores[miJugador].atontado && !jugadores[miJugador].muertoAuriga) {
 				for (int i=0; i<EQUIPOS; i++) {
 					if (!jugadores[i].atontado && !jugadores[i].muertoAuriga) {
-						Vector3 heading = new Vector3(jugadores[i].aurigaCabeza.transform.position.x, 7, jugadores[i].aurigaCabeza.transform.position.z);
+						Vector3 posicionAnimacion = new Vector3(jugadores[i].aurigaCabeza.transform.position.x, 7, jugadores[i].aurigaCabeza.transform.position.z);
 						switch (jugadores[i].estado) {
 						case -1 :
 							if (jugadores[miJugador].muertoCuadriga) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenEscapar, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenEscapar, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 0 :
 							if (jugadores[miJugador].muertoCuadriga) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenAguantar, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenAguantar, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 1 :
 							if (!jugadores[i].fallaAcelere) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenAcelerar, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenAcelerar, posicionAnimacion, Quaternion.identity);
 							}
 							else {
 								jugadores[i].fallaAcelere = false;
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenPoison, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenPoison, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 2 :
 							if (jugadores[i].haciaIzquierda) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenChocarI, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenChocarI, posicionAnimacion, Quaternion.identity);
 							}
 							else {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenChocarD, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenChocarD, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 3 :
-							showOrdenes[i] = (GameObject)Instantiate(animOrdenControlar, heading, Quaternion.identity);
+							showOrdenes[i] = (GameObject)Instantiate(animOrdenControlar, posicionAnimacion, Quaternion.identity);
 							break;
 						case 4 :
 							if (jugadores[i].desplazamientoSegmento[2] == 1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha3, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha3, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (jugadores[i].desplazamientoSegmento[1] == 1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha2, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha2, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (jugadores[i].desplazamientoSegmento[0] == 1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha1, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenDerecha1, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (Evento.nombre == "stubborn horses") {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenStubborn, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenStubborn, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							break;
 						case 5 :
 							if (jugadores[i].soborno) {
 								jugadores[i].soborno = false;
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenBribed, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenBribed, posicionAnimacion, Quaternion.identity);
 							}
 							else {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenFrenar, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenFrenar, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 6 :
 							if (!jugadores[i].fallaAcelere) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenFustigar, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenFustigar, posicionAnimacion, Quaternion.identity);
 							}
 							else {
 								jugadores[i].fallaAcelere = false;
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenPoison, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenPoison, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "poison";
 							}
 							break;
 						case 7 :
 							if (jugadores[i].desplazamientoSegmento[2] == -1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda3, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda3, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (jugadores[i].desplazamientoSegmento[1] == -1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda2, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda2, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (jugadores[i].desplazamientoSegmento[0] == -1) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda1, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenIzquierda1, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							else if (Evento.nombre == "stubborn horses") {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenStubborn, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenStubborn, posicionAnimacion, Quaternion.identity);
 								showOrdenes[i].name = "giro";
 							}
 							break;
 						case 8 :
 							if (jugadores[i].haciaIzquierda) {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenLacerarI, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenLacerarI, posicionAnimacion, Quaternion.identity);
 							}
 							else {
-								showOrdenes[i] = (GameObject)Instantiate(animOrdenLacerarD, heading, Quaternion.identity);
+								showOrdenes[i] = (GameObject)Instantiate(animOrdenLacerarD, posicionAnimacion, Quaternion.identity);
 							}
 							break;
 						case 9 :
-							showOrdenes[i] = (GameObject)Instantiate(animOrdenVigilar, heading, Quaternion.identity);
+							showOrdenes[i] = (GameObject)Instantiate(animOrdenVigilar, posicionAnimacion, Quaternion.identity);
 							break;
 						default : break;
 						}
@@ -464,18 +464,18 @@ public partial class Juego : MonoBehaviour {
 				}
 				//eliminar las animaciones de rayas en tutorial (por si has pasado directamente)
 				if (STATICTURN) {
-					GameObject obj;
-					obj = GameObject.Find("raya1");
-					if (obj != null) {
-						Destroy(obj);
+					GameObject raya;
+					raya = GameObject.Find("raya1");
+					if (raya != null) {
+						Destroy(raya);
 					}
-					obj = GameObject.Find("raya2");
-					if (obj != null) {
-						Destroy(obj);
+					raya = GameObject.Find("raya2");
+					if (raya != null) {
+						Destroy(raya);
 					}
-					obj = GameObject.Find("raya3");
-					if (obj != null) {
-						Destroy(obj);
+					raya = GameObject.Find("raya3");
+					if (raya != null) {
+						Destroy(raya);
 					}
 				}
 			}
