@@ -60,15 +60,15 @@ public partial class Juego : MonoBehaviour {
 						}
 					}
 					else {
-						Vector3 vector = new Vector3(jugador.dameX(),8.0f,jugador.dameZ());
-						jugador.desplazarPunto(14.9f,ref vector);
+						Vector3 posicionOrden = new Vector3(jugador.dameX(),8.0f,jugador.dameZ());
+						jugador.desplazarPunto(14.9f,ref posicionOrden);
 						if (Evento.nombre != "angry auriga") {
-							ordenAcelerar.transform.position = new Vector3(vector.x,vector.y,vector.z);
+							ordenAcelerar.transform.position = new Vector3(posicionOrden.x,posicionOrden.y,posicionOrden.z);
 							ordenAcelerar.transform.eulerAngles = new Vector3(90.0f,jugador.aurigaColor.transform.eulerAngles.y%360.0f,0.0f);
-							jugador.desplazarPunto(9.9f,ref vector);
+							jugador.desplazarPunto(9.9f,ref posicionOrden);
 						}
 						if (Evento.nombre != "whips removed") {
-							ordenFustigar.transform.position = new Vector3(vector.x,vector.y,vector.z);
+							ordenFustigar.transform.position = new Vector3(posicionOrden.x,posicionOrden.y,posicionOrden.z);
 							ordenFustigar.transform.eulerAngles = new Vector3(90.0f,jugador.aurigaColor.transform.eulerAngles.y%360.0f,0.0f);
 						}
 					}
@@ -82,9 +82,9 @@ public partial class Juego : MonoBehaviour {
 				cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x,cortinillaArriba.transform.position.y,transform.position.z + 75.0f);
 			
 				if (letrasFin != null) {
-					float alturaVistaQ = camera.orthographicSize*Screen.width/Screen.height;
-					if (desplReLetrasFin > (alturaVistaQ + 40.0f)) {
-						desplReLetrasFin = -(40.0f + alturaVistaQ);
+					float anchoCamara = camera.orthographicSize*Screen.width/Screen.height;
+					if (desplReLetrasFin > (anchoCamara + 40.0f)) {
+						desplReLetrasFin = -(40.0f + anchoCamara);
 					}
 					else {
 						desplReLetrasFin++;
@@ -193,19 +193,19 @@ public partial class Juego : MonoBehaviour {
 						}
 					}
 				
-					float alturaVistaQ = camera.orthographicSize*Screen.width/Screen.height;
+					float anchoCamara = camera.orthographicSize*Screen.width/Screen.height;
 					if (jugadores[miJugador].muertoAuriga) {
-						letrasFin = (GameObject) Instantiate (finDie, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+						letrasFin = (GameObject) Instantiate (finDie, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 					}
 					else if (jugadores[miJugador].estado == -1 || jugadores[miJugador].escapadoAuriga) {
-						letrasFin = (GameObject) Instantiate (finCrash, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+						letrasFin = (GameObject) Instantiate (finCrash, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 					}
 					else {
 						string circoActual = datosJugador.GetComponent<Datos>().circo;
 						
 						switch(jugadores[miJugador].posicionFinal) {
 							case 1: 
-								letrasFin = (GameObject) Instantiate (finFirst, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+								letrasFin = (GameObject) Instantiate (finFirst, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 								
 								// Se calcula la ganancia si se está en campaña
 								if (enCampana) {
@@ -224,7 +224,7 @@ public partial class Juego : MonoBehaviour {
 								}
 								break;
 							case 2: 
-								letrasFin = (GameObject) Instantiate (finSecond, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+								letrasFin = (GameObject) Instantiate (finSecond, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 								
 								// Se calcula la ganancia si se está en campaña
 								if (enCampana) {
@@ -240,7 +240,7 @@ public partial class Juego : MonoBehaviour {
 								}
 								break;
 							case 3: 
-								letrasFin = (GameObject) Instantiate (finThird, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+								letrasFin = (GameObject) Instantiate (finThird, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 								
 								// Se calcula la ganancia si se está en campaña
 								if (enCampana) {
@@ -256,7 +256,7 @@ public partial class Juego : MonoBehaviour {
 								}
 								break;
 							default:
-								letrasFin = (GameObject) Instantiate (finFin, new Vector3(transform.position.x - (40.0f + alturaVistaQ), 1.1f, transform.position.z), Quaternion.identity);
+								letrasFin = (GameObject) Instantiate (finFin, new Vector3(transform.position.x - (40.0f + anchoCamara), 1.1f, transform.position.z), Quaternion.identity);
 								
 								// Se calcula la ganancia si se está en campaña
 								if (enCampana) {
