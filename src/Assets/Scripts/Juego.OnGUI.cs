@@ -97,15 +97,15 @@ public partial class Juego : MonoBehaviour
 				else
 				{
                 // Cabecera de texto con triunfos, ganancias, victoria líder
-			    int altura40 = 5; 
+			    int posY = 5; 
                 if (Screen.height <= 1024)
-                    GUI.Label (new Rect (10, altura40, Screen.width - 10, 40), "WINNINGS " + ((jugadorMiro.posicionFinal == 1) ? (string.Empty + ganancias + ((apuesta > 0) ? " bet " + apuesta * (odds + 1) : string.Empty)) : (string.Empty + ganancias + ((apuesta > 0) ? " bet -" + apuesta : string.Empty))) + " denarius", miInterfazRoja);
+                    GUI.Label (new Rect (10, posY, Screen.width - 10, 40), "WINNINGS " + ((jugadorMiro.posicionFinal == 1) ? (string.Empty + ganancias + ((apuesta > 0) ? " bet " + apuesta * (odds + 1) : string.Empty)) : (string.Empty + ganancias + ((apuesta > 0) ? " bet -" + apuesta : string.Empty))) + " denarius", miInterfazRoja);
 				else
-                    GUI.Label (new Rect (10, altura40, Screen.width - 10, 40), "WINNINGS " + ((jugadorMiro.posicionFinal == 1) ? (string.Empty + ganancias + ((apuesta > 0) ? " plus bet " + apuesta * (odds + 1) : string.Empty)) : (string.Empty + ganancias + ((apuesta > 0) ? " minus bet " + apuesta : string.Empty))) + " denarius", miInterfazRoja);
-				altura40 = altura40 + 45;
+                    GUI.Label (new Rect (10, posY, Screen.width - 10, 40), "WINNINGS " + ((jugadorMiro.posicionFinal == 1) ? (string.Empty + ganancias + ((apuesta > 0) ? " plus bet " + apuesta * (odds + 1) : string.Empty)) : (string.Empty + ganancias + ((apuesta > 0) ? " minus bet " + apuesta : string.Empty))) + " denarius", miInterfazRoja);
+				posY = posY + 45;
 				if(liderGanador != -1) // Si no lider ganador (region p. ej.) no hay triunfo líder
 				{
-                    GUI.Label(new Rect(10, altura40, 390, 40), "A LEADER WINS: ", miInterfazRoja);
+                    GUI.Label(new Rect(10, posY, 390, 40), "A LEADER WINS: ", miInterfazRoja);
 					Color amarilloTemporal = miInterfazRoja.normal.textColor;
 					switch(jugadores[liderGanador].faccion)
 					{
@@ -128,13 +128,13 @@ public partial class Juego : MonoBehaviour
 						miInterfazRoja.normal.textColor = new Color(0.68f, 0.19f, 0.67f);
 						break;
 					}
-                    GUI.Label (new Rect (390, altura40, Screen.width-10, 40), jugadores[liderGanador].nombre + " (" +((Lider)lideresLocales[jugadores[liderGanador].faccion]).triunfos + "V)", miInterfazRoja);
+                    GUI.Label (new Rect (390, posY, Screen.width-10, 40), jugadores[liderGanador].nombre + " (" +((Lider)lideresLocales[jugadores[liderGanador].faccion]).triunfos + "V)", miInterfazRoja);
 					miInterfazRoja.normal.textColor = amarilloTemporal;
-					altura40 = altura40 + 45;
+					posY = posY + 45;
 				}
 				if(lideresMuertos.Count > 0)
 				{
-					GUI.Label (new Rect(10,altura40,196,25), "DEAD LEADERS: ", miInterfazMini);
+					GUI.Label (new Rect(10,posY,196,25), "DEAD LEADERS: ", miInterfazMini);
 					Color amarilloTemporal = miInterfazMini.normal.textColor;
 					int posX = 196;
 					for(int j = 0; j < lideresMuertos.Count; j++)
@@ -162,15 +162,15 @@ public partial class Juego : MonoBehaviour
 							break;
 						}
 						int longitud = liderTemporal.Length * 13;
-                        GUI.Label (new Rect(posX,altura40,longitud,25), liderTemporal.Substring(0,liderTemporal.Length - 1), miInterfazMini);
+                        GUI.Label (new Rect(posX,posY,longitud,25), liderTemporal.Substring(0,liderTemporal.Length - 1), miInterfazMini);
 						posX = posX + longitud;
 					}
 					miInterfazMini.normal.textColor = amarilloTemporal;
-					altura40 = altura40 + 25;
+					posY = posY + 25;
 				}
 				if(lideresDanados.Count > 0)
 				{
-                    GUI.Label(new Rect(10, altura40, 238, 25), "INJURED LEADERS: ", miInterfazMini);
+                    GUI.Label(new Rect(10, posY, 238, 25), "INJURED LEADERS: ", miInterfazMini);
 					Color amarilloTemporal = miInterfazMini.normal.textColor;
 					int posX = 238;
 					for(int j = 0; j < lideresDanados.Count; j++)
@@ -198,7 +198,7 @@ public partial class Juego : MonoBehaviour
 							break;
 						}
 						int longitud = liderTemporal.Length * 13;
-						GUI.Label (new Rect(posX,altura40,longitud,25), liderTemporal.Substring(0,liderTemporal.Length - 1), miInterfazMini);
+						GUI.Label (new Rect(posX,posY,longitud,25), liderTemporal.Substring(0,liderTemporal.Length - 1), miInterfazMini);
 						posX = posX + longitud;
 					}
 					miInterfazMini.normal.textColor = amarilloTemporal;
@@ -437,83 +437,83 @@ public partial class Juego : MonoBehaviour
                             }
 						}
 					}
-					float prob = (float) statsM[1] / (float) statsM[0];
+					float prob = (float) statsM[1] / statsM[0];
 					for(int i = 0; i < 6; i++)
 					{
-						Lider lIGG = (Lider) lideresLocales[i];
-						Lider lGTemp = (Lider) lideresGlobales[i];
-						if(lIGG.faccion == jugadores[miJugador].faccion && lIGG.triunfos <= jugadores[miJugador].triunfos && lIGG.nombre != jugadores[miJugador].nombre && !jugadores[miJugador].muertoAuriga && !jugadores[miJugador].esLider)
+						Lider liderLocal = (Lider) lideresLocales[i];
+						Lider liderGlobal = (Lider) lideresGlobales[i];
+						if(liderLocal.faccion == jugadores[miJugador].faccion && liderLocal.triunfos <= jugadores[miJugador].triunfos && liderLocal.nombre != jugadores[miJugador].nombre && !jugadores[miJugador].muertoAuriga && !jugadores[miJugador].esLider)
 						{
 							Lider liderTemporal = new Lider(jugadores[miJugador].faccion,jugadores[miJugador].nombre, jugadores[miJugador].nacionalidad, jugadores[miJugador].triunfos);
                             liderTemporal.mio = true;
 							lideresLocales[jugadores[miJugador].faccion] = liderTemporal;
-							lIGG = (Lider) lideresLocales[i];
+							liderLocal = (Lider) lideresLocales[i];
 							datosJugador.GetComponent<Datos>().liderLocalNuevo = true;
 						}
-						if (lIGG.A > 0 && !lIGG.mio)
+						if (liderLocal.A > 0 && !liderLocal.mio)
 						{
-						    lIGG.A--;
+						    liderLocal.A--;
 						}
-						if (lIGG.nombre == lGTemp.nombre)
+						if (liderLocal.nombre == liderGlobal.nombre)
 						{
-						    lGTemp.triunfos = lIGG.triunfos;
-							lGTemp.e = lIGG.e;
-							lGTemp.c = lIGG.c;
-							lGTemp.A = lIGG.A;
+						    liderGlobal.triunfos = liderLocal.triunfos;
+							liderGlobal.e = liderLocal.e;
+							liderGlobal.c = liderLocal.c;
+							liderGlobal.A = liderLocal.A;
 						}
-						else if (lIGG.triunfos >= lGTemp.triunfos)
+						else if (liderLocal.triunfos >= liderGlobal.triunfos)
 						{
-							lideresGlobales[i] = lIGG;
+							lideresGlobales[i] = liderLocal;
 						}
-						else if (lGTemp.A == 0)
+						else if (liderGlobal.A == 0)
 						{
-						    float numr = (float) jugadorMiro.triunfos/(float) lGTemp.triunfos;
-						    if (numr > 1)
+						    float proporcionTriunfos = (float) jugadorMiro.triunfos/liderGlobal.triunfos;
+						    if (proporcionTriunfos > 1)
 						    {
-						        numr = 1;
+						        proporcionTriunfos = 1;
 						    }
-						    else if (numr < 0.5f)
+						    else if (proporcionTriunfos < 0.5f)
 						    {
-						        numr = 0.5f;
+						        proporcionTriunfos = 0.5f;
 						    }
-							if (UnityEngine.Random.Range (0f, 1f) < prob*numr) 
+							if (UnityEngine.Random.Range (0f, 1f) < prob*proporcionTriunfos) 
 							{
-							    lGTemp.triunfos = lGTemp.triunfos + 1;
+							    liderGlobal.triunfos = liderGlobal.triunfos + 1;
 							}
 						}
-						else if (lGTemp.A > 0)
+						else if (liderGlobal.A > 0)
 						{
-						    lGTemp.A = lGTemp.A - 1;
+						    liderGlobal.A = liderGlobal.A - 1;
 						}
 					}
 					//GUARDAR LIDERES ACTUALIZADOS
-					string guardarSTemp = string.Empty;
+					string cadenaLideresLocales = string.Empty;
 					for (int i = 0; i < 5; i++) 
 					{
-						guardarSTemp = guardarSTemp + ((Lider)lideresLocales[i]).enCadena() + "|";
+						cadenaLideresLocales = cadenaLideresLocales + ((Lider)lideresLocales[i]).enCadena() + "|";
 					}
-					guardarSTemp = guardarSTemp + ((Lider)lideresLocales[5]).enCadena(); 
-					string guardarGTemp = string.Empty;
+					cadenaLideresLocales = cadenaLideresLocales + ((Lider)lideresLocales[5]).enCadena(); 
+					string cadenaLideresGlobales = string.Empty;
 					for (int i = 0; i < 5; i++) 
 					{
-						guardarGTemp = guardarGTemp + ((Lider)lideresGlobales[i]).enCadena() + "|";
+						cadenaLideresGlobales = cadenaLideresGlobales + ((Lider)lideresGlobales[i]).enCadena() + "|";
 					}
-					guardarGTemp = guardarGTemp + ((Lider)lideresGlobales[5]).enCadena();
-					datosJugador.GetComponent<Datos>().lideresLocales = guardarSTemp;
-					datosJugador.GetComponent<Datos>().lideresGlobales = guardarGTemp;
+					cadenaLideresGlobales = cadenaLideresGlobales + ((Lider)lideresGlobales[5]).enCadena();
+					datosJugador.GetComponent<Datos>().lideresLocales = cadenaLideresLocales;
+					datosJugador.GetComponent<Datos>().lideresGlobales = cadenaLideresGlobales;
 					// Desbloqueo del triunfo de campaña con tres victorias en el Circus Maximus
-					int CcCadena = 0;
+					int triunfosCircusMaximus = 0;
 					string[] triunfosSep = null;
 					string triunfosStr = datosJugador.GetComponent<Datos>().triunfos;
 					triunfosSep = triunfosStr.Split(caracteresSeparacionEstadisticas);
-					for (int i = 0; CcCadena < 3 && i < triunfosSep.Length; i++) 
+					for (int i = 0; triunfosCircusMaximus < 3 && i < triunfosSep.Length; i++) 
 					{
 						if(triunfosSep[i] == "CIRCUSMAXIMUS")
 						{
-							CcCadena++;
+							triunfosCircusMaximus++;
 						}
 					}
-					if (CcCadena == 3) 
+					if (triunfosCircusMaximus == 3) 
 					{
 						// para desbloquear hay que ser líder y ser el primero del preg
 						bool puedePasarAIronMan = true;
@@ -525,10 +525,10 @@ public partial class Juego : MonoBehaviour
 								int triMuchoMaximo = 0;
 								for(int i = 0; i < 6;i++)
 								{
-									Lider lIGtemp = (Lider) lideresGlobales[i];
-									if(!lIGtemp.mio && lIGtemp.triunfos > triMuchoMaximo)
+									Lider liderGlobal = (Lider) lideresGlobales[i];
+									if(!liderGlobal.mio && liderGlobal.triunfos > triMuchoMaximo)
 									{
-										triMuchoMaximo = lIGtemp.triunfos;
+										triMuchoMaximo = liderGlobal.triunfos;
 									}
 								}
 								if(((Lider) lideresLocales[jugadores[miJugador].faccion]).triunfos >= triMuchoMaximo)
@@ -640,8 +640,8 @@ public partial class Juego : MonoBehaviour
 					    jugadorMiro.finalizado = true;
 					    jugadorMiro.posicionFinal = 4;
 					    bajarTelon = true;
-					    cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z + base.camera.orthographicSize + 59f);
-					    cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaAbajo.transform.position.y, this.transform.position.z - (base.camera.orthographicSize + 59f));
+					    cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z + camera.orthographicSize + 59f);
+					    cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaAbajo.transform.position.y, transform.position.z - (camera.orthographicSize + 59f));
 					}
 				}
                 if (soundAct)
@@ -674,8 +674,8 @@ public partial class Juego : MonoBehaviour
                         datosTemp.GetComponent<Datos>().hardMode = 0;
                         datosTemp.name = "DatosJugadorRe";
                         DontDestroyOnLoad(datosTemp);
-                        cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z - (base.camera.orthographicSize + 65f));
-                        cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z + base.camera.orthographicSize + 65f);
+                        cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z - (camera.orthographicSize + 65f));
+                        cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z + camera.orthographicSize + 65f);
                         reiniciarNivel = true;
                     }
                     if (GUI.Button(new Rect(Screen.width - 47, 5, 42, 42), exit, miInterfaz))
@@ -716,8 +716,8 @@ public partial class Juego : MonoBehaviour
 					    jugadorMiro.finalizado = true;
 					    jugadorMiro.posicionFinal = 4;
 					    bajarTelon = true;
-					    cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z + base.camera.orthographicSize + 59f);
-					    cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaAbajo.transform.position.y, this.transform.position.z - (base.camera.orthographicSize + 59f));
+					    cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z + camera.orthographicSize + 59f);
+					    cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaAbajo.transform.position.y, transform.position.z - (camera.orthographicSize + 59f));
 					}
 				}
 				if(soundAct)
@@ -750,8 +750,8 @@ public partial class Juego : MonoBehaviour
                         datosTemp.GetComponent<Datos>().hardMode = 0;
                         datosTemp.name = "DatosJugadorRe";
                         DontDestroyOnLoad(datosTemp);
-                        cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z - (base.camera.orthographicSize + 65f));
-                        cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, this.transform.position.z + base.camera.orthographicSize + 65f);
+                        cortinillaAbajo.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z - (camera.orthographicSize + 65f));
+                        cortinillaArriba.transform.position = new Vector3(cortinillaArriba.transform.position.x, cortinillaArriba.transform.position.y, transform.position.z + camera.orthographicSize + 65f);
                         reiniciarNivel = true;
                     }
                     if (GUI.Button(new Rect(Screen.width - 73, 5, 68, 68), exit, miInterfaz))
@@ -780,20 +780,20 @@ public partial class Juego : MonoBehaviour
                     if (enCurvaMio && jugadores[miJugador].dameX() < 0f)
                     {
                         // sale marca por el lado izquierdo en la altura del jugador
-                        float posZflecha = (this.transform.position.z + base.camera.orthographicSize - jugadores[miJugador].dameZ()) * Screen.height / (2f * base.camera.orthographicSize);
+                        float posZflecha = (transform.position.z + camera.orthographicSize - jugadores[miJugador].dameZ()) * Screen.height / (2f * camera.orthographicSize);
                         GUI.Label(new Rect(0, posZflecha, 32, 32), flechaI, miInterfaz);
                     }
                     else if(enCurvaMio)
                     {
                         // sale marca por el lado derecho en la altura del jugador
-                        float posZflecha = (this.transform.position.z + base.camera.orthographicSize - jugadores[miJugador].dameZ()) * Screen.height / (2f * base.camera.orthographicSize);
+                        float posZflecha = (transform.position.z + camera.orthographicSize - jugadores[miJugador].dameZ()) * Screen.height / (2f * camera.orthographicSize);
                         GUI.Label(new Rect(Screen.width - 32, posZflecha, 32, 32), flechaD, miInterfaz);
                     }
                     else
                     {
                         // sale marca por abajo a la altura horizontal del jugador
-                        float anchoCamara = (base.camera.orthographicSize * Screen.width)/Screen.height;
-                        float posXflecha = (jugadores[miJugador].dameX() + anchoCamara - this.transform.position.x) * Screen.width / (2f * anchoCamara);
+                        float anchoCamara = (camera.orthographicSize * Screen.width)/Screen.height;
+                        float posXflecha = (jugadores[miJugador].dameX() + anchoCamara - transform.position.x) * Screen.width / (2f * anchoCamara);
                         GUI.Label(new Rect(posXflecha, Screen.height - 32, 32, 32), flechaC, miInterfaz);
                     }
                     GUI.contentColor = amarilloTemporal;
@@ -809,10 +809,10 @@ public partial class Juego : MonoBehaviour
             if (indiceAurigaTooltip != -1)
             {
 				// Texto tooltip indicador con posición del auriga
-				float posXCabeza = (base.camera.orthographicSize*Screen.width/Screen.height + (jugadores[indiceAurigaTooltip].aurigaCabeza.transform.position.x - this.transform.position.x)); // Posición_Cabeza respecto del borde de la cámara 
-				float posZCabeza = (base.camera.orthographicSize + this.transform.position.z - jugadores[indiceAurigaTooltip].aurigaCabeza.transform.position.z); // Pos de la cámara respecto del final
-				posXCabeza = ((Screen.width)*posXCabeza/(2f*(base.camera.orthographicSize*Screen.width/Screen.height)));
-				posZCabeza = (Screen.height)*posZCabeza/(2f * base.camera.orthographicSize);
+				float posXCabeza = (camera.orthographicSize*Screen.width/Screen.height + (jugadores[indiceAurigaTooltip].aurigaCabeza.transform.position.x - transform.position.x)); // Posición_Cabeza respecto del borde de la cámara 
+				float posZCabeza = (camera.orthographicSize + transform.position.z - jugadores[indiceAurigaTooltip].aurigaCabeza.transform.position.z); // Pos de la cámara respecto del final
+				posXCabeza = ((Screen.width)*posXCabeza/(2f*(camera.orthographicSize*Screen.width/Screen.height)));
+				posZCabeza = (Screen.height)*posZCabeza/(2f * camera.orthographicSize);
 				string textoIndicador = jugadores[indiceAurigaTooltip].nombre + ((jugadores[indiceAurigaTooltip].esLider) ? " " + ((Lider)lideresLocales[jugadores[indiceAurigaTooltip].faccion]).triunfos + "V" : string.Empty);
 				float posInX = 0;
 				if(jugadores[indiceAurigaTooltip].enSalida || jugadores[indiceAurigaTooltip].dameZ() < 0)
