@@ -233,10 +233,10 @@ public partial class Juego : MonoBehaviour {
 							valuacion /= 2;
 							break;
 						case 0:
-							int xar = UnityEngine.Random.Range(0, 5);
-							if (xar == 0 || !jugadores[jugador].tieneLatigo || Evento.nombre == "whips removed") {
+							int tirada = UnityEngine.Random.Range(0, 5);
+							if (tirada == 0 || !jugadores[jugador].tieneLatigo || Evento.nombre == "whips removed") {
 								decision = "Vigilar";
-							} else if (xar == 1 || xar == 2) {
+							} else if (tirada == 1 || tirada == 2) {
 								if (desplazamientoLateral == -1) {
 									decision = "LacerarI";
 								} else {
@@ -409,16 +409,16 @@ public partial class Juego : MonoBehaviour {
 			yo.framesCaballos();
 		} else if (nombre == "Fustigar") {
 			yo.estado = 6;
-			int qqqq = UnityEngine.Random.Range(0, 4);
-			if (qqqq == 0) {
+			int latigazo = UnityEngine.Random.Range(0, 4);
+			if (latigazo == 0) {
 				int vivos = 0;
 				int hibernando = 0;
-				int esquina;
-				esquina = UnityEngine.Random.Range(0, 8);
-				if (esquina < 4) {
-					esquina = esquina*200+80;
+				int impactoLatigazo;
+				impactoLatigazo = UnityEngine.Random.Range(0, 8);
+				if (impactoLatigazo < 4) {
+					impactoLatigazo = impactoLatigazo*200+80;
 				} else {
-					esquina = (esquina-4)*200+170;
+					impactoLatigazo = (impactoLatigazo-4)*200+170;
 				}
 				for (int i = 0; i < 4; i++) {
 					if (yo.vidaCaballosActual[i] > 1) {
@@ -428,12 +428,12 @@ public partial class Juego : MonoBehaviour {
 					}
 				}
 				if (vivos > 0) {
-					int desde = UnityEngine.Random.Range(0, vivos);
+					int elegido = UnityEngine.Random.Range(0, vivos);
 					int contVivos = 0;
 					for (int i = 0; i < 4; i++) {
-						if (yo.vidaCaballosActual[i] > 1 && contVivos == desde) {
+						if (yo.vidaCaballosActual[i] > 1 && contVivos == elegido) {
 							yo.quitaVidaCaballo(i, 1);
-							yo.addEvento(esquina, "dañofustigar@"+i);
+							yo.addEvento(impactoLatigazo, "dañofustigar@"+i);
 							if (i % 2 == 0) {
 								yo.haciaIzquierda = true;
 							} else {
@@ -445,14 +445,14 @@ public partial class Juego : MonoBehaviour {
 						}
 					}
 				} else if (hibernando > 0) {
-					int desde = UnityEngine.Random.Range(0, hibernando);
+					int elegido = UnityEngine.Random.Range(0, hibernando);
 					int contHibernando = 0;
 					for (int i = 0; i < 4; i++) {
-						if (yo.vidaCaballosActual[i] > 0 && contHibernando == desde) {
+						if (yo.vidaCaballosActual[i] > 0 && contHibernando == elegido) {
 							if (yo.quitaVidaCaballo(i, 1)) {
-								yo.addEvento(esquina, "muerteCaballo@"+i);
+								yo.addEvento(impactoLatigazo, "muerteCaballo@"+i);
 							} else {
-								yo.addEvento(esquina, "dañofustigar@"+i);
+								yo.addEvento(impactoLatigazo, "dañofustigar@"+i);
 							}
 							if (i % 2 == 0) {
 								yo.haciaIzquierda = true;
@@ -465,7 +465,7 @@ public partial class Juego : MonoBehaviour {
 						}
 					}
 				}
-			} else if (qqqq == 1) {
+			} else if (latigazo == 1) {
 				yo.haciaIzquierda = true;
 			} else {
 				yo.haciaIzquierda = false;
