@@ -45,50 +45,50 @@ public partial class Juego : MonoBehaviour {
 	
 	// MÉTODO QUE CALCULA LA DESVIACIÓN NECESARIA PARA CALCULAR LOS PUNTOS LATERALES
 	private Vector3 preparaPuntoLateral(Vector3 p, bool haciaIzquierda = false, float desplazamiento = 9.9f) {
-		Vector3 posIzquierda = new Vector3(p.x, p.y, p.z);
-		if (posIzquierda.x >= -LONGITUD && posIzquierda.x <= LONGITUD) {
-			if (posIzquierda.z > 0) {
+		Vector3 posLateral = new Vector3(p.x, p.y, p.z);
+		if (posLateral.x >= -LONGITUD && posLateral.x <= LONGITUD) {
+			if (posLateral.z > 0) {
 				if (haciaIzquierda) {
-					posIzquierda = new Vector3(posIzquierda.x, 8, posIzquierda.z-desplazamiento); 
+					posLateral = new Vector3(posLateral.x, 8, posLateral.z-desplazamiento); 
 				} else {
-					posIzquierda = new Vector3(posIzquierda.x, 8, posIzquierda.z+desplazamiento);
+					posLateral = new Vector3(posLateral.x, 8, posLateral.z+desplazamiento);
 				}
 			} else {
 				if (haciaIzquierda) {
-					posIzquierda = new Vector3(posIzquierda.x, 8, posIzquierda.z+desplazamiento);
+					posLateral = new Vector3(posLateral.x, 8, posLateral.z+desplazamiento);
 				} else {
-					posIzquierda = new Vector3(posIzquierda.x, 8, posIzquierda.z-desplazamiento);
+					posLateral = new Vector3(posLateral.x, 8, posLateral.z-desplazamiento);
 				}
 			}
 		} else {
-			if (posIzquierda.x < -LONGITUD) {
+			if (posLateral.x < -LONGITUD) {
 				if (haciaIzquierda) {
-					float distInterior = Mathf.Sqrt(Mathf.Pow((-LONGITUD-posIzquierda.x),2) + Mathf.Pow(posIzquierda.z,2)) / desplazamiento;
+					float distInterior = Mathf.Sqrt(Mathf.Pow((-LONGITUD-posLateral.x),2) + Mathf.Pow(posLateral.z,2)) / desplazamiento;
 					if (distInterior == 0) return new Vector3(0,0,0);
-					posIzquierda = new Vector3(posIzquierda.x + (-LONGITUD-posIzquierda.x) / distInterior,
-					                       	   8, posIzquierda.z + (-posIzquierda.z) / distInterior);
+					posLateral = new Vector3(posLateral.x + (-LONGITUD-posLateral.x) / distInterior,
+					                       	   8, posLateral.z + (-posLateral.z) / distInterior);
 				} else {
-					float distInterior = Mathf.Sqrt(Mathf.Pow((LONGITUD+posIzquierda.x),2) + Mathf.Pow(posIzquierda.z,2)) / desplazamiento;
+					float distInterior = Mathf.Sqrt(Mathf.Pow((LONGITUD+posLateral.x),2) + Mathf.Pow(posLateral.z,2)) / desplazamiento;
 					if (distInterior == 0) return new Vector3(0,0,0);
-					posIzquierda = new Vector3(posIzquierda.x + (LONGITUD+posIzquierda.x) / distInterior,
-					                       	   8, posIzquierda.z + (posIzquierda.z) / distInterior);
+					posLateral = new Vector3(posLateral.x + (LONGITUD+posLateral.x) / distInterior,
+					                       	   8, posLateral.z + (posLateral.z) / distInterior);
 				}
-			} else if (posIzquierda.x > LONGITUD) {
+			} else if (posLateral.x > LONGITUD) {
 				if (haciaIzquierda) {
-					float distInterior = Mathf.Sqrt(Mathf.Pow((LONGITUD-posIzquierda.x),2) + Mathf.Pow(posIzquierda.z,2)) / desplazamiento;
+					float distInterior = Mathf.Sqrt(Mathf.Pow((LONGITUD-posLateral.x),2) + Mathf.Pow(posLateral.z,2)) / desplazamiento;
 					if (distInterior == 0) return new Vector3(0,0,0);
-					posIzquierda = new Vector3(posIzquierda.x + (LONGITUD-posIzquierda.x) / distInterior,
-					                       	   8, posIzquierda.z + (-posIzquierda.z) / distInterior);
+					posLateral = new Vector3(posLateral.x + (LONGITUD-posLateral.x) / distInterior,
+					                       	   8, posLateral.z + (-posLateral.z) / distInterior);
 				} else {
-					float distInterior = Mathf.Sqrt(Mathf.Pow((posIzquierda.x-LONGITUD),2) + Mathf.Pow(posIzquierda.z,2)) / desplazamiento;
+					float distInterior = Mathf.Sqrt(Mathf.Pow((posLateral.x-LONGITUD),2) + Mathf.Pow(posLateral.z,2)) / desplazamiento;
 					if (distInterior == 0) return new Vector3(0,0,0);
-					posIzquierda = new Vector3(posIzquierda.x + (posIzquierda.x-LONGITUD) / distInterior,
-					                       	   8, posIzquierda.z + (posIzquierda.z) / distInterior);
+					posLateral = new Vector3(posLateral.x + (posLateral.x-LONGITUD) / distInterior,
+					                       	   8, posLateral.z + (posLateral.z) / distInterior);
 				}
 			}
 		}
 		
-		return posIzquierda;
+		return posLateral;
 	}
 	
 	/*
@@ -337,7 +337,7 @@ public partial class Juego : MonoBehaviour {
 				int latigazo = Random.Range(0, 4);
 				if (latigazo == 0) {
 					int numeroCaballosVivos = 0;
-					int numeroCaballosID = 0;
+					int numeroCaballosUnaVida = 0;
 					int impactoLatigazo = Random.Range(0, 8);
 					if (impactoLatigazo < 4) {
 						impactoLatigazo = (impactoLatigazo * 200) + 80;
@@ -348,15 +348,15 @@ public partial class Juego : MonoBehaviour {
 						if (jugador.vidaCaballosActual[i] > 1) {
 							numeroCaballosVivos++;
 						} else if (jugador.vidaCaballosActual[i] > 0) {
-							numeroCaballosID++;
+							numeroCaballosUnaVida++;
 						}
 					}
 					if (numeroCaballosVivos > 0) {
-						int regalo = Random.Range(0, numeroCaballosVivos);
+						int elegido = Random.Range(0, numeroCaballosVivos);
 						int contador = 0;
 						// escogemos el caballo en cuestión
 						for (int i = 0; i < 4; i++) {
-							if (jugador.vidaCaballosActual[i] > 1 && contador == regalo) {
+							if (jugador.vidaCaballosActual[i] > 1 && contador == elegido) {
 								jugador.quitaVidaCaballo(i, 1);
 								jugador.addEvento(impactoLatigazo, "dañofustigar" + "@" + i);
 								// giramos el auriga hacia el caballo fustigado
@@ -371,15 +371,14 @@ public partial class Juego : MonoBehaviour {
 								contador++;
 							}
 						}
-					} else if (numeroCaballosID > 0) {
+					} else if (numeroCaballosUnaVida > 0) {
 						// sólo quedan caballos con una vida
-						int regalo = Random.Range(0, numeroCaballosID);
+						int elegido = Random.Range(0, numeroCaballosUnaVida);
 						int contador = 0;
 						// escogemos el caballo en cuestión
 						for (int i = 0; i < 4; i++) {
-							if (jugador.vidaCaballosActual[i] > 0 && contador == regalo) {
-								bool muerteFustigar = jugador.quitaVidaCaballo(i, 1);
-								if (muerteFustigar) {
+							if (jugador.vidaCaballosActual[i] > 0 && contador == elegido) {
+								if (jugador.quitaVidaCaballo(i, 1)) {
 									jugador.addEvento(impactoLatigazo, "muerteCaballo" + "@" + i); // el evento es la muerte del caballo
 								} else {
 									jugador.addEvento(impactoLatigazo, "dañofustigar" + "@" + i);
