@@ -384,8 +384,8 @@ public partial class Juego : MonoBehaviour
 			int rsc = (-3); //restar saques-chart
 			int sumaSacados = 0; //para ver si hay sorteo
 			string[] equipo=null;
-			char[] do2pc = {'¬'};
-			equipo = equipos[enCarrera].Split (do2pc);
+			char[] separadorOpciones = {'¬'};
+			equipo = equipos[enCarrera].Split (separadorOpciones);
 			for(int i=0; i<equipo.Length; i++)
 			{
 				string[] opciones=null;
@@ -535,12 +535,12 @@ public partial class Juego : MonoBehaviour
 			{
 				int diferenciaCaballos = dificultad;
 				
-				int quimera = Random.Range(0,6);
+				int faccion = Random.Range(0,6);
 				if(Evento.nombre == "faction race")
 				{
-					quimera = datosJugador.GetComponent<Datos>().faccion;
+					faccion = datosJugador.GetComponent<Datos>().faccion;
 				}
-				switch(quimera)
+				switch(faccion)
 				{
 					case 0: //Red 11
 						cuadriga =0;
@@ -866,27 +866,27 @@ public partial class Juego : MonoBehaviour
 							{
 								tMax = minimo;
 							}
-							int triunfos = ((Lider)lideresGlobales[quimera]).triunfos +Random.Range(1,5);
-							if(((Lider)lideresGlobales[quimera]).triunfos+1 < tMax)
+							int triunfos = ((Lider)lideresGlobales[faccion]).triunfos +Random.Range(1,5);
+							if(((Lider)lideresGlobales[faccion]).triunfos+1 < tMax)
 							{
-								triunfos = Random.Range(((Lider)lideresGlobales[quimera]).triunfos+1, tMax);
+								triunfos = Random.Range(((Lider)lideresGlobales[faccion]).triunfos+1, tMax);
 							}
-							Lider l = new Lider(quimera, (string)nuevoNombre[0], nacionalidad, triunfos);
+							Lider l = new Lider(faccion, (string)nuevoNombre[0], nacionalidad, triunfos);
 							datosJugador.GetComponent<Datos>().nombresVigentes += (string)nuevoNombre[0];
 							l.e = caballoIzq;
 							l.c = aurigaIzq;
-							lideresLocales[quimera] = l;
+							lideresLocales[faccion] = l;
 							nuevoLider = true;
 						}
 					}
 					
-					if(!liderDado[quimera])
+					if(!liderDado[faccion])
 					{
 						
-						liderDado[quimera] = true;
-						if(!((Lider)lideresLocales[quimera]).mio)
+						liderDado[faccion] = true;
+						if(!((Lider)lideresLocales[faccion]).mio)
 						{
-							Lider l = (Lider)lideresLocales[quimera];
+							Lider l = (Lider)lideresLocales[faccion];
 							if(l.A == 0)
 							{
 								lider = l.nombre;
@@ -1043,46 +1043,46 @@ public partial class Juego : MonoBehaviour
 			{
 				if(jugadores[compInferior].quitaVidaRueda(1, 1, false))
 				{
-					jugadores[compInferior].addEvento(12,"muerteCuadriga" + '@' + (int)1);
+					jugadores[compInferior].addEvento(12,"muerteCuadriga" + '@' + 1);
 				}else
 				{
-					jugadores[compInferior].addEvento(12,"dañoruedasuelo" + '@' + (int)1);
+					jugadores[compInferior].addEvento(12,"dañoruedasuelo" + '@' + 1);
 				}
 				if(jugadores[compSuperior].quitaVidaRueda(0, 1, false))
 				{
-					jugadores[compSuperior].addEvento(32,"muerteCuadriga" + '@' + (int)0);
+					jugadores[compSuperior].addEvento(32,"muerteCuadriga" + '@' + 0);
 				}else
 				{
-					jugadores[compSuperior].addEvento(32,"dañoruedasuelo" + '@' + (int)0);
+					jugadores[compSuperior].addEvento(32,"dañoruedasuelo" + '@' + 0);
 				}
 			}else if(Evento.nombre == "horse fight")
 			{
 				if(jugadores[compInferior].quitaVidaCaballo(1, 1))
 				{
-					jugadores[compInferior].addEvento(12,"muerteCaballo" + '@' + (int)1);
+					jugadores[compInferior].addEvento(12,"muerteCaballo" + '@' + 1);
 				}else
 				{
-					jugadores[compInferior].addEvento(12,"dañofustigar" + '@' + (int)1);
+					jugadores[compInferior].addEvento(12,"dañofustigar" + '@' + 1);
 				}
 				if(jugadores[compSuperior].quitaVidaCaballo(0, 1))
 				{
-					jugadores[compSuperior].addEvento(32,"muerteCaballo" + '@' + (int)0);
+					jugadores[compSuperior].addEvento(32,"muerteCaballo" + '@' + 0);
 				}else
 				{
-					jugadores[compSuperior].addEvento(32,"dañofustigar" + '@' + (int)0);
+					jugadores[compSuperior].addEvento(32,"dañofustigar" + '@' + 0);
 				}
 			}else if(Evento.nombre == "auriga brawl")
 			{
 				if(jugadores[compInferior].quitaVidaAuriga(1))
 				{
-					jugadores[compInferior].addEvento(12,"muerteAuriga" + '@' + (int)1);
+					jugadores[compInferior].addEvento(12,"muerteAuriga" + '@' + 1);
 				}else
 				{
 					jugadores[compInferior].addEvento(12,"dañoauriga" + 1 + 1);
 				}
 				if(jugadores[compSuperior].quitaVidaAuriga(1))
 				{
-					jugadores[compSuperior].addEvento(32,"muerteAuriga" + '@' + (int)0);
+					jugadores[compSuperior].addEvento(32,"muerteAuriga" + '@' + 0);
 				}else
 				{
 					jugadores[compSuperior].addEvento(32,"dañoauriga" + 1 + 0);
@@ -1140,15 +1140,15 @@ public partial class Juego : MonoBehaviour
 		
 		finish = GameObject.Find("Finish");
 		
-		int aml = Random.Range(0,3);
-		if(aml == 1)
+		int ambiente = Random.Range(0,3);
+		if(ambiente == 1)
 		{
-			this.audio.clip = AmbienteB;
-		}else if(aml == 2)
+			audio.clip = AmbienteB;
+		}else if(ambiente == 2)
 		{
-			this.audio.clip = AmbienteC;
+			audio.clip = AmbienteC;
 		}
-		this.audio.Play();
+		audio.Play();
 		
 		soundAct = datosJugador.GetComponent<Datos>().sonidoActivado;
 		if(!soundAct)
@@ -1219,32 +1219,32 @@ public partial class Juego : MonoBehaviour
 											};
 			int max = 0;
 			int mid = 0;
-			int aux2 = 0;
+			int tercero = 0;
 			int minMax = 0;
 			for(int i = 0; i < 7; i++)
 			{
 				if(prestigios[i] > minMax)
 				{
-					if(prestigios[i] > aux2)
+					if(prestigios[i] > tercero)
 					{
 						if(prestigios[i] > mid)
 						{
 							if(prestigios[i] > max)
 							{
-								minMax = aux2;
-								aux2 = mid;
+								minMax = tercero;
+								tercero = mid;
 								mid = max;
 								max = prestigios[i];
 							}else
 							{
-								minMax = aux2;
-								aux2 = mid;
+								minMax = tercero;
+								tercero = mid;
 								mid = prestigios[i];
 							}
 						}else
 						{
-							minMax = aux2;
-							aux2 = prestigios[i];
+							minMax = tercero;
+							tercero = prestigios[i];
 						}
 					}else
 					{
@@ -1252,7 +1252,7 @@ public partial class Juego : MonoBehaviour
 					}
 				}
 			}
-			int escuderia = (max/3+mid/3+aux2/3+minMax/3); //ip
+			int escuderia = (max/3+mid/3+tercero/3+minMax/3); //ip
 			int regionPrestigio = 0;
 			if(datosJugador.GetComponent<Datos>().region == "Hispania")
 			{
@@ -1291,7 +1291,7 @@ public partial class Juego : MonoBehaviour
 			reduccion = (reduccion+1)/2;
 			float dif = 1f-(datosJugador.GetComponent<Datos>().hardMode+1f)/3f;
 			dif = (dif+1)/2;
-			odds = (int)Mathf.Ceil(((float)(EQUIPOS-1)) * reduccion * dif);
+			odds = (int)Mathf.Ceil((EQUIPOS-1) * reduccion * dif);
 			if(odds<1)
 				odds=1;
 		}
