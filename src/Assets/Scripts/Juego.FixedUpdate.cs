@@ -306,11 +306,11 @@ public partial class Juego : MonoBehaviour {
 		
 		if (!dandoOrdenes) {
 			Jugador jugador = jugadores[miJugador];
-			tiempoTranscurrrido = Time.time - tiempoComienzo;
+			tiempoTranscurrido = Time.time - tiempoComienzo;
 			// FASE V2: ORDENES INSTANTANEAS
-			if (tiempoTranscurrrido < 10) {
+			if (tiempoTranscurrido < 10) {
 				// Mostrando ordenes
-				if (tiempoTranscurrrido <= 3 && showOrdenesActivo) {
+				if (tiempoTranscurrido <= 3 && showOrdenesActivo) {
 					for (int i = 0; i < EQUIPOS; i++) {
 						if (showOrdenes[i] != null) {
 							// Destruyendo las ordenes de los jugadores muertos

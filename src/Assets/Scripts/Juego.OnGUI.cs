@@ -800,7 +800,7 @@ public partial class Juego : MonoBehaviour
                 }
                 if (!STATICTURN)
 				{
-					int barraTam = (int)((Screen.width-huecoBotones)*tiempoTranscurrrido/10f);
+					int barraTam = (int)((Screen.width-huecoBotones)*tiempoTranscurrido/10f);
 					GUI.DrawTexture(new Rect(5 + barraTam, 5, Screen.width-huecoBotones - barraTam, 42), barraDinamica, ScaleMode.StretchToFill,false);
                 }
             }

@@ -322,7 +322,7 @@ public partial class Juego : MonoBehaviour {
 	private int nivel = 1;
 	private float penalizacionTriunfos = 1f;
 	private float tiempoComienzo;
-	private float tiempoTranscurrrido;
+	private float tiempoTranscurrido;
 	private float tiempoVidaScroll;
 	private float desplReLetrasFin;
 	private float lineaAjusteSalidaPorMasJugadoresQueCarriles;

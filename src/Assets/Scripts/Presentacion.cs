@@ -105,7 +105,7 @@ public class Presentacion : MonoBehaviour {
 	
 	private float marcaX = -170f;
 	private float tiempoComienzo;
-	public float tiempoTranscurrrido;
+	public float tiempoTranscurrido;
 	public AudioClip bucle;
 	private bool soundAct;
 	private bool reiniciarNivel;
@@ -734,7 +734,7 @@ public class Presentacion : MonoBehaviour {
 		}
 	
 		if (!dandoOrdenes){
-			tiempoTranscurrrido = Time.time - tiempoComienzo;
+			tiempoTranscurrido = Time.time - tiempoComienzo;
 			if (jugador.dameX() < marcaX){
 				jugador.desplazar();
 				jugador.ajustaComponentes();
