@@ -54,7 +54,7 @@ public partial class Ciudad : MonoBehaviour
                         PulsableCiudad.reset();
                         if (!raycastHit.transform.gameObject.name.Contains("Destino") && !raycastHit.transform.gameObject.name.Contains("Devolver"))
                         {
-                            PulsableCiudad.inicializa(raycastHit.transform.gameObject, base.transform.position.x);
+                            PulsableCiudad.inicializa(raycastHit.transform.gameObject, transform.position.x);
                         }
                         else
                         {
@@ -207,13 +207,13 @@ public partial class Ciudad : MonoBehaviour
                 }
             }
         }
-        if (!base.audio.isPlaying && this.soundAct)
+        if (!audio.isPlaying && this.soundAct)
         {
-            base.audio.Play();
+            audio.Play();
         }
-        else if (base.audio.isPlaying && !this.soundAct)
+        else if (audio.isPlaying && !this.soundAct)
         {
-            base.audio.Stop();
+            audio.Stop();
         }
     }
     private void pulsado()
